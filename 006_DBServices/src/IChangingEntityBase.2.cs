@@ -1,0 +1,15 @@
+using DBServices.EDM;
+using DBServices.EDM.MainDB;
+using DBServices.UsualEntity;
+
+namespace DBServices
+{
+    public interface IChangingEntityBase : IChangingEntity
+    {
+        MainContext CurrentContext { get; }
+        /// <summary>
+        /// State is nullable, so callers must handle an entity reporting no state.
+        /// </summary>
+        EntityState? State { get; }
+    }
+}

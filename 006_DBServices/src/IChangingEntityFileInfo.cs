@@ -1,0 +1,20 @@
+using DBServices.UsualEntity;
+
+namespace DBServices
+{
+    /// <summary>
+    /// Combines file export/import with a link to the change history record kept for the file data.
+    /// </summary>
+    public interface IChangingEntityFileInfo : IFileExportImport, IFile
+    {
+        /// <summary>
+        /// Идентификатор записи с историей изменяемости.
+        /// </summary>
+        int IdChangeInfoFileData { get; set; }
+
+        /// <summary>
+        /// История изменяемости.
+        /// </summary>
+        ChangeInfoRecord ChangeInfoFileData { get; set; }
+    }
+}

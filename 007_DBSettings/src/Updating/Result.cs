@@ -1,0 +1,12 @@
+namespace DBSettings.Updating
+{
+    /// <summary>
+    /// AllExecute, then NotAllExecute, then NotExecute.
+    /// </summary>
+    public enum Result
+    {
+        AllExecute,
+        NotAllExecute,
+        NotExecute
+    }
+}

@@ -1,0 +1,46 @@
+namespace MarinerSetup.Models.Installations
+{
+    using BaseLib;
+    using BaseLib.Environments.FileSystem;
+    using BaseLib.Environments.FileSystem.Archive;
+    using BaseLib.Environments.FileSystem.Files;
+    using BaseLib.Interfaces.Installations;
+    using BaseLib.OS;
+    using System.Security.Principal;
+
+    public enum SingleMultiUserInstallation
+    {
+        SingleUser,
+        MultiUser
+    }
+
+    /// <summary>
+    /// NotYetInstalled entries are the ones passed on to install.
+    /// </summary>
+    enum ComponetState
+    {
+        NotYetInstalled,
+        AlreadyInstalled
+    }
+
+    enum InstallationType
+    {
+        None,
+        Auto,
+        Manual
+    }
+
+    /// <summary>
+    /// None means no install was tried; that and CanceledByUser leave a component's log out of the
+    /// package.
+    /// </summary>
+    enum InstallationResult
+    {
+        None,
+        Installing,
+        SuccessfullyInstalled,
+        RebootRequired,
+        FailedInstalled,
+        CanceledByUser
+    }
+}

@@ -1,0 +1,18 @@
+using System.Windows.Controls;
+
+namespace MarinerSetup.Views
+{
+    /// <summary>
+    /// Interaction logic for StepFinishPanel.xaml
+    /// </summary>
+    public partial class StepFinishPanel : UserControl
+    {
+        /// <summary>
+        /// Loads the matching XAML layout, which holds only an empty grid.
+        /// </summary>
+        public StepFinishPanel()
+        {
+            this.InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace UIMessager
+{
+	using System.Windows;
+
+	public partial class App : Application
+	{
+	}
+}
