@@ -37,5 +37,15 @@ namespace BaseLib
                 return false;
             }
         }
+    
+        /// <summary>
+        /// Restarts the service through the admin task program run as administrator.
+        /// </summary>
+        /// <param name="adminMethod">Job number of the admin task program (restart service).</param>
+        /// <param name="adminExePath">Path of the admin task program.</param>
+        public static bool RestartService_RunAsAdmin(string serviceName, int adminMethod, string adminExePath)
+        {
+            return AdminTaskStarter.Run(adminExePath, adminMethod, serviceName);
+        }
     }
 }
