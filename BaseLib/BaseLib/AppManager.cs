@@ -50,11 +50,11 @@ namespace BaseLib
         public static string AppDataSubPath { get; set; }
 
         /// <summary>
-        /// Folder of the running executable.
+        /// Folder of the running executable (without a separator at the end).
         /// </summary>
         public static string CurrentDir
         {
-            get { return AppDomain.CurrentDomain.BaseDirectory; }
+            get { return AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar); }
         }
 
         /// <summary>
