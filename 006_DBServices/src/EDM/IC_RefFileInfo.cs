@@ -1,6 +1,4 @@
 using BaseLib;
-using DBServices.Files;
-using DBServices.SyncInfo;
 using System;
 using System.Linq.Expressions;
 
