@@ -9,10 +9,16 @@ namespace DBServices
 	/// The single lock row in the database that keeps update, export and import runs from
 	/// overlapping.
 	/// </summary>
-	public class BlockData : C_Entity<C_BlockData>
+	public class BlockData : C_Entity
 	{
 		internal static string EntitySetName => "C_BlockDatas";
 		internal static string EntityName => "C_BlockData";
+
+		private C_BlockData _entity
+		{
+			get => (C_BlockData)_entityObj;
+			set => _entityObj = value;
+		}
 
 		public override int Id
 		{
@@ -53,20 +59,20 @@ namespace DBServices
 			}
 		}
 
-		public BlockData() : base()
+		public BlockData() : base(EntitySetName)
 		{
-			_context = C_Context.CreateCurrentContext();
+			_context = C_Entity.CreateCurrentContext();
 
-			loadEntityById();
+			createContextAndEntity();
 		}
 
-		protected override void loadEntityById(int id = 0)
+		protected override void createContextAndEntity(int id = 0)
 		{
 			// Single throws unless the table has exactly one row.
 			_entity = _context.C_BlockDatas.Single();
 		}
 
-		internal override C_Entity<C_BlockData> GetNewC_EntityObject()
+		internal override C_Entity GetNewC_EntityObject()
 		{
 			return new BlockData();
 		}
@@ -274,7 +280,7 @@ namespace DBServices
 				valueFromDB = null;
 				return true;
 			}
-			catch (System.Data.Entity.Core.OptimisticConcurrencyException)
+			catch (System.Data.OptimisticConcurrencyException)
 			{
 				BlockData poolDB = new BlockData();
 				valueFromDB = poolDB.Operation;

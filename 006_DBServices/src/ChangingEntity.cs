@@ -20,7 +20,7 @@ namespace DBServices
     /// Specifies the specific typed mash a change-tracking entity.
     /// </summary>
 
-    public abstract class ChangingEntity : MainEntity, IChangingEntity
+    public abstract class ChangingEntity : MainEntity, IChangingEntity, IChangingEntityExpansion
     {
         #region Class interface
         public abstract int IdChangeInfo { get; set; }
@@ -212,6 +212,12 @@ namespace DBServices
             imitator.RemoveCommandsForEachShip = this.RemoveCommandsForEachShip;
             return imitator;
         }
+
+        /// <summary>
+        /// Returns a copy attached to a fresh context, so edits do not touch this instance until saved.
+        /// </summary>
+        public virtual IChangingEntityExpansion CreateAndPrepareSelfImitatorForEdit() =>
+            Base_Entity.ChangingEntities.ChangingEntityFactory.CreateImitatorForEdition(this);
 
         /// <summary>
         /// Load information of change-tracking for entity.

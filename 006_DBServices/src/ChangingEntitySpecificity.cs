@@ -3,7 +3,7 @@ namespace DBServices
     /// <summary>
     /// A default instance is managed by Company, with ExchangeType None and no owning ship.
     /// </summary>
-    internal struct ChangingEntitySpecificity
+    public struct ChangingEntitySpecificity
     {
         public enum Manager
         {

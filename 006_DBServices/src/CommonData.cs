@@ -56,6 +56,13 @@ namespace DBServices
             set { _entity.DBVersion = value; RaisePropertyChanged(() => DBVersion); }
         }
 
+        /// <summary> Номер корректировки версии БД </summary>
+        public int CorrectionVersion
+        {
+            get { return _entity.CorrectionVersion; }
+            set { _entity.CorrectionVersion = value; RaisePropertyChanged(() => CorrectionVersion); }
+        }
+
         /// <summary> Порядковый номер выложенного обновления БД </summary>
         public int UpdatesPackageNum
         {

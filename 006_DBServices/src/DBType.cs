@@ -17,6 +17,7 @@ namespace DBServices
         UsualEntity = 1,
         CrewHoursEDM = 2,
         ExportImportEDM = 3,
-        InspectEditorEDM = 4
+        InspectEditorEDM = 4,
+        DynamicaEDM = 5
     }
 }

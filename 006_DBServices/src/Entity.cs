@@ -24,7 +24,7 @@ namespace DBServices
             new TransactionScope(TransactionScopeOption.Required, new TimeSpan(0, 30, 0));
     }
 
-    public abstract class Entity<TContext>:dbEntity
+    public abstract class Entity<TContext>:dbEntity, IEntity
         where TContext : ObjectContext
     {
         /// <summary>

@@ -1,7 +1,6 @@
 using System;
-using DBServices.EDM.DYNAMICA;
-using System.Data.Entity;
-using System.Data.Entity.Infrastructure;
+using System.Data.EntityClient;
+using System.Data.SqlClient;
 using BaseLib;
 
 namespace DBServices
@@ -23,8 +22,8 @@ namespace DBServices
                 return true;
             try
             {
-                string conString = Module.Settings.GetConnectionEDM(EDMType.DynamicaEDM);
-                using (var context = new DynamicaContext(conString))
+                string conString = new EntityConnectionStringBuilder(Module.Settings.GetConnectionEDM(EDMType.DynamicaEDM)).ProviderConnectionString;
+                using (var connection = new SqlConnection(conString))
                 {
                     // Aggregates every row's checksum of all reference tables into one value
                     // compared with the stored one; any edited row should change it.
@@ -39,17 +38,12 @@ namespace DBServices
                                             FROM [dbo].[Group] UNION ALL SELECT BINARY_CHECKSUM(*) 
                                             FROM [dbo].[ShipScheme] UNION ALL SELECT BINARY_CHECKSUM(*) 
                                             FROM [dbo].[ShipData] ) SELECT CHECKSUM_AGG(Val) FROM EveryRow";
-                    DbRawSqlQuery<int> result = context.Database.SqlQuery<int>(query);
-                    if (result == null)
+                    connection.Open();
+                    object result = new SqlCommand(query, connection).ExecuteScalar();
+                    // An empty result counts as mismatch.
+                    if (result == null || result is DBNull)
                         return false;
-                    // Only the first row is compared; an empty result counts as mismatch.
-                    foreach (int res in result)
-                    {
-                        if (res == AppManager.CommonInfo.HashDB)
-                            return true;
-                        return false;
-                    }
-                    return false;
+                    return (int)result == AppManager.CommonInfo.HashDB;
                 }
             }
             catch (Exception er)

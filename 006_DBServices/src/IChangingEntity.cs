@@ -29,4 +29,18 @@ namespace DBServices
         bool SaveByImportInTransact(ref List<UsedContext> listUsedContext);
         void RemoveCommandExecuteInTransact(ref List<UsedContext> listUsedContext);
     }
+
+    /// <summary>
+    /// Запись журнала с историей изменяемости над сущностью EDM типа IC_Entity.
+    /// </summary>
+    public interface IChangingLogRecord<IC_Entity> : IChangingEntity
+    {
+    }
+
+    /// <summary>
+    /// Сущность с историей изменяемости над сущностью EDM типа IC_Entity.
+    /// </summary>
+    public interface IChangingEntity<IC_Entity> : IChangingLogRecord<IC_Entity>
+    {
+    }
 }

@@ -17,4 +17,11 @@ namespace DBServices
         /// </summary>
         ChangeInfoRecord ChangeInfoFileData { get; set; }
     }
+
+    /// <summary>
+    /// Информация о файле с историей изменяемости над сущностью EDM типа IC_FileInfoEntity.
+    /// </summary>
+    public interface IChangingEntityFileInfo<IC_FileInfoEntity> : IChangingLogRecord<IC_FileInfoEntity>, IChangingEntityFileInfo
+    {
+    }
 }

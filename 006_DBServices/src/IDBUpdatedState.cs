@@ -11,6 +11,7 @@ namespace DBServices
         CommonProgrammInfo.TypeModule? ProgramModule { get; set; }
         ProgramVersion ProgramVersion { get; set; }
         int DBVersion { get; set; }
+        int CorrectionVersion { get; set; }
         int UpdatesPackageNum { get; set; }
         /// <summary>
         /// Null is a third state, separate from false.

@@ -1,5 +1,4 @@
 using BaseLib;
-using DBServices.EDM.IC_DB;
 using DBServices.UsualEntity;
 using System.Collections.Generic;
 

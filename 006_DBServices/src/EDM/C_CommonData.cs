@@ -247,6 +247,27 @@ namespace DBServices.EDM
         }
         private int _UpdatesPackageNum;
 
+        /// <Summary>
+        /// Номер корректировки версии БД.
+        /// </Summary>
+
+        [DataMember()]
+        [EdmScalarProperty(EntityKeyProperty=false, IsNullable=false)]
+        public int CorrectionVersion
+        {
+            get
+            {
+                return _CorrectionVersion;
+            }
+            set
+            {
+                this.ReportPropertyChanging("CorrectionVersion");
+                _CorrectionVersion = StructuralObject.SetValidValue(value);
+                this.ReportPropertyChanged("CorrectionVersion");
+            }
+        }
+        private int _CorrectionVersion;
+
         #endregion
     }
 }

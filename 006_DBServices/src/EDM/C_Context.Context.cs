@@ -136,6 +136,12 @@ namespace DBServices.EDM
         }
         private ObjectSet<C_ADESetting> _C_ADESettings;
 
+        internal ObjectSet<C_BlockData> C_BlockDatas
+        {
+            get { return _C_BlockDatas  ?? (_C_BlockDatas = CreateObjectSet<C_BlockData>("C_BlockDatas")); }
+        }
+        private ObjectSet<C_BlockData> _C_BlockDatas;
+
         #endregion
         #region AddTo Methods
         

@@ -1003,4 +1003,80 @@ namespace DBServices.EDM
 
         #endregion
     }
+
+    [EdmEntityTypeAttribute(NamespaceName="UsualEntity", Name="C_BlockData")]
+    [Serializable()]
+    [DataContractAttribute(IsReference=true)]
+    public partial class C_BlockData : EntityObject
+    {
+        #region Primitive Properties
+    
+        [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [DataMemberAttribute()]
+        public global::System.Int32 Id
+        {
+            get
+            {
+                return _Id;
+            }
+            set
+            {
+                if (_Id != value)
+                {
+                    OnIdChanging(value);
+                    ReportPropertyChanging("Id");
+                    _Id = StructuralObject.SetValidValue(value);
+                    ReportPropertyChanged("Id");
+                    OnIdChanged();
+                }
+            }
+        }
+        private global::System.Int32 _Id;
+        partial void OnIdChanging(global::System.Int32 value);
+        partial void OnIdChanged();
+    
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [DataMemberAttribute()]
+        public global::System.Int32 Operation
+        {
+            get
+            {
+                return _Operation;
+            }
+            set
+            {
+                OnOperationChanging(value);
+                ReportPropertyChanging("Operation");
+                _Operation = StructuralObject.SetValidValue(value);
+                ReportPropertyChanged("Operation");
+                OnOperationChanged();
+            }
+        }
+        private global::System.Int32 _Operation;
+        partial void OnOperationChanging(global::System.Int32 value);
+        partial void OnOperationChanged();
+    
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [DataMemberAttribute()]
+        public global::System.Boolean IsWorkStopped
+        {
+            get
+            {
+                return _IsWorkStopped;
+            }
+            set
+            {
+                OnIsWorkStoppedChanging(value);
+                ReportPropertyChanging("IsWorkStopped");
+                _IsWorkStopped = StructuralObject.SetValidValue(value);
+                ReportPropertyChanged("IsWorkStopped");
+                OnIsWorkStoppedChanged();
+            }
+        }
+        private global::System.Boolean _IsWorkStopped;
+        partial void OnIsWorkStoppedChanging(global::System.Boolean value);
+        partial void OnIsWorkStoppedChanged();
+
+        #endregion
+    }
 }

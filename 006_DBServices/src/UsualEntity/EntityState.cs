@@ -11,16 +11,36 @@ namespace DBServices.UsualEntity
         /// </summary>
         Waiting = 1,
         /// <summary>
+        /// Ожидает подтверждения (то же, что Waiting)
+        /// </summary>
+        WaitConfirmation = 1,
+        /// <summary>
         /// Нормальная, но может быть только отредактирована
         /// </summary>
         NormalOnlyEdit = 2,
+        /// <summary>
+        /// Черновик: может быть только отредактирован (то же, что NormalOnlyEdit)
+        /// </summary>
+        Draft = 2,
         /// <summary>
         /// Нормальная, но может быть только использована
         /// </summary>
         NormalOnlyUse = 3,
         /// <summary>
+        /// Подтверждена (то же, что NormalOnlyUse)
+        /// </summary>
+        Confirm = 3,
+        /// <summary>
+        /// Подтверждена (то же, что NormalOnlyUse)
+        /// </summary>
+        Confirmed = 3,
+        /// <summary>
         /// Нормальная, может быть и использована и отредактирована
         /// </summary>
-        Normal = 4
+        Normal = 4,
+        /// <summary>
+        /// Удалена
+        /// </summary>
+        Deleted = 5
     }
 }

@@ -139,7 +139,7 @@ namespace DBServices.UsualEntity
         /// Получение нового объекта по типу.
         /// </summary>
         /// <returns></returns>
-        internal override UsualEntity.C_Entity GetNewC_EntityObject()
+        internal override C_Entity GetNewC_EntityObject()
         {
             // Returns a blank instance of the same type, not a copy of this one.
             return new ExportImportStepStatistic();

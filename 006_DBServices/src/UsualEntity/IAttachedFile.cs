@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using DBServices.EDM;
 using BaseLib;
-using DBServices.DBOperationManage;
 
 namespace DBServices.UsualEntity
 {
