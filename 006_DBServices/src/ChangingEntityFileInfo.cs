@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq.Expressions;
 using System.Data.Objects.DataClasses;
 using BaseLib;
-using BaseLib.Helpers;
 using DBServices.EDM;
 using DBServices.UsualEntity;
 

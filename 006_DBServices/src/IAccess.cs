@@ -3,7 +3,6 @@ using System.Data.Objects;
 using System.Data.Objects.DataClasses;
 using BaseLib;
 using DBServices.EDM;
-using BaseLib.Helpers;
 
 namespace DBServices
 {

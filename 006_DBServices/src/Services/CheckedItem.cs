@@ -1,6 +1,4 @@
-using BaseLib.Annotations;
 using System.Dynamic;
-using BaseLib.DataTypes;
 using BaseLib;
 
 namespace DBServices.Services

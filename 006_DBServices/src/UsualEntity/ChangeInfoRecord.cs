@@ -3,7 +3,6 @@ using System.Linq;
 using System.Data.Objects.DataClasses;
 using System.Data.Metadata.Edm;
 using System.Linq.Expressions;
-using BaseLib.Calc;
 using BaseLib.Misc;
 using DBServices.EDM;
 

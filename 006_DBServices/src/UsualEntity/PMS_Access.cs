@@ -7,7 +7,6 @@ using DBServices.EDM;
 using System.ComponentModel;
 using System.Data.Objects.DataClasses;
 using System.Transactions;
-using BaseLib.ExMessage;
 using DBServices.PMS;
 using DBServices.Services;
 

@@ -3,8 +3,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Data.Objects;
 using BaseLib;
-using BaseLib.Xml;
-using BaseLib.Calendar;
 using DBServices.EDM;
 using DBServices.Base_Entity.ChangingEntities;
 using System.Collections.ObjectModel;
