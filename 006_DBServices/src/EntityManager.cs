@@ -51,7 +51,7 @@ namespace DBServices
                 // After a failed save the entities are reset to Unchanged so their tracked state
                 // matches the database again, then the error is rethrown.
                 foreach (E entity in entityList)
-                    entity.ChangeEntityState(context, EntityState.Unchanged);
+                    entity.ChangeEntityState(context, System.Data.EntityState.Unchanged);
                 throw;
             }
         }

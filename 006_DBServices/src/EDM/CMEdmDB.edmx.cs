@@ -181,6 +181,9 @@ namespace DBServices.EDM
     [DataContractAttribute(IsReference=true)]
     public partial class dms_FileInfo : EntityObject, IC_FileInfoWithChangeInfoAndIDOuter, IC_FileInfoWithChangeInfo, IC_EntityWithChangeInfo, IC_LogRecordWithChangeInfo, IC_FileInfo, IC_FileInfoWithChangeInfoFileData
     {
+        /// <summary> Имя набора сущностей и имя сущности в модели </summary>
+        internal const string DB_EntitySetName = "dms_FileInfos";
+        internal const string DB_EntityName = "dms_FileInfo";
         #region Factory Method
     
         /// <summary>

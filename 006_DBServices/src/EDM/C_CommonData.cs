@@ -12,6 +12,9 @@ namespace DBServices.EDM
     [EdmEntityType(NamespaceName="UsualEntity", Name="C_CommonData")]
     internal class C_CommonData : EntityObject
     {
+        /// <summary> Имя набора сущностей и имя сущности в модели </summary>
+        internal const string DB_EntitySetName = "C_CommonDatas";
+        internal const string DB_EntityName = "C_CommonData";
         #region Фабричный метод
     
         /// <Summary>

@@ -460,6 +460,9 @@ namespace DBServices.EDM
     [global::System.Serializable()]
     public class C_Responsible : global::System.Data.Objects.DataClasses.EntityObject
     {
+        /// <summary> Имя набора сущностей и имя сущности в модели </summary>
+        internal const string DB_EntitySetName = "C_Responsibles";
+        internal const string DB_EntityName = "C_Responsible";
         /// <summary>
         /// Создавает новый объект "C_Responsible".
         /// </summary>
