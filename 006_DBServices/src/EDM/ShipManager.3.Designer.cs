@@ -5752,7 +5752,7 @@ namespace DBServices.EDM
     [EdmEntityTypeAttribute(NamespaceName="ShipManager", Name="pms_TJob")]
     [Serializable()]
     [DataContractAttribute(IsReference=true)]
-    public partial class pms_TJob : EntityObject
+    public partial class pms_TJob : EntityObject, IC_LogRecordWithChangeInfo
     {
         #region Primitive Properties
     
