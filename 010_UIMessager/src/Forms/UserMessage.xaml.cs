@@ -9,7 +9,6 @@ using UIMessager.Services.Message;
 using System.Windows.Input;
 using UIMessager.Services;
 using System.Media;
-using UIMessager.Services.Logger;
 using BaseLib;
 using Microsoft.Win32;
 using System.IO;
@@ -42,7 +41,7 @@ namespace UIMessager.Forms
             txtText.Text = message;
             this.Header = header;
             this.Type = type;
-            
+            ShowControlsForType();
         }
 
         //Конструктор для специального диалога
@@ -243,6 +242,22 @@ namespace UIMessager.Forms
         #endregion
 
         #region COMMON
+
+        //Кнопки и список вариантов по типу сообщения
+        private void ShowControlsForType()
+        {
+            // Warning asks Yes/No/Cancel, Confirm Yes/No, Error and Information show only OK; the
+            // special dialog has its own Yes (enabled by a ticked variant), No and the variants.
+            bool isSpecial = Type == MessageType.SpecialConfirm;
+            bool isQuestion = Type == MessageType.Warning || Type == MessageType.Confirm;
+
+            gridVariants.Visibility = isSpecial ? Visibility.Visible : Visibility.Collapsed;
+            BtnYesSpecialConfirm.Visibility = isSpecial ? Visibility.Visible : Visibility.Collapsed;
+            BtnYes.Visibility = isQuestion ? Visibility.Visible : Visibility.Collapsed;
+            BtnNo.Visibility = isQuestion || isSpecial ? Visibility.Visible : Visibility.Collapsed;
+            BtnOk.Visibility = isQuestion || isSpecial ? Visibility.Collapsed : Visibility.Visible;
+            BtnCancel.Visibility = Type == MessageType.Warning ? Visibility.Visible : Visibility.Collapsed;
+        }
 
         private void cmdYes_CanExecute(object sender, CanExecuteRoutedEventArgs e)
         {

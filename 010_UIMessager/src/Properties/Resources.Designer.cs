@@ -120,11 +120,29 @@ namespace UIMessager.Properties {
         }
         
         /// <summary>
+        ///   Ищет локализованную строку, похожую на Ошибка подключения к базе данных.
+        /// </summary>
+        public static string mErDBConnection {
+            get {
+                return ResourceManager.GetString("mErDBConnection", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Ищет локализованную строку, похожую на Ошибка удаления.
         /// </summary>
         public static string mErDelete {
             get {
                 return ResourceManager.GetString("mErDelete", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на Ошибка выполнения операции.
+        /// </summary>
+        public static string mErError {
+            get {
+                return ResourceManager.GetString("mErError", resourceCulture);
             }
         }
         
@@ -174,6 +192,15 @@ namespace UIMessager.Properties {
         }
         
         /// <summary>
+        ///   Ищет локализованную строку, похожую на Некритическая ошибка, работу можно продолжить.
+        /// </summary>
+        public static string mErNotCritical {
+            get {
+                return ResourceManager.GetString("mErNotCritical", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Ищет локализованную строку, похожую на Ошибка открытия.
         /// </summary>
         public static string mErOpenFile {
@@ -192,11 +219,20 @@ namespace UIMessager.Properties {
         }
         
         /// <summary>
-        ///   Ищет локализованную строку, похожую на Ошибка формирования отчета.
+        ///   Ищет локализованную строку, похожую на Ошибка сохранения.
         /// </summary>
         public static string mErSave {
             get {
                 return ResourceManager.GetString("mErSave", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на Непредвиденная ошибка.
+        /// </summary>
+        public static string mErUndefine {
+            get {
+                return ResourceManager.GetString("mErUndefine", resourceCulture);
             }
         }
         

@@ -42,6 +42,14 @@ namespace UIMessager.Services
 			UserException.Show();
 		}
 
+		public void Show(string msgName, Exception baseExcept = null, bool writeLog = true)
+		{
+			if (ResCurrentModule == null) throw new NotImplementedException($"{nameof(ResCurrentModule)} in class {nameof(UserMsgManager)} not implemented!");
+			// The resource key is given by its name, e.g. "mErLoad".
+			UserException = new UserMsgException(ResCurrentModule, msgName, baseExcept, writeLog);
+			UserException.Show();
+		}
+
 		public void Show(List<Expression<Func<string>>> namePropertyList, List<string> msgSeparatorsList,
 						Exception baseExcept = null, bool writeLog = true)
 		{
@@ -51,11 +59,11 @@ namespace UIMessager.Services
 			UserException.Show();
 		}
 
-		public void Show(MsgError.BaseType baseEr, Exception baseExcept = null, bool writeLog = true)
+		public void Show(MsgError.BaseType baseEr, Exception baseExcept = null, bool writeLog = true, bool showFullMsg = false)
 		{
 			// The enum value is mapped to a resource key name, not to the text itself.
 			UserException = new UserMsgException(ResCommon, baseEr, baseExcept, writeLog);
-			UserException.Show();
+			UserException.Show(showFullMsg);
 		}
 
 		#endregion
@@ -169,10 +177,11 @@ namespace UIMessager.Services
 
 
 
-			public void Show()
+			public void Show(bool showFullMsg = false)
 			{
-				// Always shown as an error dialog, whatever the inner exception is.
-				MsgError.Show(UserMsg);
+				// Always shown as an error dialog, whatever the inner exception is; the full message
+				// adds the inner exception's text under the user text.
+				MsgError.Show(showFullMsg && InnerException != null ? $"{UserMsg}\n{InnerException.Message}" : UserMsg);
 			}
 		}
 

@@ -41,6 +41,26 @@ namespace UIMessager.Services.Message
 					return nameof(Properties.Resources.mErOpenFile);
 				case BaseType.FileReading:
 					return nameof(Properties.Resources.mErFileReading);
+				case BaseType.Error:
+					return nameof(Properties.Resources.mErError);
+				case BaseType.OpenFile:
+					return nameof(Properties.Resources.mErOpenFile);
+				case BaseType.Add:
+					return nameof(Properties.Resources.mErAdd);
+				case BaseType.Save:
+					return nameof(Properties.Resources.mErSave);
+				case BaseType.Delete:
+					return nameof(Properties.Resources.mErDelete);
+				case BaseType.UndefineError:
+					return nameof(Properties.Resources.mErUndefine);
+				case BaseType.NotCritical:
+					return nameof(Properties.Resources.mErNotCritical);
+				case BaseType.DBConnectionErr:
+					return nameof(Properties.Resources.mErDBConnection);
+				case BaseType.FileDirErr:
+					return nameof(Properties.Resources.mErFileNotFound);
+				case BaseType.FileReadErr:
+					return nameof(Properties.Resources.mErFileReading);
 				// Values outside the enum give a null key; what UserException does with a null key
 				// depends on BaseLib.
 				default:
@@ -86,7 +106,17 @@ namespace UIMessager.Services.Message
             Printing,
 			FileNotFound,
 			FileOpening,
-			FileReading
+			FileReading,
+			Error,
+			OpenFile,
+			Add,
+			Save,
+			Delete,
+			UndefineError,
+			NotCritical,
+			DBConnectionErr,
+			FileDirErr,
+			FileReadErr
 		}
     }
 

@@ -22,6 +22,10 @@ namespace UIMessager.Services.Message
 				return Properties.Resources.mDoSaving;
 				case BaseType.DoAdding:
 				return Properties.Resources.mDoAdding;
+				case BaseType.Edit:
+				return Properties.Resources.mDoSaving;
+				case BaseType.Add:
+				return Properties.Resources.mDoAdding;
 			}
 			return default;
 		}
@@ -48,6 +52,8 @@ namespace UIMessager.Services.Message
 		{
 			DoSaving,
 			DoAdding,
+			Add,
+			Edit,
 		}
 
 
