@@ -7,7 +7,7 @@ using System.Windows;
 
 namespace Resources.StyleSettings
 {
-    public class StyleSettings
+    public class StyleSettings : INotifyPropertyChanged
     {
         #region INotifyPropertyChanged members
         public event PropertyChangedEventHandler PropertyChanged;
