@@ -1,0 +1,39 @@
+using System.Collections.Generic;
+using System.ComponentModel;
+using Resources.StyleSettings;
+using Xunit;
+using ResourceTexts = Resources.Properties.Resources;
+
+namespace Tests.Resources
+{
+    public class ResourcesTests
+    {
+        [Fact]
+        public void ComponentSize_GoesToSettingsAndTellsBindings()
+        {
+            var settings = new StyleSettings();
+            var old = settings.ComponentSize;
+            var changed = new List<string>();
+            ((INotifyPropertyChanged)settings).PropertyChanged += (s, e) => changed.Add(e.PropertyName);
+            try
+            {
+                settings.ComponentSize = ComponentSizeStyle.Big;
+
+                Assert.Equal(ComponentSizeStyle.Big, new StyleSettings().ComponentSize);
+                Assert.Equal(new[] { "ComponentSize" }, changed);
+            }
+            finally
+            {
+                settings.ComponentSize = old;
+            }
+        }
+
+        [Fact]
+        public void DesignerClasses_FindTheirTexts()
+        {
+            Assert.Equal("Enter data", ResourceTexts.txtEnterData);
+            Assert.Equal("Enter whole data in range from {0} to {1}", ResourceTexts.txtEnterIntDataInRange);
+            Assert.Equal("fAboutForm", global::Resources.Properties.ResourcesMainW.fAboutForm);
+        }
+    }
+}
