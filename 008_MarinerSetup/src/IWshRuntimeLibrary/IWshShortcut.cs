@@ -9,7 +9,7 @@ namespace IWshRuntimeLibrary
     /// COM interface or late-bound calls fail.
     /// </summary>
     [DefaultMember("FullName"), Guid("F935DC23-1CF0-11D0-ADB9-00C04FD58A0B"), TypeIdentifier]
-    [ComImport]
+    [ComImport, InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface IWshShortcut
     {
         string Arguments { [DispId(1000)] [param: In, MarshalAs(UnmanagedType.BStr)] set; [return: MarshalAs(UnmanagedType.BStr)] [DispId(1000)] get; }

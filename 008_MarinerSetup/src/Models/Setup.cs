@@ -1,7 +1,5 @@
 namespace MarinerSetup.Models {
     using BaseLib;
-    using BaseLib.Environments.FileSystem;
-    using BaseLib.Interfaces.Installations;
     using BaseLib.OS;
     using BaseLib.Project_features;
     using System;
@@ -305,9 +303,10 @@ namespace MarinerSetup.Models {
                     logFiles.Add(si.SqlInstallationLogFile);
             }
 
-            // Assumes MarinerSystem is set; the MSI log is included only when an install was
-            // attempted and not canceled.
-            if (this.MarinerSystem.InstallResult != Installations.InstallationResult.None
+            // Without a loaded system there is no MSI log; otherwise it is included only when an
+            // install was attempted and not canceled.
+            if (this.MarinerSystem != null
+                && this.MarinerSystem.InstallResult != Installations.InstallationResult.None
                 && this.MarinerSystem.InstallResult != Installations.InstallationResult.CanceledByUser)
                 logFiles.Add(this.MarinerSystem.MsiLogFile);
 
@@ -317,6 +316,10 @@ namespace MarinerSetup.Models {
 
         public bool SaveSetupParameters()
         {
+            // Without a loaded system there is no program to leave the parameters for.
+            if (this.MarinerSystem == null)
+                return false;
+
             BaseLib.Project_features.SetupParameters parameters = new SetupParameters();
             parameters.SetupLanguageID = (int)LanguageHelper.GetCurrentLanguage();
             // The cast must succeed, since project is used without a null check when building the

@@ -70,6 +70,9 @@ namespace MarinerSetup.ViewModels
 
         private void OnGoNext()
         {
+            // The first language is current without a change event, so it is set here too.
+            LanguageHelper.SetLanguage(_CurrentLaguage);
+
             // Opening the main window follows from here; the step scenario is not involved.
             ViewCreator.MainWindowView_ShowAndSetMain();
         }

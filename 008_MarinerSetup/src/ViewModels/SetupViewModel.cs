@@ -249,9 +249,9 @@ namespace MarinerSetup.ViewModels
             if (Scenario.CurrentStep.Type == StepType.RegimeSelection)
                 ServerClientViewModel.SetMissing(CurrentSetup.Regime == RegimeType.ForSingleUser);
             // Throws if IsRequiredAdditionalComponentsInstalling has no value when leaving the
-            // components step.
-            if (Scenario.CurrentStep.Type == StepType.AdditionalComponents && !CurrentSetup.IsRequiredAdditionalComponentsInstalling.Value)
-                InstallationComponentResultViewModel.SetMissing(true);
+            // components step; reset on every pass like the flag above.
+            if (Scenario.CurrentStep.Type == StepType.AdditionalComponents)
+                InstallationComponentResultViewModel.SetMissing(!CurrentSetup.IsRequiredAdditionalComponentsInstalling.Value);
 
             Scenario.GoNextStep();
         }

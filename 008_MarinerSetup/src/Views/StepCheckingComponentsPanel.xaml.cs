@@ -8,7 +8,7 @@ namespace MarinerSetup.Views
     public partial class StepCheckingComponentsPanel : UserControl
     {
         /// <summary>
-        /// Loads the matching XAML layout, which here contains only an empty grid.
+        /// Loads the matching XAML layout.
         /// </summary>
         public StepCheckingComponentsPanel()
         {

@@ -8,7 +8,7 @@ namespace MarinerSetup.Views
     public partial class StepHelloPanel : UserControl
     {
         /// <summary>
-        /// Loads the matching XAML layout, which holds only an empty grid.
+        /// Loads the matching XAML layout.
         /// </summary>
         public StepHelloPanel()
         {

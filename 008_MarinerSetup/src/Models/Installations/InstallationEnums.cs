@@ -1,10 +1,6 @@
 namespace MarinerSetup.Models.Installations
 {
     using BaseLib;
-    using BaseLib.Environments.FileSystem;
-    using BaseLib.Environments.FileSystem.Archive;
-    using BaseLib.Environments.FileSystem.Files;
-    using BaseLib.Interfaces.Installations;
     using BaseLib.OS;
     using System.Security.Principal;
 
