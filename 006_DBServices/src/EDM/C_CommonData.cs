@@ -12,6 +12,9 @@ namespace DBServices.EDM
     [EdmEntityType(NamespaceName="UsualEntity", Name="C_CommonData")]
     internal class C_CommonData : EntityObject
     {
+        /// <summary> Имя набора сущностей и имя сущности в модели </summary>
+        internal const string DB_EntitySetName = "C_CommonDatas";
+        internal const string DB_EntityName = "C_CommonData";
         #region Фабричный метод
     
         /// <Summary>
@@ -246,6 +249,27 @@ namespace DBServices.EDM
             }
         }
         private int _UpdatesPackageNum;
+
+        /// <Summary>
+        /// Номер корректировки версии БД.
+        /// </Summary>
+
+        [DataMember()]
+        [EdmScalarProperty(EntityKeyProperty=false, IsNullable=false)]
+        public int CorrectionVersion
+        {
+            get
+            {
+                return _CorrectionVersion;
+            }
+            set
+            {
+                this.ReportPropertyChanging("CorrectionVersion");
+                _CorrectionVersion = StructuralObject.SetValidValue(value);
+                this.ReportPropertyChanged("CorrectionVersion");
+            }
+        }
+        private int _CorrectionVersion;
 
         #endregion
     }
