@@ -4,7 +4,6 @@ using System.Linq.Expressions;
 
 using DBServices.UsualEntity;
 using DBServices.EDM;
-using CPFrames;
 
 namespace DBServices
 {

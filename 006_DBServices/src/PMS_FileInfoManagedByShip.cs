@@ -9,7 +9,6 @@ using System.Transactions;
 
 using DBServices.EDM;
 using DBServices.UsualEntity;
-using BaseLib.Data;
 using BaseLib.Services;
 
 

@@ -1,5 +1,4 @@
 using DBServices.EDM;
-using DBServices.EDM.MainDB;
 using DBServices.UsualEntity;
 using System;
 using System.Collections.Generic;

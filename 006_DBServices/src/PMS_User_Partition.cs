@@ -5,7 +5,6 @@ using System.Data.Objects;
 using System.Linq;
 using System.Linq.Expressions;
 using BaseLib;
-using BaseLib.Mvvm;
 using DBServices.EDM;
 using System.Data.Objects.DataClasses;
 using System.ComponentModel;

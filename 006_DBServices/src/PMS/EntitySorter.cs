@@ -24,6 +24,10 @@ namespace DBServices.PMS {
             this.SortDirection = sortDirection ?? default(ListSortDirection);
         }
 
+        protected EntitySorter(TEnumSortParameters sortParameter, ListSortDirection? sortDirection)
+            : base(sortParameter, sortDirection ?? default(ListSortDirection)) {
+        }
+
         protected TEnumSortParameters ConvertSortMemberPathToSortParameter(string sortMemberPath) {
             var arrPath = sortMemberPath.Split('.');
             // Enum member names cannot hold dots, so "Owner.Name" must match a member named

@@ -7,6 +7,7 @@ using System.Transactions;
 using System.Data.Objects;
 using System.Data.Objects.DataClasses;
 using DBServices.UsualEntity;
+using DBServices.EDM;
 
 namespace DBServices.PMS
 {     

@@ -7,16 +7,9 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Transactions;
 using DBServices.EDM;
-using DBServices.PMS.Fleet;
 using DBServices.PMS.FileInfo;
 using DBServices.ShipManager.PMS.CompanySetting;
-using DBServices.ShipManager.PMS.Fleet;
 using DBServices.UsualEntity;
-using BLToolkit.ServiceModel;
-using DBServices.PMS.DirectoryViewGenerator;
-using ICE.Shared.Entitys;
-using ICE.Shared.Enums;
-using ICE.Shared.Interfaces;
 
 namespace DBServices.PMS
 {

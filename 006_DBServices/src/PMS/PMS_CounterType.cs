@@ -4,8 +4,6 @@ using System.Linq.Expressions;
 using System.Collections.ObjectModel;
 
 using DBServices.EDM;
-using AccessControl;
-using MainExecutor;
 
 namespace DBServices.PMS
 {

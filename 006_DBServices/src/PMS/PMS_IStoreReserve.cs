@@ -97,8 +97,8 @@ namespace DBServices.PMS
             {
                 // Sum over no rows yields null, hence the fallback to 0; the total covers both
                 // plain and job-plan reserves.
-                var allReserve = db.pms_StoreReserves.Where(s => s.IdStoreItem == storeItem.Id).Sum(r => r.Number) ?? 0;
-                var allReserveForJobPlan = db.pms_StoreReserveForJobPlans.Where(s => s.IdStoreItem == storeItem.Id).Sum(r => r.Number) ?? 0;
+                var allReserve = db.pms_StoreReserves.Where(s => s.IdStoreItem == storeItem.Id).Sum(r => (decimal?)r.Number) ?? 0;
+                var allReserveForJobPlan = db.pms_StoreReserveForJobPlans.Where(s => s.IdStoreItem == storeItem.Id).Sum(r => (decimal?)r.Number) ?? 0;
                 return allReserve + allReserveForJobPlan;
             }
         }
@@ -114,7 +114,7 @@ namespace DBServices.PMS
                     queryResForShip = queryResForShip.Where(s => s.IdShip == null);
                 else if (!ship.IsEmpty)
                     queryResForShip = queryResForShip.Where(s => s.IdShip == ship.Id);
-                var allReserve = queryResForShip.Sum(r => r.Number) ?? 0;
+                var allReserve = queryResForShip.Sum(r => (decimal?)r.Number) ?? 0;
 
                 if (ship == null)
                     return allReserve;
@@ -122,7 +122,7 @@ namespace DBServices.PMS
                 IQueryable<pms_StoreReserveForJobPlan> queryJobResForShip = db.pms_StoreReserveForJobPlans.Where(s => s.IdStoreItem == storeItem.Id);
                 if (!ship.IsEmpty)
                     queryJobResForShip = queryJobResForShip.Where(s => s.IdShip == ship.Id);
-                var allReserveForJobPlan = queryJobResForShip.Sum(r => r.Number) ?? 0;
+                var allReserveForJobPlan = queryJobResForShip.Sum(r => (decimal?)r.Number) ?? 0;
                 return allReserve + allReserveForJobPlan;
             }
         }

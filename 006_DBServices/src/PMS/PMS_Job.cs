@@ -9,7 +9,6 @@ using System.Transactions;
 using BaseLib;
 using DBServices;
 using DBServices.EDM;
-using DBServices.SubordinateProperty;
 using DBServices.UsualEntity;
 using DBServices.PMS.Requisition;
 
@@ -245,7 +244,7 @@ namespace DBServices.PMS
                 // Computed once and cached; nothing shown here resets it, so later plan changes
                 // are not reflected.
                 if (!_IsPlanExisted.HasValue)
-                    _IsPlanExisted = PMS_JobPlan.HasActualForJob(this);
+                    _IsPlanExisted = PMS_JobPlan.HasActualForJob(this, null);
                 return _IsPlanExisted.Value;
             }
         }
@@ -426,7 +425,7 @@ namespace DBServices.PMS
             IQueryable<pms_Job> query = tmp.Where(item => item.IdObject == obj.Id);
             if (onlyUsed) query = query.Where(item => item.C_ChangeInfo.IsNotUsed == false);
             if (onlyWithConfirmedState)
-                query = query.Where(item => (item.C_ChangeInfo.State == (int)ChangeInfoState.Accepted) || (item.C_ChangeInfo.State == (int)ChangeInfoState.Exported));
+                query = query.Where(item => (item.C_ChangeInfo.State == (int)UsualEntity.EntityState.Normal) || (item.C_ChangeInfo.State == (int)UsualEntity.EntityState.NormalOnlyUse));
             List<EntityObject> res = query.ToList<EntityObject>();
             // Only a context created here is disposed; a context passed in by the caller stays
             // open, with the returned entities attached to it.
@@ -476,7 +475,7 @@ namespace DBServices.PMS
             IQueryable<pms_Job> query = curCont.pms_Jobs.Include(Person.EntityName).Include(PMS_JobType.EntityName)
                 .Include(String.Format("{0}.{1}", PMS_TJob.EntityName, PMS_JobType.EntityName)).Include(ChangeInfoRecord.EntityName)
                 .Where(item => item.IdObject == obj.Id && item.C_ChangeInfo.IsNotUsed == false 
-                && (item.C_ChangeInfo.State == (int)ChangeInfoState.Accepted || item.C_ChangeInfo.State == (int)ChangeInfoState.Exported));
+                && (item.C_ChangeInfo.State == (int)UsualEntity.EntityState.Normal || item.C_ChangeInfo.State == (int)UsualEntity.EntityState.NormalOnlyUse));
             switch (jobType.Type)
             {
                 case TypeItem.None:
@@ -510,7 +509,7 @@ namespace DBServices.PMS
             MainContext curCont = MainEntity.CreateCurrentContext();
             IQueryable<pms_Job> query = curCont.pms_Jobs.
                 Where(item => item.IsStarted == true && item.C_ChangeInfo.IsNotUsed == false
-                && (item.C_ChangeInfo.State == (int)ChangeInfoState.Accepted || item.C_ChangeInfo.State == (int)ChangeInfoState.Exported));
+                && (item.C_ChangeInfo.State == (int)UsualEntity.EntityState.Normal || item.C_ChangeInfo.State == (int)UsualEntity.EntityState.NormalOnlyUse));
             if (shipId.HasValue) query = query.Where(item => item.IdShip == shipId);
             if (avaiblePartitions != null)
                 query = query.Where(item => item.pms_Object.IdPartition == null || avaiblePartitions.Contains(item.pms_Object.IdPartition.Value));
@@ -529,7 +528,7 @@ namespace DBServices.PMS
                 .Include(String.Format("{0}.{1}", PMS_Object.EntityName, PMS_TObject.EntityName))
                 .Include(String.Format("{0}.{1}", PMS_TJob.EntityName, PMS_JobType.EntityName))
                 .Where(item => item.C_ChangeInfo.IsNotUsed == false
-                && (item.C_ChangeInfo.State == (int)ChangeInfoState.Accepted || item.C_ChangeInfo.State == (int)ChangeInfoState.Exported));
+                && (item.C_ChangeInfo.State == (int)UsualEntity.EntityState.Normal || item.C_ChangeInfo.State == (int)UsualEntity.EntityState.NormalOnlyUse));
             
             // A null shipId means jobs from every ship.
             if (shipId.HasValue) query = query.Where(item => item.IdShip == shipId);
@@ -591,7 +590,7 @@ namespace DBServices.PMS
                 .Include(String.Format("{0}.{1}", PMS_Object.EntityName, PMS_TObject.EntityName))
                 .Include(String.Format("{0}.{1}", PMS_TJob.EntityName, PMS_JobType.EntityName))
                 .Where(item => item.C_ChangeInfo.IsNotUsed == false
-                && (item.C_ChangeInfo.State == (int)ChangeInfoState.Accepted || item.C_ChangeInfo.State == (int)ChangeInfoState.Exported)
+                && (item.C_ChangeInfo.State == (int)UsualEntity.EntityState.Normal || item.C_ChangeInfo.State == (int)UsualEntity.EntityState.NormalOnlyUse)
                 && item.IsStarted == true);
 
             if (shipId.HasValue) query = query.Where(item => item.IdShip == shipId);
@@ -646,7 +645,7 @@ namespace DBServices.PMS
                 .Include(String.Format("{0}.{1}", PMS_TJob.EntityName, PMS_JobType.EntityName))
                 .Include(ChangeInfoRecord.EntityName)
                 .Where(item => item.C_ChangeInfo.IsNotUsed == false
-                && (item.C_ChangeInfo.State == (int)ChangeInfoState.Accepted || item.C_ChangeInfo.State == (int)ChangeInfoState.Exported));
+                && (item.C_ChangeInfo.State == (int)UsualEntity.EntityState.Normal || item.C_ChangeInfo.State == (int)UsualEntity.EntityState.NormalOnlyUse));
 
             if (shipId.HasValue) query = query.Where(item => item.IdShip == shipId);
             // Keeps started jobs that have no plan whose result is None, i.e. no open plan.
@@ -1056,7 +1055,7 @@ namespace DBServices.PMS
 
                 // Only jobs awaiting acceptance are listed. Their exchange packages are loaded
                 // while the context is still open.
-                tmpJobs = tmpJobs.Where(item => item.C_ChangeInfo.State == (Int32)ChangeInfoState.WaitAccept);
+                tmpJobs = tmpJobs.Where(item => item.C_ChangeInfo.State == (Int32)UsualEntity.EntityState.Waiting);
 
                 foreach (var j in tmpJobs)
                 {
@@ -1080,7 +1079,7 @@ namespace DBServices.PMS
                 if (availablePartitions != null)
                     tmpJobs = tmpJobs.Where(item => item.pms_Object.IdPartition == null || availablePartitions.Contains(item.pms_Object.IdPartition.Value));
 
-                return tmpJobs.Where(item => item.C_ChangeInfo.State == (Int32)ChangeInfoState.WaitAccept).Count();
+                return tmpJobs.Where(item => item.C_ChangeInfo.State == (Int32)UsualEntity.EntityState.Waiting).Count();
             }
         }
 
@@ -1224,7 +1223,7 @@ namespace DBServices.PMS
                         // instance. The job is only touched when it is not already started.
                         PMS_Job tmpJob = ChangingEntityManager<PMS_Job>.CreateSelfImitator(job);
                         tmpJob.IsStarted = true;
-                        ChangingEntityManager.UpdateChangeInfo(tmpJob.ChangeInfo);
+                        DBServices.ChangingEntityManager.UpdateChangeInfo(tmpJob.ChangeInfo);
                         tmpJob.SaveInTransact(ref listUsedContext);
                     }
                     // A null plans list leaves plans untouched; the history record is still
@@ -1261,7 +1260,7 @@ namespace DBServices.PMS
                     // that is already stopped.
                     PMS_Job tmpJob = ChangingEntityManager<PMS_Job>.CreateSelfImitator(job);
                     tmpJob.IsStarted = false;
-                    ChangingEntityManager.UpdateChangeInfo(tmpJob.ChangeInfo);
+                    DBServices.ChangingEntityManager.UpdateChangeInfo(tmpJob.ChangeInfo);
                     tmpJob.SaveInTransact(ref listUsedContext);
                     if (plans != null)
                         PMS_JobPlan.DeleteOrMarkAsDeletePlanListInTransact(plans, ref listUsedContext);
@@ -1307,7 +1306,7 @@ namespace DBServices.PMS
                             if (newPlan.ChangeInfo == null)
                                 ChangingEntityManager.SetChangeInfoImitatorToEntity(newPlan, null);
                             newPlan.PlanDate = datePostponed;
-                            ChangingEntityManager.UpdateChangeInfo(newPlan.ChangeInfo);
+                            DBServices.ChangingEntityManager.UpdateChangeInfo(newPlan.ChangeInfo);
                         }
                         // SaveChanges runs inside the scope; the context is kept in the list so it
                         // is accepted after commit and released in finally.

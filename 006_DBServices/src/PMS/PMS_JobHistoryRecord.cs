@@ -287,7 +287,7 @@ namespace DBServices.PMS
                                                                                                         .Include(string.Format("{0}.{1}.{2}", PMS_Job.EntityName, PMS_Object.EntityName, PMS_Partition.EntityName))
                                                                                                         .Include(string.Format("{0}.{1}.{2}", PMS_Job.EntityName, PMS_Object.EntityName, PMS_TObject.EntityName))
                                                                                                         .Include(UsualEntity.Person.EntityName)
-                                                                                                        .Where(item => item.RecordType == (int)JobHistRecordType.WorkExecution);
+                                                                                                        .Where(item => item.RecordType == (int)JobHistRecordType.Executed);
                 // A null idShip means all ships.
                 if (idShip.HasValue) collection = collection.Where(item => item.pms_Job.IdShip == idShip);
 

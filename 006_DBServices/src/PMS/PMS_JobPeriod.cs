@@ -6,7 +6,6 @@ using System.Linq.Expressions;
 using DBServices.EDM;
 using DBServices.UsualEntity;
 using System;
-using AdditionalClasses;
 
 namespace DBServices.PMS
 {

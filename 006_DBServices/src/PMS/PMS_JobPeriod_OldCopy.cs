@@ -7,12 +7,8 @@ using System.Linq.Expressions;
 
 using System.Data;
 
-using Base;
 
-using ExpressionHelper;
 
-using ChangingModelBase;
-using ChangingModelBase.Entities;
 
 namespace DBServices.PMS
     {

@@ -530,7 +530,7 @@ namespace DBServices.PMS
             if (ChangeInfo == null)
                 ChangingEntityManager.SetChangeInfoImitatorToEntity(this, null);
             Result = state;
-            ChangingEntityManager.UpdateChangeInfo(ChangeInfo);
+            DBServices.ChangingEntityManager.UpdateChangeInfo(ChangeInfo);
 
             //Удаляем резервы для этого плана
             DeleteJobPlanReservesInTransact(ref listUsedContext);

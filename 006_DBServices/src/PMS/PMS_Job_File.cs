@@ -10,8 +10,6 @@ namespace DBServices.PMS
     using System.ComponentModel;
     using DBServices.UsualEntity;
     using DBServices.EDM;
-    using DBServices.XFilesEntyties;
-    using BaseLib.MVVM;
 
     /// <summary>
     /// Entity wrapper for one link between a maintenance job and a ship file record; the job id is

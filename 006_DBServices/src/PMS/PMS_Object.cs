@@ -10,7 +10,6 @@ using DBServices.UsualEntity;
 using DBServices.EDM;
 using System.Data.Objects;
 using System.Transactions;
-using DBServices.Administration;
 using System.Linq;
 
 namespace DBServices.PMS
@@ -913,7 +912,7 @@ namespace DBServices.PMS
             var res = new ObservableCollection<PMS_Object>();
             using (var ctx = MainEntity.CreateCurrentContext())
             {
-                var items = ctx.pms_Objects.Include(ChangeInfoRecord.EntityName)
+                IQueryable<pms_Object> items = ctx.pms_Objects.Include(ChangeInfoRecord.EntityName)
                                .Include(PMS_TObject.EntityName + "." + PMS_Template.EntityName)
                                .Include(PMS_TObject.EntityNameSubLink);
                 // A null shipId means no ship filter, and a null partition list means no partition
@@ -937,7 +936,7 @@ namespace DBServices.PMS
             var res = new ObservableCollection<PMS_Object>();
             using (var ctx = MainEntity.CreateCurrentContext())
             {
-                var items = ctx.pms_Objects.Include(PMS_TObject.EntityName)
+                IQueryable<pms_Object> items = ctx.pms_Objects.Include(PMS_TObject.EntityName)
                     .Include(PMS_TObject.EntityNameSubLink);
                 // This overload always returns states 3 and 4 only. It does not include change
                 // info or the template's template, so TemplateName on these items depends on that
@@ -979,7 +978,7 @@ namespace DBServices.PMS
             var res = new ObservableCollection<PMS_Object>();
             using (var ctx = MainEntity.CreateCurrentContext())
             {
-                var items = ctx.pms_Objects.Include(ChangeInfoRecord.EntityName);
+                IQueryable<pms_Object> items = ctx.pms_Objects.Include(ChangeInfoRecord.EntityName);
                 if (shipId != null)
                     items = items.Where(item => item.IdShip == shipId);
                 // All filters by the available partitions, with null meaning no filter. None keeps
@@ -1108,9 +1107,9 @@ namespace DBServices.PMS
             if (Files == null)
                 Files = PMS_Object_File.GetAllForObject(this, false, false, null);
             if (Jobs == null)
-                Jobs = PMS_Job.GetForObject(this);
+                Jobs = PMS_Job.GetForObject(this, false, false);
             if (Spares == null)
-                Spares = PMS_Object_Spare.GetAllForObject(this);
+                Spares = PMS_Object_Spare.GetAllForObject(this, false, false, false);
             if (ObjectCounters == null)
                 ObjectCounters = PMS_Object_Counter.GetForObject(this);
             

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
-using BaseLib.Data;
 using BaseLib.Tree;
 using DBServices.UsualEntity;
 

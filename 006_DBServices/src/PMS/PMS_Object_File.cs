@@ -269,7 +269,7 @@ namespace DBServices.PMS
 					.Where(item => item.IdObject == obj.Id);
 				// Agreed and InWork are treated as the states confirmed for the link with the
 				// ship; every other state is dropped.
-				if (onlyWithComfirmStates) res = res.Where(item => item.C_ChangeInfo.State == EdmChangingState.Agreed || item.C_ChangeInfo.State == EdmChangingState.InWork);
+				if (onlyWithComfirmStates) res = res.Where(item => item.C_ChangeInfo.State == (int)UsualEntity.EntityState.Normal || item.C_ChangeInfo.State == (int)UsualEntity.EntityState.NormalOnlyUse);
 				// The sorting by file name needs the FileInfo_Ship and FileLibInfo join. The items
 				// are wrapped without a context because the using block disposes it.
 				foreach (var item in res.OrderBy(item => item.pms_FileInfo_Ship.pms_FileLibInfo.FileName)) collection.Add(new PMS_Object_File(item));
@@ -291,7 +291,7 @@ namespace DBServices.PMS
 			var res = context.pms_Object_Files.Include(ChangeInfoRecord.EntityName);
 			if (withFileInfo_Ship) res = res.Include(PMS_FileInfo_Ship.EntityName);
 			var res2 = res.Where(item => item.IdObject == obj.Id);
-			if (onlyWithComfirmStates) res2 = res2.Where(item => item.C_ChangeInfo.State == EdmChangingState.Agreed || item.C_ChangeInfo.State == EdmChangingState.InWork);
+			if (onlyWithComfirmStates) res2 = res2.Where(item => item.C_ChangeInfo.State == (int)UsualEntity.EntityState.Normal || item.C_ChangeInfo.State == (int)UsualEntity.EntityState.NormalOnlyUse);
 			// The results are not ordered, and FileInfo_Ship is loaded only when withFileInfo_Ship
 			// is true.
 			foreach (var item in res2) collection.Add(new PMS_Object_File(item, context));
@@ -339,7 +339,7 @@ namespace DBServices.PMS
 					case TypeItem.None: { res = res.Where(item => item.pms_Object.IdPartition == null); break; }
 					case TypeItem.Specific: { res = res.Where(item => item.pms_Object.IdPartition == partition.IdItem); break; }
 				}
-				res = res.Where(item => item.C_ChangeInfo.State == EdmChangingState.Prepared);
+				res = res.Where(item => item.C_ChangeInfo.State == (int)UsualEntity.EntityState.Waiting);
 				foreach (var item in res)
 				{
 					PMS_Object_File newItem = new PMS_Object_File(item);
@@ -368,7 +368,7 @@ namespace DBServices.PMS
 				// Unlike GetWaitingForShip, there is no partition argument here, so this count
 				// always matches the All case of that method for the same ship and list.
 				if (availablePartitions != null) res = res.Where(item => item.pms_Object.IdPartition == null || availablePartitions.Contains(item.pms_Object.IdPartition.Value));
-				return res.Where(item => item.C_ChangeInfo.State == EdmChangingState.Prepared).Count();
+				return res.Where(item => item.C_ChangeInfo.State == (int)UsualEntity.EntityState.Waiting).Count();
 			}
 		}
 

@@ -366,7 +366,7 @@ namespace DBServices.PMS
 
                 // Only links whose change record is in the Wait state count as awaiting delivery;
                 // the dashboard count uses the same state test.
-                query = query.Where(item => item.C_ChangeInfo.State == (int)ChangeState.Wait);
+                query = query.Where(item => item.C_ChangeInfo.State == (int)UsualEntity.EntityState.Waiting);
 
                 foreach (pms_Object_Spare spare in query)
                 {
@@ -393,7 +393,7 @@ namespace DBServices.PMS
                 // its TypeItem.All case only.
                 if (availablePartitions != null) query = query.Where(item => item.pms_Object.IdPartition == null || availablePartitions.Contains(item.pms_Object.IdPartition.Value));
 
-                return query.Where(item => item.C_ChangeInfo.State == (int)ChangeState.Wait).Count();
+                return query.Where(item => item.C_ChangeInfo.State == (int)UsualEntity.EntityState.Waiting).Count();
             }
         }
 

@@ -149,7 +149,7 @@ namespace DBServices.PMS
             setChangeInfoMethod(newFileLib);
             newFileLib.ChangeInfoFileData = ChangingEntityManager.CreateChangeInfo(newFileLib);
             // A new library file starts confirmed on a ship module and as a draft elsewhere.
-            newFileLib.ChangeInfoFileData.State = AppManager.CommonInfo.Module_IsShip ? UsualEntity.EntityState.Confirm : UsualEntity.EntityState.Draft;
+            newFileLib.ChangeInfoFileData.State = AppManager.CommonInfo.Module_IsShip ? UsualEntity.EntityState.NormalOnlyUse : UsualEntity.EntityState.NormalOnlyEdit;
             return newFileLib;
         }
 
@@ -168,11 +168,11 @@ namespace DBServices.PMS
         {
             List<PMS_ChangingEntity> Owns = null;
             if (tOwner is PMS_TObject)
-                Owns = PMS_Object.GetObjectsUsedThisTObj(tOwner as PMS_TObject, false, false, false).ToList();
+                Owns = PMS_Object.GetObjectsUsedThisTObj(tOwner as PMS_TObject, false, false, false).ToList<PMS_ChangingEntity>();
             if (tOwner is PMS_TJob)
-                Owns = PMS_Job.GetJobsUsedThisTJob(tOwner as PMS_TJob, false, false).ToList();
+                Owns = PMS_Job.GetJobsUsedThisTJob(tOwner as PMS_TJob, false, false).ToList<PMS_ChangingEntity>();
             if (tOwner is PMS_SpareLib)
-                Owns = PMS_Spare_Ship.GetSparesUsedThisSpareLib(tOwner as PMS_SpareLib, false).ToList();
+                Owns = PMS_Spare_Ship.GetSparesUsedThisSpareLib(tOwner as PMS_SpareLib, false).ToList<PMS_ChangingEntity>();
 
             return Owns;
         }

@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using BaseLib.Data;
 
 namespace DBServices.PMS
 {

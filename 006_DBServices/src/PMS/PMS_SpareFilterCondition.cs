@@ -1,5 +1,4 @@
 using System;
-using DalsaNor.CommonServices;
 
 namespace DBServices.PMS
 {

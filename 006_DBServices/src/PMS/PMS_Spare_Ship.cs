@@ -223,10 +223,10 @@ namespace DBServices.PMS
         public override void RemoveCommandExecuteInTransact(ref List<UsedContext> listUsedContext)
         {
             List<PMS_Object_Spare> list_object_spare = PMS_Object_Spare.GetAllForSpare(this);
-            PMS_Object_Spare.DeleteEntityListInTransact(list_object_spare, ref listUsedContext);
+            ChangingEntityManager<PMS_Object_Spare>.DeleteEntityListInTransact(list_object_spare, ref listUsedContext);
 
             List<PMS_Job_Spare> list_job_spare = PMS_Job_Spare.GetAllForSpare(this);
-            PMS_Job_Spare.DeleteEntityListInTransact(list_job_spare, ref listUsedContext);
+            ChangingEntityManager<PMS_Job_Spare>.DeleteEntityListInTransact(list_job_spare, ref listUsedContext);
 
             // At most one stock item is expected per ship part; nothing happens when there is
             // none.

@@ -131,7 +131,7 @@ namespace DBServices.PMS
 
             if (onlyWithWaitingState)
                 iqShip = from item in iqShip
-                         where item.C_ChangeInfo.State == (int)ChangeInfoStatesEn.WaitingControl
+                         where item.C_ChangeInfo.State == (int)UsualEntity.EntityState.Waiting
                          select item;
 
             foreach (pms_Spare_Ship spareShip in iqShip)
@@ -183,8 +183,8 @@ namespace DBServices.PMS
                 // Keeps only records whose change info is waiting for control or under correction.
                 if (withNotComfirmState)
                     iqShip = from item in iqShip
-                             where item.C_ChangeInfo.State == (int)ChangeInfoStatesEn.WaitingControl
-                                   || item.C_ChangeInfo.State == (int)ChangeInfoStatesEn.Correction
+                             where item.C_ChangeInfo.State == (int)UsualEntity.EntityState.Waiting
+                                   || item.C_ChangeInfo.State == (int)UsualEntity.EntityState.NormalOnlyEdit
                              select item;
 
 
@@ -215,8 +215,8 @@ namespace DBServices.PMS
 
                 if (withNotComfirmState)
                     iqShip = from item in iqShip
-                             where item.C_ChangeInfo.State == (int)ChangeInfoStatesEn.WaitingControl
-                                   || item.C_ChangeInfo.State == (int)ChangeInfoStatesEn.Correction
+                             where item.C_ChangeInfo.State == (int)UsualEntity.EntityState.Waiting
+                                   || item.C_ChangeInfo.State == (int)UsualEntity.EntityState.NormalOnlyEdit
                              select item;
 
 

@@ -9,13 +9,9 @@ using System.Transactions;
 
 using System.Collections.ObjectModel;
 
-using ComLib.Application;
 
-using Base;
 
-using ExpressionHelper;
 
-using ProjectData;
 
 using DBServices.PMS.Requisition;
 using DBServices.UsualEntity;
@@ -202,7 +198,7 @@ namespace DBServices.PMS
             // so the procedure consumes from general stock.
             context.DoStoreConsumption(IdStoreItem, Number, StoreReserve == null ? (Int32?)null : StoreReserve.Id, StoreReserve == null ? (Boolean?)null : StoreReserve.IsReserveForJobPlan,currentNumberReserveO, currentNumberAllReserveO, currentNumberInStoreO, resultO);
             // Change info for the store item is written whether or not the consumption succeeds.
-            ChangingEntityManager.UpdateAndSaveChangeInfoInTransact(StoreItem, ref listUsedContext);
+            DBServices.ChangingEntityManager.UpdateAndSaveChangeInfoInTransact(StoreItem, ref listUsedContext);
             if ((Int32)resultO.Value <= 0)
                 {
                 StoreItem.Number = (Decimal)currentNumberInStoreO.Value;
@@ -315,7 +311,7 @@ namespace DBServices.PMS
                     context.DoStoreReception(IdStoreItem, Number);
                     listUsedContext.Add(new UsedContext(context, true));
                     #region S_ChangeInfo - Создание обновление ChangeInfo в транзакции
-                    ChangingEntityManager.UpdateAndSaveChangeInfoInTransact(StoreItem, ref listUsedContext);
+                    DBServices.ChangingEntityManager.UpdateAndSaveChangeInfoInTransact(StoreItem, ref listUsedContext);
                     #endregion
                     //(UP) для последующего расхода
                     AddInTransact(ref listUsedContext);

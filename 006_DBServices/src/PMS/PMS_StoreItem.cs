@@ -339,7 +339,7 @@ namespace DBServices.PMS
             if (ChangeInfo == null)
                 DBServices.ChangingEntityManager.SetChangeInfoImitatorToEntity(this, null);
             if (ChangeInfo != null)
-                DBServices.ChangingEntityManager.UpdateChangeInfo(this, isChanging: true);
+                DBServices.ChangingEntityManager.UpdateChangeInfo(this, updateOnlyIfRequired: false);
             SaveInTransact(ref listUsedContext);
             // The item is saved inactive before its reserves are removed. Both steps share
             // listUsedContext, so the caller's transaction commits or rolls back both.
@@ -376,7 +376,7 @@ namespace DBServices.PMS
                 reserveStoreItem.CheckForDelete(null);
             }
             context.SaveChanges();
-            listUsedContext.Add(new UsedContext(context, isExternal: true));
+            listUsedContext.Add(new UsedContext(context, isRequireDispose: true));
         }
 
         /// <summary>Загрузить раздел склада, в котором лежит запасная часть</summary>
@@ -907,7 +907,7 @@ namespace DBServices.PMS
                         storeItemEntity = item,
                         countReverce = item.pms_StoreReserves.Any() ? 
                             item.pms_StoreReserves.Sum(r => r.Number) : 0,
-                        countReverceForJobPlan = item.pms_StoreReserveForJobPlans.Sum(r => r.Number) ?? 0
+                        countReverceForJobPlan = item.pms_StoreReserveForJobPlans.Sum(r => (decimal?)r.Number) ?? 0
                     })
                     .FirstOrDefault();
                 if (tmp != null)

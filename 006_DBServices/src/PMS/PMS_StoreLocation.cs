@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Collections.ObjectModel;
-using DalsaNor.DBServices.PublicFunctions;
 
 namespace DBServices.PMS
 {
@@ -69,7 +68,7 @@ namespace DBServices.PMS
 
         protected override void createContextAndEntity(int id)
         {
-            _context = DBServices.EDM.MainEntity.CreateCurrentContext();
+            _context = DBServices.MainEntity.CreateCurrentContext();
             // ChangeInfo is included so change tracking data is available; Single throws on a
             // missing id.
             _entity = _context.pms_StoreLocations.Include(DBServices.UsualEntity.ChangeInfoRecord.EntityName).Single(item => item.Id == id);
@@ -83,7 +82,7 @@ namespace DBServices.PMS
         public static ObservableCollection<PMS_StoreLocation> GetAllForShipStore(int? shipId)
         {
             var storesData = new ObservableCollection<PMS_StoreLocation>();
-            using (var context = DBServices.EDM.MainEntity.CreateCurrentContext())
+            using (var context = DBServices.MainEntity.CreateCurrentContext())
             {
                 // With no ship id every location is returned, both ship and company ones, not only
                 // company ones; use GetAllForCompanyStore for those.
@@ -101,7 +100,7 @@ namespace DBServices.PMS
         public static ObservableCollection<PMS_StoreLocation> GetAllForCompanyStore()
         {
             var storesData = new ObservableCollection<PMS_StoreLocation>();
-            using (var context = DBServices.EDM.MainEntity.CreateCurrentContext())
+            using (var context = DBServices.MainEntity.CreateCurrentContext())
             {
                 // Company locations are those with no ship.
                 foreach (DBServices.EDM.pms_StoreLocation storageLocation in context.pms_StoreLocations.Where(item => item.IdShip == null).OrderBy(item => item.Name))
@@ -112,7 +111,7 @@ namespace DBServices.PMS
 
         public bool HasStoreItems()
         {
-            using (var context = DBServices.EDM.MainEntity.CreateCurrentContext())
+            using (var context = DBServices.MainEntity.CreateCurrentContext())
             {
                 // Only active store items count, so a location holding only inactive items reports
                 // false.

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using DBServices.EDM;
 using System.Collections.ObjectModel;
-using DalsaNor.DBServices.PublicFunctions;
 using System.Data.Objects;
 using System.Linq.Expressions;
 using DBServices.UsualEntity;
@@ -136,7 +135,7 @@ namespace DBServices.PMS
 
         protected override void createContextAndEntity(int id)
         {
-            _context = DBServices.EDM.MainEntity.CreateCurrentContext();
+            _context = DBServices.MainEntity.CreateCurrentContext();
             // Single throws when no reservation, or more than one, has this id.
             _entity = _context.pms_StoreReserves
                 .Include(String.Format("{0}.{1}", PMS_StoreItem.EntityName, PMS_SpareLib.EntityName))
@@ -153,7 +152,7 @@ namespace DBServices.PMS
         public static ObservableCollection<PMS_StoreReserve> GetAllByStoreItemForShip(PMS_StoreItem storeItem, DBServices.UsualEntity.Ship ship)
         {
             var reservesData = new ObservableCollection<PMS_StoreReserve>();
-            using (var context = DBServices.EDM.MainEntity.CreateCurrentContext())
+            using (var context = DBServices.MainEntity.CreateCurrentContext())
             {
                 var queryRecords = context.pms_StoreReserves
                     .Where(item => item.IdStoreItem == storeItem.Id);
@@ -187,7 +186,7 @@ namespace DBServices.PMS
         public static List<PMS_StoreReserve> GetAllByStoreItem(PMS_StoreItem storeItem)
         {
             var reservesData = new List<PMS_StoreReserve>();
-            using (var context = DBServices.EDM.MainEntity.CreateCurrentContext())
+            using (var context = DBServices.MainEntity.CreateCurrentContext())
             {
                 var queryRecords = context.pms_StoreReserves
                     .Where(item => item.IdStoreItem == storeItem.Id);
@@ -208,7 +207,7 @@ namespace DBServices.PMS
             ref ObjectParameter id, ref ObjectParameter result, 
             ref ObjectParameter currentNumberInStore, ref ObjectParameter currentNumberReserve, ref ObjectParameter currentNumberAllReserve)
         {
-            using (var context = DBServices.EDM.MainEntity.CreateCurrentContext())
+            using (var context = DBServices.MainEntity.CreateCurrentContext())
             {
                 // Argument order follows the procedure's signature, which differs from this
                 // method's parameter order; keep them matched when editing.

@@ -12,7 +12,6 @@ using DBServices.EDM;
 using DBServices.UsualEntity;
 using Microsoft.Win32;
 using System.Transactions;
-using DBServices.ServiceTools;
 
 namespace DBServices.PMS 
 {

@@ -5,8 +5,6 @@ using DBServices.UsualEntity;
 using DBServices.EDM;
 using System.Data.Objects.DataClasses;
 using System.Data.Objects;
-using MainUI.HelperClasses;
-using Helper;
 
 namespace DBServices.PMS
 {

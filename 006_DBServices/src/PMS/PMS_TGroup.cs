@@ -5,7 +5,6 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Data.Objects;
 using System.Linq.Expressions;
-using Models.ImportPackageModels;
 using DBServices.EDM;
 using System.Data.Objects.DataClasses;
 using BaseLib;

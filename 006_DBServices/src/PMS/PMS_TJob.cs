@@ -355,9 +355,9 @@ namespace DBServices.PMS
         {
             foreach (PMS_TJobPeriod item in periodsForDeleting)
             {
-                item.ChangeEntityState(_context, EntityState.Unchanged);
+                item.ChangeEntityState(_context, System.Data.EntityState.Unchanged);
                 if (item.ChangeInfo != null)
-                    item.ChangeInfo.ChangeEntityState(_context, EntityState.Unchanged);
+                    item.ChangeInfo.ChangeEntityState(_context, System.Data.EntityState.Unchanged);
             }
         }
         private bool addPeriodsInTransact(List<PMS_TJobPeriod> periodsForAdding, ref List<UsedContext> listUsedContext)

@@ -8,7 +8,6 @@ using System.Linq.Expressions;
 using System.Transactions;
 using BaseLib;
 using DBServices.EDM;
-using DBServices.JLog.Interaction;
 using DBServices.UsualEntity;
 
 namespace DBServices.PMS
@@ -234,7 +233,7 @@ namespace DBServices.PMS
 		/// </summary>
 		public void ProcessingBeforSaving()
 		{
-			if (_entity.EntityState != EntityState.Deleted)
+			if (_entity.EntityState != System.Data.EntityState.Deleted)
 			{
 				if (IsCalendarPeriod)
 				{

@@ -10,9 +10,7 @@ using System.Dynamic;
 using System.Linq.Expressions;
 using DBServices;
 using DBServices.EDM;
-using DBServices.Security;
 using DBServices.UsualEntity;
-using MainUI.HelperClasses;
 using System.Data;
 
 namespace DBServices.PMS

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Collections.ObjectModel;
-using DalsaNor.DBServices.PublicFunctions;
 using System.Linq.Expressions;
 
 namespace DBServices.PMS
@@ -144,7 +143,7 @@ namespace DBServices.PMS
 
         protected override void createContextAndEntity(int id)
         {
-            _context = DBServices.EDM.MainEntity.CreateCurrentContext();
+            _context = DBServices.MainEntity.CreateCurrentContext();
             // The includes must cover ChangeInfo, the file and the file's change info and data,
             // because the File and ChangeInfo getters only read references that are already
             // loaded.
@@ -168,7 +167,7 @@ namespace DBServices.PMS
         public static ObservableCollection<PMS_IRefFile> GetAllForTObject(PMS_TObject tObject, bool WithLoadFileInfo)
         {
             var data = new ObservableCollection<PMS_IRefFile>();
-            using (var Context = DBServices.EDM.MainEntity.CreateCurrentContext())
+            using (var Context = DBServices.MainEntity.CreateCurrentContext())
             {
                 var result = WithLoadFileInfo ? Context.pms_TObject_Files
                     .Include(DBServices.UsualEntity.ChangeInfoRecord.EntityName)
@@ -189,7 +188,7 @@ namespace DBServices.PMS
 
         public static bool IsAlreadyExistRelationWithFile(PMS_TObject tObject, PMS_FileLibInfo file)
         {
-            using (var Context = DBServices.EDM.MainEntity.CreateCurrentContext())
+            using (var Context = DBServices.MainEntity.CreateCurrentContext())
             {
                 return Context.pms_TObject_Files.Any(item => item.IdTObject == tObject.Id && item.IdFileInfo == file.Id);
             }
@@ -201,7 +200,7 @@ namespace DBServices.PMS
         /// </summary>
         public static bool IsExistOtherRelationsWithThisFile(PMS_FileLibInfo file, PMS_TObject_File exclusionRelation = null)
         {
-            using (var Context = DBServices.EDM.MainEntity.CreateCurrentContext())
+            using (var Context = DBServices.MainEntity.CreateCurrentContext())
             {
                 var queryFiles = Context.pms_TObject_Files.Where(item => item.IdFileInfo == file.Id);
                 if (exclusionRelation != null)

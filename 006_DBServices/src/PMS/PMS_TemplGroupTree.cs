@@ -6,7 +6,6 @@ using System.Collections.ObjectModel;
 using BaseLib;
 using BaseLib.Tree;
 using DBServices.EDM;
-using DBServices.Independents;
 
 namespace DBServices.PMS
 {

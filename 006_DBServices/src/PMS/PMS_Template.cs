@@ -244,7 +244,7 @@ namespace DBServices.PMS
                         TObj.Save();
                         usedContext.Add(new UsedContext(TObj._context, true));
 
-                        var ObjectsUsedThisTObj = PMS_Object.GetObjectsUsedThisTObj(TObj);
+                        var ObjectsUsedThisTObj = PMS_Object.GetObjectsUsedThisTObj(TObj, false, false, true);
                         //обновляем для всех объектов данный шаблон. Объекты лежащие в той же вложенности - здесь не обрабатываем, их обновляем при одновлении родительских объектов                                                
                         foreach (PMS_Object item in ObjectsUsedThisTObj)
                         {
@@ -466,7 +466,7 @@ namespace DBServices.PMS
             // be called on an instance returned by CreateCopy.
             returnValue.mainTObjects = new List<PMS_TObject>();
             foreach (PMS_TemplateNode node in this.TemplateTree.RootNodes)
-                returnValue.mainTObjects.Add(node.TObject.CreateCopy());
+                returnValue.mainTObjects.Add(node.TObject.CreateCopy(true, true));
             return returnValue;
         }
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DBServices;
-using DBServices.ExtEntity;
 using DBServices.EDM;
 using BaseLib;
 using System.Data;

@@ -8,10 +8,7 @@ using System.Linq;
 using System.Linq.Expressions;
 
 using BaseLib;
-using BaseLib.Config;
-using BaseLib.CrossFoundation;
 using BaseLib.Tree;
-using BaseLib.ValueConverter;
 using DBServices.EDM;
 
 namespace DBServices.PMS

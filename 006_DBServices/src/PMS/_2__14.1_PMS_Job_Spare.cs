@@ -65,8 +65,7 @@ namespace DBServices.PMS
         }
 
         /// <summary>
-        /// IdSpareOwner maps onto IdJob, but the change notification names "IdJob", so listeners
-        /// bound to "IdSpareOwner" are not told of the change.
+        /// IdSpareOwner maps onto IdJob.
         /// </summary>
         public override int IdSpareOwner
         {
@@ -74,7 +73,7 @@ namespace DBServices.PMS
             set
             {
                 _entity.IdJob = value;
-                OnPropertyChanged("IdJob");
+                OnPropertyChanged("IdSpareOwner");
             }
         }
 
@@ -334,7 +333,7 @@ namespace DBServices.PMS
                 // Confirmed means state Allow or ExecutedInGeneral and not marked as unused; both
                 // filters are applied together here.
                 if (onlyWithComfirmStates)
-                    d = d.Where(item => item.C_ChangeInfo.State == (int)StatesOfChangeInfoRecord.Allow || item.C_ChangeInfo.State == (int)StatesOfChangeInfoRecord.ExecutedInGeneral)
+                    d = d.Where(item => item.C_ChangeInfo.State == (int)UsualEntity.EntityState.Normal || item.C_ChangeInfo.State == (int)UsualEntity.EntityState.NormalOnlyUse)
                      .Where(item => item.C_ChangeInfo.IsNotUsed == false);
 
                 // Items are materialized and wrapped before the using block disposes the context;
@@ -356,7 +355,7 @@ namespace DBServices.PMS
             using (MainContext _context = MainEntity.CreateCurrentContext())
             {
                 var d = _context.pms_Job_Spares.Where(item => item.IdJob == job.Id);
-                if (onlyWithComfirmStates) d = d.Where(item => item.C_ChangeInfo.State == (int)StatesOfChangeInfoRecord.Allow || item.C_ChangeInfo.State == (int)StatesOfChangeInfoRecord.ExecutedInGeneral)
+                if (onlyWithComfirmStates) d = d.Where(item => item.C_ChangeInfo.State == (int)UsualEntity.EntityState.Normal || item.C_ChangeInfo.State == (int)UsualEntity.EntityState.NormalOnlyUse)
                     .Where(item => item.C_ChangeInfo.IsNotUsed == false);
 
 
@@ -397,7 +396,7 @@ namespace DBServices.PMS
             // Unlike the other loaders, the state filter and the not-unused filter are independent
             // switches here.
             if (onlyWithComfirmStates)
-                r = r.Where(item => item.C_ChangeInfo.State == (int)StatesOfChangeInfoRecord.Allow || item.C_ChangeInfo.State == (int)StatesOfChangeInfoRecord.ExecutedInGeneral);
+                r = r.Where(item => item.C_ChangeInfo.State == (int)UsualEntity.EntityState.Normal || item.C_ChangeInfo.State == (int)UsualEntity.EntityState.NormalOnlyUse);
             if (onlyUsed)
                 r = r.Where(item => item.C_ChangeInfo.IsNotUsed == false);
 
@@ -444,7 +443,7 @@ namespace DBServices.PMS
                                  .Include(PMS_TJob_Spare.EntityName)
                                  .Include(String.Format("{0}.{1}", PMS_Spare_Ship.EntityName, PMS_SpareLib.EntityName))
                                  .Where(item => item.IdJob == jobId)
-                                 .Where(item => item.C_ChangeInfo.State == (int)StatesOfChangeInfoRecord.Allow || item.C_ChangeInfo.State == (int)StatesOfChangeInfoRecord.ExecutedInGeneral)
+                                 .Where(item => item.C_ChangeInfo.State == (int)UsualEntity.EntityState.Normal || item.C_ChangeInfo.State == (int)UsualEntity.EntityState.NormalOnlyUse)
                                  .Where(item => item.C_ChangeInfo.IsNotUsed == false);
 
                 foreach (var item in d)
@@ -486,7 +485,7 @@ namespace DBServices.PMS
 
                 // Only links in the AllowedToAdding state, that is waiting to be added, are
                 // returned.
-                var d = f.Where(item => item.C_ChangeInfo.State == (int)StatesOfChangeInfoRecord.AllowedToAdding);
+                var d = f.Where(item => item.C_ChangeInfo.State == (int)UsualEntity.EntityState.Waiting);
 
                 foreach (var item in d)
                 {
@@ -516,7 +515,7 @@ namespace DBServices.PMS
                 if (availablePartitions != null)
                     f = f.Where(item => item.pms_Job.pms_Object.IdPartition == null || availablePartitions.Contains(item.pms_Job.pms_Object.IdPartition.Value));
 
-                return f.Where(item => item.C_ChangeInfo.State == (int)StatesOfChangeInfoRecord.AllowedToAdding).Count();
+                return f.Where(item => item.C_ChangeInfo.State == (int)UsualEntity.EntityState.Waiting).Count();
             }
         }
 

@@ -1,7 +1,7 @@
 namespace DBServices.PMS.Requisition
 {
     /// <summary>
-    /// Members take implicit values 0 to 3, so inserting or reordering members changes later
+    /// Members take implicit values 0 to 5, so inserting or reordering members changes later
     /// numbers.
     /// </summary>
     public enum OrderItemStatus
@@ -21,6 +21,14 @@ namespace DBServices.PMS.Requisition
         /// <summary>
         /// Закрыта
         /// </summary>
-        Closed
+        Closed,
+        /// <summary>
+        /// Не подтверждён
+        /// </summary>
+        NotConfirmed,
+        /// <summary>
+        /// Подтверждён судном
+        /// </summary>
+        ConfirmedByShip
     }
 }

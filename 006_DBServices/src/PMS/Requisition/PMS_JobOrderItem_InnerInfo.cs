@@ -1,7 +1,6 @@
 using System;
 using System.Linq.Expressions;
 using System.Data.Entity;
-using DBServices.EDM.Metadata;
 using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using DBServices.EDM;

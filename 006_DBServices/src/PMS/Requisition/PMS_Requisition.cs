@@ -265,7 +265,7 @@ namespace DBServices.PMS.Requisition
                 return;
             foreach (PMS_SpareOrderItem item in items)
             {
-                item.AddRemovingCommandIfRequiredInTransact(false, IdShip, ref listUsedContext);
+                RemoveCommandManager.AddRemovingCommandIfRequiredInTransact(item, false, IdShip, ref listUsedContext);
                 item.CheckForDelete();
             }
         }
@@ -278,7 +278,7 @@ namespace DBServices.PMS.Requisition
                 // The job plan's removal is queued before the item's own, and both happen inside
                 // the same transaction as the rest of the save.
                 item.JobPlan.CheckForDelete_AddRemoveCommand(ref listUsedContext, _context);
-                item.AddRemovingCommandIfRequiredInTransact(false, IdShip, ref listUsedContext);
+                RemoveCommandManager.AddRemovingCommandIfRequiredInTransact(item, false, IdShip, ref listUsedContext);
                 item.CheckForDelete();
             }
         }
@@ -745,7 +745,7 @@ namespace DBServices.PMS.Requisition
                         foreach (PMS_JobOrderItem item in ItemsJob.Where(i => i.JobPlan.Result != JobPlanResult.Deleted && i.Status.HasValue && i.Status.Value == OrderItemStatus.Rejected))
                         {
                             item.JobPlan.Result = JobPlanResult.Deleted;
-                            item.JobPlan.CreateRemovingCommand(IdShip, DateTime.Now);
+                            item.JobPlan.CreateRemovingCommand(IdShip, DateTime.Now, true);
                             ChangingEntityManager.AddRemoveCommandInTransact(item.JobPlan.RemoveCommand, ref listUsedContext);
                             result = true;
                         }

@@ -307,7 +307,7 @@ namespace DBServices.PMS.Requisition
                         // block.
                         usedContexts.Add(new UsedContext(newContext, true));
 
-                        ChangingEntityManager.UpdateAndSaveChangeInfoInTransact(storeItem, ref usedContexts);
+                        DBServices.ChangingEntityManager.UpdateAndSaveChangeInfoInTransact(storeItem, ref usedContexts);
                     }
 
                     item.SaveInTransact(ref usedContexts);

@@ -2,7 +2,6 @@ using DBServices.EDM;
 using DBServices.PMS.FileInfo;
 using System.Collections.Generic;
 using System.Linq;
-using DBServices.UsualFilters;
 using DBServices.PMS.Requisition;
 
 namespace DBServices.PMS.Requisition

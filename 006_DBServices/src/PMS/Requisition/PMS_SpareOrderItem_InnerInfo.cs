@@ -4,8 +4,6 @@ using System.Linq.Expressions;
 using DBServices.EDM;
 using System.Transactions;
 using DBServices.UsualEntity;
-using ua = DBServices.UserActivity;
-using ol = DBServices.OperationLog;
 
 namespace DBServices.PMS.Requisition
 {

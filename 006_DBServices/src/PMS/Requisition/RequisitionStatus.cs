@@ -1,8 +1,8 @@
 namespace DBServices.PMS.Requisition
 {
     /// <summary>
-    /// Creating is 0 and Created is 1; the closed states are pinned to 5 and 6, leaving 2 to 4
-    /// unused.
+    /// Creating is 0 and Created is 1, the sending and confirming states 2 to 4; the closed states
+    /// are pinned to 5 and 6.
     /// </summary>
     public enum RequisitionStatus
     {
@@ -14,6 +14,18 @@ namespace DBServices.PMS.Requisition
         /// Создана
         /// </summary>
         Created,
+        /// <summary>
+        /// Готова к отправке
+        /// </summary>
+        ReadyToSend = 2,
+        /// <summary>
+        /// Отправлена
+        /// </summary>
+        Send = 3,
+        /// <summary>
+        /// Подтверждена компанией
+        /// </summary>
+        ConfirmedByCompany = 4,
         /// <summary>
         /// Закрыта на судне
         /// </summary>
