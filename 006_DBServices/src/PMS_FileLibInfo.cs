@@ -406,7 +406,7 @@ namespace DBServices
                 IQueryable<EDM.pms_FileLibInfo> items_EF = context.pms_FileLibInfos.Include(UsualEntity.ChangeInfoRecord.EntityName).Include(UsualEntity.ChangeInfoRecord.EntityName_FileData).AsQueryable();
                 // Removes records that are still waiting for approval or are marked deleted, so
                 // only confirmed files are returned.
-                if (onlyWithConfirmState) items_EF = items_EF.Where(item => item.C_ChangeInfo.State != (int)UsualEntity.EntityState.Waiting && item.C_ChangeInfo.State != (int)UsualEntity.EntityState.NormalOnlyEdit);
+                if (onlyWithConfirmState) items_EF = items_EF.Where(item => item.C_ChangeInfo.State != (int)UsualEntity.EntityState.Waiting && item.C_ChangeInfo.State != (int)UsualEntity.EntityState.Deleted);
                 if (SearchCondition.ID != null)
                 {
                     // In the Import module the ID is matched against IDLib, the reference to the
@@ -458,7 +458,7 @@ namespace DBServices
             using (EDM.MainContext context = MainEntity.CreateCurrentContext())
             {
                 IQueryable<EDM.pms_FileLibInfo> items_EF=context.pms_FileLibInfos.Include(UsualEntity.ChangeInfoRecord.EntityName).Include(UsualEntity.ChangeInfoRecord.EntityName_FileData).AsQueryable();
-                if (onlyWithConfirmState) items_EF = items_EF.Where(item => item.C_ChangeInfo.State != (int)UsualEntity.EntityState.Waiting && item.C_ChangeInfo.State != (int)UsualEntity.EntityState.NormalOnlyEdit);
+                if (onlyWithConfirmState) items_EF = items_EF.Where(item => item.C_ChangeInfo.State != (int)UsualEntity.EntityState.Waiting && item.C_ChangeInfo.State != (int)UsualEntity.EntityState.Deleted);
                // A file is listed only if there is no direct object, job or spare link and no
                // per-vessel copy linked to an object or job.
                items_EF = items_EF.Where(item => !item.pms_TObject_Files.Any()).Where(item => !item.pms_TJob_Files.Any()).Where(item=>!item.pms_SpareLib_Files.Any()).Where(item=>!item.pms_FileInfo_Ships.Where(fs=>fs.pms_Object_Files.Any() || fs.pms_Job_Files.Any()).Any());

@@ -8,6 +8,14 @@ namespace DBServices.EDM
     public partial class pms_TGroup : System.Data.Objects.DataClasses.EntityObject
     {
         /// <summary>
+        /// Имя набора сущностей в контексте
+        /// </summary>
+        public static string EntitySetName { get { return "pms_TGroups"; } }
+        /// <summary>
+        /// Имя сущности (для Include)
+        /// </summary>
+        public static string EntityName { get { return "pms_TGroup"; } }
+        /// <summary>
         /// Create a new pms_TGroup object.
         /// </summary>
         /// <param name="id">Initial value of the Id property.</param>

@@ -62,6 +62,11 @@ namespace DBServices.PMS
         public PMS_Counter Counter { get { if (_Counter == null && _entity.pms_CounterReference.IsLoaded) _Counter = new PMS_Counter(_entity.pms_Counter); return _Counter; } set { _Counter = value; OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("Counter")); } }
         public PMS_CounterLogRecord LastLogRecord { get; set; }
         #endregion
+        #region IIsOwnedByShip
+
+        public int? IdShip { get; set; }
+
+        #endregion
         #region Constructors
         public PMS_CounterLogRecord()
             : base(EntitySetName)

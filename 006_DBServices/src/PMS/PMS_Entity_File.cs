@@ -68,6 +68,12 @@ namespace DBServices.PMS
         }
         #endregion Ctors
 
+        #region IIsOwnedByShip
+
+        public int? IdShip { get; set; }
+
+        #endregion
+
         #region PMS_ICanExportToShip Members
 
         public void SetChangeInfo(SetChangeInfoForEntity setChangeInfoMethod)

@@ -265,7 +265,7 @@ namespace DBServices.PMS
         {
             ChangingEntityManager.SetChangeInfoForNewEntity(this);
             this.ChangeInfoFileData = ChangingEntityManager.CreateChangeInfo(this);
-            this.ChangeInfoFileData.State = (BaseLib.AppManager.CommonInfo.Module_IsShip ? UsualEntity.EntityState.Waiting : UsualEntity.EntityState.Normal);// для берега устанавливаем CommonState как 'Подтверждено'
+            this.ChangeInfoFileData.State = (BaseLib.AppManager.CommonInfo.Module_IsShip ? UsualEntity.EntityState.WaitConfirmation : UsualEntity.EntityState.Confirmed);// для берега устанавливаем CommonState как 'Подтверждено'
         }
         /// <summary>
         /// Creates the record from the stored id if it is missing, and loads users only once.
@@ -318,7 +318,7 @@ namespace DBServices.PMS
                 .Where(item => item.IdFileInfo == file.Id);
             // Filters on the entity's own C_ChangeInfo, not on the file-data change record.
             if (onlyWithWaitingState)
-                query = query.Where(item => item.C_ChangeInfo.State == (int)UsualEntity.EntityState.Waiting);
+                query = query.Where(item => item.C_ChangeInfo.State == (int)UsualEntity.EntityState.WaitConfirmation);
             foreach (var item in query)
             {
                 PMS_FileInfo_Ship newEntity = context != null ? new PMS_FileInfo_Ship(item, usingContext) : new PMS_FileInfo_Ship(item);
@@ -357,7 +357,7 @@ namespace DBServices.PMS
                     .Include(PMS_FileLibInfo.EntityName)
                     .Where(item => idList.Contains(item.Id));
                 if (withNotComfirmState)
-                    query = query.Where(item => item.C_ChangeInfo.State == (int)UsualEntity.EntityState.Waiting || item.C_ChangeInfo.State == (int)UsualEntity.EntityState.NormalOnlyEdit); // "ожидание подтверждени" или "создание изменение удаление"
+                    query = query.Where(item => item.C_ChangeInfo.State == (int)UsualEntity.EntityState.WaitConfirmation || item.C_ChangeInfo.State == (int)UsualEntity.EntityState.NormalOnlyEdit); // "ожидание подтверждени" или "создание изменение удаление"
                 // Keeps only files with no job, object or spare links; spare-library links are not
                 // checked.
                 if (withOutLinks)
@@ -380,7 +380,7 @@ namespace DBServices.PMS
                     .Include(PMS_FileLibInfo.EntityName)
                     .Where(item => item.Id == id);
                 if (onlyWithNotComfirmState)
-                    query = query.Where(item => item.C_ChangeInfo.State == (int)UsualEntity.EntityState.Waiting || item.C_ChangeInfo.State == (int)UsualEntity.EntityState.NormalOnlyEdit); // "ожидание подтверждени" или "создание изменение удаление"
+                    query = query.Where(item => item.C_ChangeInfo.State == (int)UsualEntity.EntityState.WaitConfirmation || item.C_ChangeInfo.State == (int)UsualEntity.EntityState.NormalOnlyEdit); // "ожидание подтверждени" или "создание изменение удаление"
                 if (withOutLinks)
                     query = query.Where(item => !item.pms_Job_Files.Any()
                                              && !item.pms_Object_Files.Any()

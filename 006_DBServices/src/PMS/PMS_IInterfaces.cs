@@ -60,25 +60,4 @@ namespace DBServices.PMS
         /// </summary>
         void Clear();
     }
-
-    /// <summary>
-    /// Сущность, которую судно экспортирует в компанию.
-    /// </summary>
-    public interface PMS_ICanExportToCompany
-    {
-    }
-
-    /// <summary>
-    /// Сущность, которую компания экспортирует на судно.
-    /// </summary>
-    public interface PMS_ICanExportToShip
-    {
-    }
-
-    /// <summary>
-    /// Сущность, изменения которой не требуют принятия компанией.
-    /// </summary>
-    public interface PMS_INotRequiredAcceptByCompany
-    {
-    }
 }

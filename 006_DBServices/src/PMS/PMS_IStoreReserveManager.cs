@@ -18,8 +18,8 @@ namespace DBServices.PMS
         {
             using (MainContext context = MainContext.CreateCurrentContext())
             {
-              return  (context.pms_StoreReserves.Where(s => s.IdStoreItem == storeItem.Id).Sum(r => (decimal?)r.Number) ?? 0)
-                    + (context.pms_StoreReserveForJobPlans.Where(s => s.IdStoreItem == storeItem.Id).Sum(r => (decimal?)r.Number) ?? 0);
+              return  (context.pms_StoreReserves.Where(s => s.IdStoreItem == storeItem.Id).Sum(r => r.Number) ?? 0)
+                    + (context.pms_StoreReserveForJobPlans.Where(s => s.IdStoreItem == storeItem.Id).Sum(r => r.Number) ?? 0);
             }
         }
         public static decimal CountReserveForShip(PMS_StoreItem storeItem, Ship ship)
@@ -33,13 +33,13 @@ namespace DBServices.PMS
                     letWhere = letWhere.Where(s => s.IdShip == null);
                 else if (!ship.IsEmpty)
                     letWhere = letWhere.Where(s => s.IdShip == ship.Id);
-                decimal result = letWhere.Sum(r => (decimal?)r.Number) ?? 0;
+                decimal result = letWhere.Sum(r => r.Number) ?? 0;
                 if (ship != null)
                 {
                     var letWhereJob = context.pms_StoreReserveForJobPlans.Where(s => s.IdStoreItem == storeItem.Id);
                     if (!ship.IsEmpty)
                        letWhereJob = letWhereJob.Where(s => s.IdShip == ship.Id);
-                    result = result + (letWhereJob.Sum(r => (decimal?)r.Number) ?? 0);
+                    result = result + (letWhereJob.Sum(r => r.Number) ?? 0);
                 }
                 return result;
             }

@@ -504,7 +504,7 @@ namespace DBServices.PMS
             // loaded by the caller are reused as they are.
             if (tObjParent.Files == null)
                 tObjParent.LoadFileList(false, false);
-            foreach (var tFile in tObjParent.Files)
+            foreach (PMS_TEntity_File tFile in tObjParent.Files)
                 PMS_Entity_File.CreateAndAddRefFileForOwnerByTRefFileInTransact(tFile, obj, setChangeInfoForEntity, ref listUsedContext);
             if (tObjParent.TSparesList == null)
                 tObjParent.LoadTSparesList(false, false);

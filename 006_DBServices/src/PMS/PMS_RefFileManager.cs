@@ -149,7 +149,7 @@ namespace DBServices.PMS
             setChangeInfoMethod(newFileLib);
             newFileLib.ChangeInfoFileData = ChangingEntityManager.CreateChangeInfo(newFileLib);
             // A new library file starts confirmed on a ship module and as a draft elsewhere.
-            newFileLib.ChangeInfoFileData.State = AppManager.CommonInfo.Module_IsShip ? UsualEntity.EntityState.NormalOnlyUse : UsualEntity.EntityState.NormalOnlyEdit;
+            newFileLib.ChangeInfoFileData.State = AppManager.CommonInfo.Module_IsShip ? UsualEntity.EntityState.Confirm : UsualEntity.EntityState.Draft;
             return newFileLib;
         }
 

@@ -487,7 +487,7 @@ namespace DBServices.PMS
                 {
                     spareLibQuery = spareLibQuery
                         .Where(item => item.C_ChangeInfo.State != (int)EntityState.Waiting)
-                        .Where(item => item.C_ChangeInfo.State != (int)EntityState.NormalOnlyEdit);
+                        .Where(item => item.C_ChangeInfo.State != (int)EntityState.Deleted);
                 }
                 // Spares of the swarm are active, outside any catalogue, and used by no template
                 // or ship object or job.
@@ -514,7 +514,7 @@ namespace DBServices.PMS
                 {
                     entitySetList = entitySetList
                         .Where(item => item.C_ChangeInfo.State != (int)EntityState.Waiting)
-                        .Where(item => item.C_ChangeInfo.State != (int)EntityState.NormalOnlyEdit);
+                        .Where(item => item.C_ChangeInfo.State != (int)EntityState.Deleted);
                 }
                 #region ID
                 if (SearchCondition.ID != null)

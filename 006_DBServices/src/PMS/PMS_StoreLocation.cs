@@ -44,10 +44,9 @@ namespace DBServices.PMS
         public override EntityTypeVariant EntityType { get { return EntityTypeVariant.StoreLocation; } }
 
         /// <summary>
-        /// Owned and managed by a ship, exported one way, and has a change-info reference that
-        /// createContextAndEntity includes.
+        /// Owned and managed by a ship, exported one way.
         /// </summary>
-        internal override ChangingEntitySpecificity Specificity { get { return new ChangingEntitySpecificity(ChangingEntitySpecificity.Manager.Ship, ChangingEntitySpecificity.ExportImportType.OneWay, _hasChangeInfoReference: true); } }
+        internal override ChangingEntitySpecificity Specificity { get { return new ChangingEntitySpecificity(ChangingEntitySpecificity.Manager.Ship, ChangingEntitySpecificity.ExportImportType.OneWay, isOwnedByShip: true); } }
 
         #endregion
 

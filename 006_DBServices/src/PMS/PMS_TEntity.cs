@@ -108,6 +108,16 @@ namespace DBServices.PMS
 
         #region Переопределенные свойства
 
+        /// <summary>
+        /// Log records are not bound to an outer owner, so IDOuter always reads as null and
+        /// assignments are discarded.
+        /// </summary>
+        public override int? IDOuter
+        {
+            get { return null; }
+            set { }
+        }
+
         public override int Id
         {
             get
