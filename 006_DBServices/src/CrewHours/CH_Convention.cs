@@ -3,13 +3,8 @@ using System.Collections.ObjectModel;
 using System.Data.SqlClient;
 using DBServices.UsualEntity;
 using DBServices.EDM;
-using DBServices.CoreFactory;
-using DBServices.Exceptions;
 using System.Data.Entity;
-using DBServices.DocFactories;
-using DBServices.HelpLibExtCore;
 using System.Linq.Expressions;
-using EntityExchange;
 using DBServices.Services;
 
 namespace DBServices.CrewHours

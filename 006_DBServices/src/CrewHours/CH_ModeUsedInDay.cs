@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using DBServices.EDM;
-using DBServices.ChangeInfrastruct;
 using System.Data.SqlClient;
 using System.Data;
-using DBServices.UsersManagment;
 using DBServices.UsualEntity;
 using System.Transactions;
 

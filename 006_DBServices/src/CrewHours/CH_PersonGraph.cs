@@ -7,7 +7,6 @@ using System.Data.Objects.DataClasses;
 using System.Data.Objects.SqlClient;
 using BaseLib;
 using System.Collections.ObjectModel;
-using BaseLib.Basic;
 
 namespace DBServices.CrewHours
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
-using BaseTypes.BaseLib;
 using DBServices.EDM;
 using System.Data;
 using System.Data.Objects;

@@ -110,7 +110,7 @@ namespace DBServices.CrewHours
         { }
 
         protected CH_RankGraph(EDM.ch_RankGraph entity, EDM.MainContext context)
-            : base(EntitySetName, entity, context)
+            : base(EntitySetName, entity, context, false)
         { }
 
         protected override void createContextAndEntity(int id)

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Collections.Generic;
 
 
-using BaseLib.Controls;
 using DBServices.EDM;
 using System.Collections.ObjectModel;
 

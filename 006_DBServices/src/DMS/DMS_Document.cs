@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using System.Linq.Expressions;
 using System.Transactions;
 using DBServices.EDM;
-using DBServices.EDM.Metadata;
 using DBServices.UsualEntity;
 using System.Linq;
 using System.ComponentModel.DataAnnotations;

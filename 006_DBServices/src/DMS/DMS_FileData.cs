@@ -34,11 +34,8 @@ namespace DBServices.DMS {
         }
 
         #region implementacia MainEntity:
-        /// <summary>
-        /// Returns a file-info object, not a file-data one, as this type's main entity.
-        /// </summary>
         internal override MainEntity GetNewMainEntityObject() {
-            return new DMS_FileInfo();
+            return new DMS_FileData();
         }
         #endregion implementacia
 

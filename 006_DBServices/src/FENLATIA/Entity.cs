@@ -1,4 +1,3 @@
-using mvvm_framework;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -42,7 +41,7 @@ namespace DBServices.FENLATIA
             {
                 // Tracks state only while the entity is attached; a detached entity never reports
                 // Modified here.
-                return _entityObj.EntityState == EntityState.Modified;
+                return _entityObj.EntityState == System.Data.EntityState.Modified;
             }
         }
 

@@ -4,7 +4,6 @@ using System.Data.Objects;
 using System.Linq;
 using System.ComponentModel;
 using System.Collections.ObjectModel;
-using BaseLib.Data;
 using BaseLib.Tree;
 
 namespace DBServices.FENLATIA

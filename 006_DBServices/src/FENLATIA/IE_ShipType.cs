@@ -102,7 +102,7 @@ namespace DBServices.FENLATIA
             using(var context = new IE_Context(_connect))
                 return (from item in context.Inspections
                         where item.IdShipType == Id
-                        select item.Id).Count() > 0;
+                        select item.IdInsp).Count() > 0;
         }
 
         public bool HasQuestionnaires()
@@ -110,7 +110,7 @@ namespace DBServices.FENLATIA
             using (var context = new IE_Context(_connect))
                 return (from item in context.Questionnaires
                         where item.IdShipType == Id
-                        select item.Id).Count() > 0;
+                        select item.IdQuestionnaire).Count() > 0;
         }
 
 

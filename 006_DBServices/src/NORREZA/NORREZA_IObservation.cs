@@ -23,7 +23,12 @@ namespace DBServices.NORREZA
         /// <summary>
         /// Экипаж.
         /// </summary>
-        Crew
+        Crew,
+
+        /// <summary>
+        /// Не указано (в БД хранится как null).
+        /// </summary>
+        NA
     }
 
     #endregion

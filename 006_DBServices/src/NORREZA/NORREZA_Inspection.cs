@@ -52,10 +52,8 @@ namespace DBServices.NORREZA
                     _inspType = new NORREZA_InspectionType(_entity.norreza_InspectionType); 
                 return _inspType;
             }
-            // The event is raised with "InspType", so bindings to "InspectionType" are not
-            // notified by this setter.
             set 
-            { _inspType = value; OnPropertyChanged(new PropertyChangedEventArgs("InspType")); } 
+            { _inspType = value; OnPropertyChanged(new PropertyChangedEventArgs("InspectionType")); } 
         }
 
         public int InspTypeId

@@ -3,9 +3,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using DBServices.EDM;
 using System.ComponentModel;
-using Extension;
 
-using DBServices.WEB;
 using System.Data.Objects.DataClasses;
 
 namespace DBServices.NORREZA

@@ -6,7 +6,6 @@ namespace DBServices.NORREZA
     using System.Linq;
     using System.Linq.Expressions;
     using DBServices.EDM;
-    using DBServices.XFilesEntyties;
 
     /// <summary>
     /// Wrapper for an inspection type row; the id comes from IdType, and the name comes from

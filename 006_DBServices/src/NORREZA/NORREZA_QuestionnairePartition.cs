@@ -13,15 +13,11 @@ using System.ComponentModel;
 using System.Data.Objects;
 
 using System.Transactions;
-using DBServices.FileManager;
 
 using DBServices.UsualEntity;
 using BaseLib;
 using DBServices.EI;
-using DBServices.UsualEntity.FileBank;
 using DBServices.NORREZA;
-using DBServices.NORREZA.PlanTemplates.APM;
-using DBServices.NORREZA.ReportTemplates;
 using DBServices.EI.EntityLoaders;
 
 #endregion

@@ -6,7 +6,6 @@ namespace DBServices.NORREZA
     using System.Linq;
     using System.Linq.Expressions;
     using DBServices.EDM;
-    using DBServices.XFilesEntyties;
 
     /// <summary>
     /// Read-mostly wrapper for an inspection risk row; the id comes from IdRisk.

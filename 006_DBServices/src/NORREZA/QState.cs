@@ -1,5 +1,4 @@
 using DBServices.EDM;
-using DBServices.EDM_Export;
 using DBServices.UsualEntity;
 
 namespace DBServices.NORREZA

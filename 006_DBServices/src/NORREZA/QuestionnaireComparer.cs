@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using DBServices.NORREZA.Questionnaire;
 
 
 namespace DBServices.NORREZA

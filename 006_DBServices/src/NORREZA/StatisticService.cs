@@ -2,11 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DBServices.EDM;
-using BaseLib.Data.EDM;
 using DBServices.UsualEntity;
-using BaseLib.Extensions.Strings;
-using BaseLib.Math.Statistics;
-using DBServices.Helper;
 using System.Data;
 
 namespace DBServices.NORREZA

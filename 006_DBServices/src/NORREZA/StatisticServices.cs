@@ -2,13 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DBServices.EDM;
-using DBServices.Models;
 using System.Data.Objects.SqlClient;
-using BaseLib.Log;
 using System.Transactions;
-using BaseLib.Messages;
-using BaseLib.Enums;
-using DBServices.BaseEntity;
 
 namespace DBServices.NORREZA
 {

@@ -6,13 +6,7 @@ namespace DBServices.NORREZA
     using System.Linq.Expressions;
     using System.Data;
     using System.Collections.ObjectModel;
-    using DBServices.NORREZA.Answers;
-    using DBServices.NORREZA.Comments;
-    using DBServices.NORREZA.Questions;
     using DBServices.NORREZA.PlannedInspections;
-    using BaseLib.Exceptions;
-    using BaseLib.Helpers;
-    using DBServices.NORREZA.Indicators;
 
     public static partial class Statistics
     {

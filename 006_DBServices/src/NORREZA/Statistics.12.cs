@@ -5,16 +5,11 @@ using System.Linq;
 using System.Collections.ObjectModel;
 using DBServices.UsualEntity;
 using DBServices.EDM;
-using Base.Controls.Native;
-using Base.Extentions;
-using Base.UI;
 using BaseLib;
 using DBServices.NORREZA.PlannedInspections;
-using BaseLib.Processor;
 using System.Xml.Serialization;
 using System.Data.SqlClient;
 using System.Data;
-using Base;
 
 namespace DBServices.NORREZA
 {

@@ -3,9 +3,7 @@ using DBServices;
 using DBServices.EDM;
 using DBServices.NORREZA;
 using DBServices.NORREZA.PlannedInspections;
-using DBServices.NORREZA.Questionnaire;
 using DBServices.UsualEntity;
-using NORREZA_EDM = DBServices.EDM.InspectionManagementEntities;
 
 namespace DBServices.NORREZA
 {

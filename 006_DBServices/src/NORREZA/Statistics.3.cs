@@ -32,7 +32,7 @@ namespace DBServices.NORREZA
                 var partitions = _newEntity.norreza_QuestionnairePartitions.Where(item => item.IdQuestionnaire == questionnaire.Id).ToList();
                 foreach(var par in partitions)
                 {
-                    var foundItem = result2.Where(item => item.IdPartition == par.Id).FirstOrDefault();
+                    var foundItem = result2.Where(item => item.IdPartition == par.IdQuestPartition).FirstOrDefault();
                     // A section with no observations gets a row of zero closed and zero total.
                     result.Add(new StatisticObservByPartition(par, foundItem != null? foundItem.CountClosedObserv : 0, foundItem != null? foundItem.CountAllObserv : 0));
                 }

@@ -1,5 +1,3 @@
-using ALE_ETM_Utilits;
-using BaseLib.IOWriteRead;
 using DBServices.EDM;
 using System;
 using System.Collections.Generic;
@@ -7,7 +5,6 @@ using System.Linq;
 using System.Data.Objects.DataClasses;
 using System.Data.SqlClient;
 using System.Data.EntityClient;
-using System.Data.SQLite;
 using System.ComponentModel.DataAnnotations;
 using System.Linq.Expressions;
 using DBServices.UsualEntity;
@@ -72,7 +69,7 @@ namespace DBServices.NORREZA
                 foreach(EDM.norreza_QuestionnairePartition item in partitions)
                 {
                     var stat = (from part in statPart
-                                where part.IdPartition == item.Id
+                                where part.IdPartition == item.IdQuestPartition
                                 select part).FirstOrDefault();            
                     // A section missing from statPart has no findings in the range and is reported
                     // as 0 closed of 0.

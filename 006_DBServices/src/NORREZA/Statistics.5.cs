@@ -4,9 +4,7 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Transactions;
 using DBServices.EDM;
-using DBServices.SecurityIntf;
 using DBServices.UsualEntity;
-using DBServices.UsualIntf;
 using BaseLib;
 using System.Data.Objects;
 
@@ -67,7 +65,7 @@ namespace DBServices.NORREZA
                 {
                     // A section with no matching group gets zeros for both counts, for example a
                     // section with no findings in the period shows 0 of 0.
-                    var stat = sumObserv.Where(obs => obs.IdPartition == item.Id).FirstOrDefault();
+                    var stat = sumObserv.Where(obs => obs.IdPartition == item.IdQuestPartition).FirstOrDefault();
                     list.Add(new StatisticObservByPartition(item, stat != null ? stat.CountClosedObserv : 0,
                         stat != null ? stat.CountAllObserv : 0));
                 }

@@ -55,7 +55,7 @@ namespace DBServices.NORREZA
 					// The grouped counts are already in memory here, so a section with no findings
 					// gets zeros and still appears in the result, in the order the sections were
 					// loaded.
-					var q = query.Where(q1 => q1.IdPartition == item.Id).FirstOrDefault();
+					var q = query.Where(q1 => q1.IdPartition == item.IdQuestPartition).FirstOrDefault();
 					res.Add(new StatisticObservByPartition(item, q != null ? q.CountCompanyObserv : 0, q != null ? q.CountCrewObserv : 0, q != null ? q.CountOtherObserv : 0));
 				}
 

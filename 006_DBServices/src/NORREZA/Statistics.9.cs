@@ -64,7 +64,7 @@ namespace DBServices.NORREZA
                     {
                         // GroupBy gives at most one group per IdPartition, so FirstOrDefault finds
                         // that group or null.
-                        var temp = countObsPartition.Where(tage => tage.IdPartition == stat.Partition).FirstOrDefault();
+                        var temp = countObsPartition.Where(tage => tage.IdPartition == stat.Partition.Id).FirstOrDefault();
                         statDetails.Add(new StatisticObservByPartition(stat.Partition, temp != null ? temp.CountClosedObserv : 0, temp != null ? temp.CountAllObserv : 0));
                     }
                     // A finding counts as closed when ClosedDate is set, whatever its PIC.

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using BaseLib.DB;
 using System.Data;
-using DBServices.Objects;
 using DBServices.EDM;
 
 namespace DBServices.NORREZA
@@ -57,7 +55,7 @@ namespace DBServices.NORREZA
                     {
                         // A partition with no observations in this inspection gets zero counts.
                         // The rows keep the order of partitionStatistic.
-                        var sel = groupped.Where(i => i.IdPartition == stat.Partition.ID).FirstOrDefault();
+                        var sel = groupped.Where(i => i.IdPartition == stat.Partition.Id).FirstOrDefault();
                         partitionsStatListExecute.Add(new StatisticObservByPartition(stat.Partition,
                             sel != null ? sel.CountClosedObserv : 0, sel != null ? sel.CountAllObserv : 0, -1));
                     }

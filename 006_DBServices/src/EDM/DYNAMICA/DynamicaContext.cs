@@ -1,4 +1,3 @@
-using BaseLibrary.Helpers;
 using System.ComponentModel.DataAnnotations;
 using System.Data.Entity;
 using System.Data.Entity.Infrastructure;

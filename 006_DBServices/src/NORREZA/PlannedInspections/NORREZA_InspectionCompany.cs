@@ -449,7 +449,7 @@ namespace DBServices.NORREZA.PlannedInspections
             // observation count in one round trip. Only _entity and _result are copied back to
             // this instance; the loaded references reach it through _entity's navigation
             // properties.
-            norreza_InspCompany companyInsp = _context.norreza_InspCompanies.Include(NORREZA_InspectionName.EntityName + '.' + NORREZA_Inspection.EntityName + '.'
+            NORREZA_InspectionCompany companyInsp = _context.norreza_InspCompanies.Include(NORREZA_InspectionName.EntityName + '.' + NORREZA_Inspection.EntityName + '.'
                 + NORREZA_InspectionType.EntityName)
                         .Include(NORREZA_Inspector.EntityName)
                         .Include(NORREZA_Questionnaire.EntityName)

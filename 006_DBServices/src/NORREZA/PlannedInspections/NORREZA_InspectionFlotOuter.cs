@@ -14,7 +14,7 @@ namespace DBServices.NORREZA.PlannedInspections
     /// <summary>
     /// "Внешняя судовая инспекция"
     /// </summary>
-    public class NORREZA_InspectionFlotOuter : NORREZA_PlannedInspection, Tecnical.NORREZA_IPlannedInspection
+    public class NORREZA_InspectionFlotOuter : NORREZA_PlannedInspection, NORREZA_IPlannedInspection
     {
         #region Константы
 
@@ -593,9 +593,9 @@ namespace DBServices.NORREZA.PlannedInspections
         }
 
         //Статические методы:
-        public static ObservableCollection<Tecnical.NORREZA_IPlannedInspection> GetAllActual()
+        public static ObservableCollection<NORREZA_IPlannedInspection> GetAllActual()
         {
-            ObservableCollection<Tecnical.NORREZA_IPlannedInspection> actPlInsps = new ObservableCollection<Tecnical.NORREZA_IPlannedInspection>();
+            ObservableCollection<NORREZA_IPlannedInspection> actPlInsps = new ObservableCollection<NORREZA_IPlannedInspection>();
             IQueryable<NORREZA_InspectionFlotOuter> planInspLF;
             DateTime today = DateTime.Now.Date;
             using (MainContext context = MainEntity.CreateCurrentContext())
@@ -619,9 +619,9 @@ namespace DBServices.NORREZA.PlannedInspections
             return actPlInsps;
         }
 
-        public static ObservableCollection<Tecnical.NORREZA_IPlannedInspection> GetScheduled(DateTime dateFrom, DateTime dateTo)
+        public static ObservableCollection<NORREZA_IPlannedInspection> GetScheduled(DateTime dateFrom, DateTime dateTo)
         {
-            ObservableCollection<Tecnical.NORREZA_IPlannedInspection> schedule = new ObservableCollection<Tecnical.NORREZA_IPlannedInspection>();
+            ObservableCollection<NORREZA_IPlannedInspection> schedule = new ObservableCollection<NORREZA_IPlannedInspection>();
             IQueryable<NORREZA_InspectionFlotOuter> planInspLF;
             using (MainContext context = MainEntity.CreateCurrentContext())
             {
@@ -641,11 +641,11 @@ namespace DBServices.NORREZA.PlannedInspections
             return schedule;
         }
 
-        public static ObservableCollection<Tecnical.NORREZA_IPlannedInspection> GetAllActualForShip(Ship ship)
+        public static ObservableCollection<NORREZA_IPlannedInspection> GetAllActualForShip(Ship ship)
         {
             // A null ship means no ship filter, and all open inspections are returned.
             if (ship == null) return GetAllActual();
-            ObservableCollection<Tecnical.NORREZA_IPlannedInspection> actPlInsps = new ObservableCollection<Tecnical.NORREZA_IPlannedInspection>();
+            ObservableCollection<NORREZA_IPlannedInspection> actPlInsps = new ObservableCollection<NORREZA_IPlannedInspection>();
             List<NORREZA_InspectionFlotOuter> planInspLF;
             DateTime today = DateTime.Now.Date;
             using (MainContext context = MainEntity.CreateCurrentContext())
@@ -668,10 +668,10 @@ namespace DBServices.NORREZA.PlannedInspections
             return actPlInsps;
         }
         
-        public static ObservableCollection<Tecnical.NORREZA_IPlannedInspection> GetAllActualForInspector(NORREZA_Inspector inspector)
+        public static ObservableCollection<NORREZA_IPlannedInspection> GetAllActualForInspector(NORREZA_Inspector inspector)
         {
             if (inspector == null) return GetAllActual();
-            ObservableCollection<Tecnical.NORREZA_IPlannedInspection> actPlInsps = new ObservableCollection<Tecnical.NORREZA_IPlannedInspection>();
+            ObservableCollection<NORREZA_IPlannedInspection> actPlInsps = new ObservableCollection<NORREZA_IPlannedInspection>();
             List<NORREZA_InspectionFlotOuter> planInspLF;
             DateTime today = DateTime.Now.Date;
             using (MainContext context = MainEntity.CreateCurrentContext())
@@ -694,13 +694,13 @@ namespace DBServices.NORREZA.PlannedInspections
             return actPlInsps;
         }
 
-        public static ObservableCollection<Tecnical.NORREZA_IPlannedInspection> GetAllActualForShipAndInspector(Ship ship, NORREZA_Inspector inspector)
+        public static ObservableCollection<NORREZA_IPlannedInspection> GetAllActualForShipAndInspector(Ship ship, NORREZA_Inspector inspector)
         {
             // A null filter falls back to the single-criterion query, and when both are null the
             // result covers all open inspections.
             if (inspector == null) return GetAllActualForShip(ship);
             if (ship == null) return GetAllActualForInspector(inspector);
-            ObservableCollection<Tecnical.NORREZA_IPlannedInspection> actPlInsps = new ObservableCollection<Tecnical.NORREZA_IPlannedInspection>();
+            ObservableCollection<NORREZA_IPlannedInspection> actPlInsps = new ObservableCollection<NORREZA_IPlannedInspection>();
             List<NORREZA_InspectionFlotOuter> planInspLF;
             DateTime today = DateTime.Now.Date;
             using (MainContext context = MainEntity.CreateCurrentContext())
@@ -723,9 +723,9 @@ namespace DBServices.NORREZA.PlannedInspections
             return actPlInsps;
         }
 
-        public static ObservableCollection<Tecnical.NORREZA_IPlannedInspection> GetWithStatusExpired(DateTime dateFrom, DateTime dateTo)
+        public static ObservableCollection<NORREZA_IPlannedInspection> GetWithStatusExpired(DateTime dateFrom, DateTime dateTo)
         {
-            ObservableCollection<Tecnical.NORREZA_IPlannedInspection> schedule = new ObservableCollection<Tecnical.NORREZA_IPlannedInspection>();
+            ObservableCollection<NORREZA_IPlannedInspection> schedule = new ObservableCollection<NORREZA_IPlannedInspection>();
             DateTime today = DateTime.Now.Date;
             List<NORREZA_InspectionFlotOuter> planInspLF;
             using (MainContext context = MainEntity.CreateCurrentContext())
@@ -746,9 +746,9 @@ namespace DBServices.NORREZA.PlannedInspections
             return schedule;
         }
 
-        public static ObservableCollection<Tecnical.NORREZA_IPlannedInspection> GetWithStatusRequiredAttention(DateTime dateFrom, DateTime dateTo)
+        public static ObservableCollection<NORREZA_IPlannedInspection> GetWithStatusRequiredAttention(DateTime dateFrom, DateTime dateTo)
         {
-            ObservableCollection<Tecnical.NORREZA_IPlannedInspection> schedule = new ObservableCollection<Tecnical.NORREZA_IPlannedInspection>();
+            ObservableCollection<NORREZA_IPlannedInspection> schedule = new ObservableCollection<NORREZA_IPlannedInspection>();
             List<NORREZA_InspectionFlotOuter> planInspLF;
             using (var context = MainEntity.CreateCurrentContext())
             {
@@ -775,9 +775,9 @@ namespace DBServices.NORREZA.PlannedInspections
         /// Возвращает коллекцию аудитов которые необходимо проверить (учитывает только тех суда,
         /// которые спускает себе в компании)
         /// </summary>
-        public static ObservableCollection<Tecnical.NORREZA_IPlannedInspection> GetSireCompanyForShips(List<Ship> ships, DateTime dateFrom, DateTime dateTo)
+        public static ObservableCollection<NORREZA_IPlannedInspection> GetSireCompanyForShips(List<Ship> ships, DateTime dateFrom, DateTime dateTo)
         {
-            ObservableCollection<Tecnical.NORREZA_IPlannedInspection> schedule = new ObservableCollection<Tecnical.NORREZA_IPlannedInspection>();
+            ObservableCollection<NORREZA_IPlannedInspection> schedule = new ObservableCollection<NORREZA_IPlannedInspection>();
             List<NORREZA_InspectionFlotOuter> planInspLF;
             // These are the SireCompanyOther codes for Sire and Company, so rows with other codes
             // or null are excluded.
@@ -805,9 +805,9 @@ namespace DBServices.NORREZA.PlannedInspections
 
 
 
-        public static ObservableCollection<Tecnical.NORREZA_IPlannedInspection> GetClosed(DateTime dateFrom, DateTime dateTo)
+        public static ObservableCollection<NORREZA_IPlannedInspection> GetClosed(DateTime dateFrom, DateTime dateTo)
         {
-            ObservableCollection<Tecnical.NORREZA_IPlannedInspection> schedule = new ObservableCollection<Tecnical.NORREZA_IPlannedInspection>();
+            ObservableCollection<NORREZA_IPlannedInspection> schedule = new ObservableCollection<NORREZA_IPlannedInspection>();
             IQueryable<NORREZA_InspectionFlotOuter> planInspLF;
             using (MainContext context = MainEntity.CreateCurrentContext())
             {
@@ -922,7 +922,7 @@ namespace DBServices.NORREZA.PlannedInspections
             }
         }
 
-        void Tecnical.NORREZA_IPlannedInspection.RefreshProperties() 
+        void NORREZA_IPlannedInspection.RefreshProperties() 
         { 
             RefreshProperties(); 
         }

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Collections.ObjectModel;
 using DBServices.UsualEntity;
 using DBServices.EDM;
-using DBServices.Schedule;
 
 namespace DBServices.NORREZA.PlannedInspections
 {

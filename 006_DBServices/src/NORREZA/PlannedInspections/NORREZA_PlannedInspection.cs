@@ -1,6 +1,4 @@
-using DBServices.Base;
 using DBServices.EDM;
-using DBServices.JLog.Interaction;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
