@@ -51,7 +51,7 @@ namespace DBServices.NORREZA
                 // them. A partition with no matching group gets zeros, so sections with no
                 // observations still show.
                 foreach (var item in partitions) {
-                    var count = tmp.Where(p => p.IdPartition == item.Id).FirstOrDefault();
+                    var count = tmp.Where(p => p.IdPartition == item.IdQuestPartition).FirstOrDefault();
                     result.Add(new StatisticObservByPartition(item, count == null ? 0 : count.CountCompanyObserv, count == null ? 0 : count.CountCrewObserv, count == null ? 0 : count.CountOtherObserv));
                 }
 
