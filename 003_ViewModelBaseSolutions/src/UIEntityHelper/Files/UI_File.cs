@@ -93,7 +93,11 @@ namespace ViewModelBaseSolutions.UIEntityHelper.Files
         /// <summary>
         /// Loading file-data from the corresponding DB-Entity into this ViewModel
         /// </summary>
-        public void LoadFileData() => FileDataBytes = _entity.GetFileData();
+        public void LoadFileData()
+        {
+            _entity.LoadFileData();
+            FileDataBytes = _entity.FileData;
+        }
         /// <summary>
         /// Prepares this view-model for saving file or copying file.
         /// </summary>
