@@ -1,5 +1,4 @@
 using Microsoft.Practices.Prism.Commands;
-using ViewModelBaseSolutions.RulesDictionaries;
 using Microsoft.Practices.Prism.ViewModel;
 using MVVMHelper.WindowExtension;
 using ViewModelBaseSolutions.Services;
@@ -75,10 +74,10 @@ namespace ViewModelBaseSolutions.FlieVM
                 // Запрос считаем не выполненным, если пользователь находится в режиме: "добавления" и его объект был как-либо изменен<br/>
                 // ИЛИ                                                                                  "изменения" и его объект был как-либо изменен<br/>
                 if (ModifyFileVM.Action != ActionMode.Add || !WasAddingTModelChanged())
-                    if (ModifyFileVM.Action != ActionMode.Change || !WasEdittingTModelChanged())
+                    if (ModifyFileVM.Action != ActionMode.Edit || !WasEdittingTModelChanged())
                         return true;                                                                                   
 
-                // Reached only for an Add whose object was filled in, or a Change whose object
+                // Reached only for an Add whose object was filled in, or an Edit whose object
                 // differs or is invalid. Whether closing proceeds depends on the result of
                 // finishing that action. Any other form state lets the window close.
                 return ComplateAction();
@@ -125,8 +124,8 @@ namespace ViewModelBaseSolutions.FlieVM
         /// <returns>выполнен запрос или нет</returns>
         protected virtual bool ComplateAction()
         {
-            // The outer Action chooses between the add path and the save path.
-            return WindowActionsCompletion.Complate(Action, ModifyFileVM.AddModifyTFileModel, ModifyFileVM.SaveModifyTFileModel);
+            // The form's Action (Add or Edit) chooses between the add path and the save path.
+            return WindowActionsCompletion.Complate(ModifyFileVM.Action, ModifyFileVM.AddModifyTFileModel, ModifyFileVM.SaveModifyTFileModel);
         }
 
         private void OnClose()

@@ -142,8 +142,8 @@ namespace ViewModelBaseSolutions.FlieVM
 
         private void OnDelete()
         {
-            // The confirmation comes first. Only an explicit No cancels; any other result goes on.
-            if (Message.MsgConfirm.Show(ConfirmDelFileMsg) == MessageBoxResult.No)
+            // The confirmation comes first. Only Yes goes on.
+            if (Message.MsgConfirm.Show(ConfirmDelFileMsg) != MessageBoxResult.Yes)
                 return;
 
             if (_DeleteFile == null) return;
