@@ -9,6 +9,7 @@ using System.Linq.Expressions;
 using System.Windows;
 using System.Windows.Data;
 using UIMessager.Services;
+using Message = UIMessager.Services.Message;
 using Prop = ViewModelBaseSolutions.Properties.Resources;
 
 namespace ViewModelBaseSolutions.FlieVM
