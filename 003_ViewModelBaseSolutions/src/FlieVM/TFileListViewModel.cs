@@ -9,6 +9,7 @@ using System.Linq.Expressions;
 using System.Windows;
 using System.Windows.Data;
 using UIMessager.Services;
+using Message = UIMessager.Services.Message;
 using Prop = ViewModelBaseSolutions.Properties.Resources;
 
 namespace ViewModelBaseSolutions.FlieVM
@@ -142,8 +143,8 @@ namespace ViewModelBaseSolutions.FlieVM
 
         private void OnDelete()
         {
-            // The confirmation comes first. Only an explicit No cancels; any other result goes on.
-            if (Message.MsgConfirm.Show(ConfirmDelFileMsg) == MessageBoxResult.No)
+            // The confirmation comes first. Only Yes goes on.
+            if (Message.MsgConfirm.Show(ConfirmDelFileMsg) != MessageBoxResult.Yes)
                 return;
 
             if (_DeleteFile == null) return;
