@@ -49,7 +49,7 @@ namespace BaseLib.Project_features
         public static SetupParameters LoadSetupParametersForCurrentApp()
         {
             var info = AppManager.CommonInfo;
-            if (info == null || info.Version == null)
+            if (info == null)
                 return null;
             return LoadSetupParameters(AppManager.CommonAppDirWithoutVersion, info.Module, info.Version.ToString());
         }

@@ -5,18 +5,23 @@ using System.Linq;
 namespace BaseLib
 {
     /// <summary>
-    /// Version of a program: a list of numbers written with dots (e.g. 1.0.5).
+    /// Version of a program: a list of numbers written with dots (e.g. 1.0.5). A value (callers keep ProgramVersion?).
     /// </summary>
-    public class ProgramVersion
+    public struct ProgramVersion
     {
+        private readonly List<int> _numbers;
+
         /// <summary>
         /// Components of the version, the most significant first.
         /// </summary>
-        public List<int> Numbers { get; private set; }
+        public List<int> Numbers
+        {
+            get { return _numbers ?? new List<int>(); }
+        }
 
         public ProgramVersion(params int[] numbers)
         {
-            Numbers = (numbers ?? new int[0]).ToList();
+            _numbers = (numbers ?? new int[0]).ToList();
         }
 
         /// <summary>
@@ -24,7 +29,7 @@ namespace BaseLib
         /// </summary>
         public ProgramVersion(string text)
         {
-            Numbers = new List<int>();
+            _numbers = new List<int>();
             if (string.IsNullOrWhiteSpace(text))
                 return;
 
@@ -33,10 +38,10 @@ namespace BaseLib
                 int number;
                 if (!int.TryParse(part, out number) || number < 0)
                 {
-                    Numbers.Clear();
+                    _numbers.Clear();
                     return;
                 }
-                Numbers.Add(number);
+                _numbers.Add(number);
             }
         }
 
@@ -53,10 +58,6 @@ namespace BaseLib
     {
         public int Compare(ProgramVersion x, ProgramVersion y)
         {
-            if (ReferenceEquals(x, y)) return 0;
-            if (x == null) return -1;
-            if (y == null) return 1;
-
             int count = Math.Max(x.Numbers.Count, y.Numbers.Count);
             for (int i = 0; i < count; i++)
             {
