@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 using Resources.StyleSettings;
+using Resources.Validators;
 using Xunit;
 using ResourceTexts = Resources.Properties.Resources;
 
@@ -26,6 +27,22 @@ namespace Tests.Resources
             {
                 settings.ComponentSize = old;
             }
+        }
+
+        [Fact]
+        public void ManagedValidator_ShowsTheErrorUntilTheCheckPasses()
+        {
+            string error = "Enter data";
+            var validator = new ManagedValidator((out string text) => { text = error; return text != null; });
+
+            Assert.True(validator.Validate());
+            Assert.True(validator.ShowError);
+            Assert.Equal("Enter data", validator.ErrorText);
+
+            error = null;
+            Assert.False(validator.Validate());
+            Assert.False(validator.ShowError);
+            Assert.Null(validator.ErrorText);
         }
 
         [Fact]
