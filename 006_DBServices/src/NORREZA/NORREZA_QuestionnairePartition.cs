@@ -18,7 +18,6 @@ using DBServices.UsualEntity;
 using BaseLib;
 using DBServices.EI;
 using DBServices.NORREZA;
-using DBServices.EI.EntityLoaders;
 
 #endregion
 
