@@ -13,10 +13,10 @@ namespace DBServices.DMS
         #region consts, variables, params, property
 
         /// <summary> Имя соответствующей сущности (таблицы) БД </summary>
-        internal static string EntitySetName { get { return "dms_FileInfos"; } }
+        internal static string EntitySetName { get { return dms_FileInfo.DB_EntitySetName; } }
 
         /// <summary> Имя соответствующего объекта (обязательно должно быть равно имени EDM-класса!) </summary>
-        internal static string EntityName { get { return "dms_FileInfo"; } }
+        internal static string EntityName { get { return dms_FileInfo.DB_EntityName; } }
 
         private dms_FileInfo _entity { get { return (dms_FileInfo)_entityObj; } set { _entityObj = value; } }
 
