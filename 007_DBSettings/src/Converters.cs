@@ -1,12 +1,13 @@
 using BaseLib;
 using DBServices;
-using DBSettings.Properties;
 using System;
 using System.Globalization;
 using System.Windows.Data;
 
 namespace DBSettings
 {
+    using DBSettings.Properties;
+
     [ValueConversion(typeof(IDBUpdatedState), typeof(string))]
     public class DBUpdatesStatus : IValueConverter
     {

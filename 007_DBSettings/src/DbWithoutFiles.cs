@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Windows;
 using BaseLib;
-using DBSettings.Properties;
 using DBSettings.Services;
 using UIMessager.Services;
 using Shared;
@@ -12,6 +11,8 @@ using DBServices;
 
 namespace DBSettings
 {
+    using DBSettings.Properties;
+
     /// <summary>
     /// Database without a file store: it is restored from a backup file or attached from an
     /// existing data file and log file in a folder.

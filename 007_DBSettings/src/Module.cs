@@ -71,7 +71,7 @@ namespace DBSettings
             else AppManager.WriteLog(string.Format("No migration for required data base version {0}", AppManager.CommonInfo.DBVersionStart));
         }
 
-        public static void HideContentOnMainWindow(bool dbIsAttached, bool dBVersionIsActual)
+        public static void HideContentOnMainWindow(bool dbIsAttached, bool dBVersionIsActual = false)
         {
             if (_HideContentOnMainWindow != null)
                 _HideContentOnMainWindow(dbIsAttached, false, dBVersionIsActual);

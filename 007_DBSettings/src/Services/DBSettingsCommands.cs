@@ -1,5 +1,4 @@
 using System.Dynamic;
-using Shared.Services;
 using System.Windows.Input;
 using DBSettings.Properties;
 

@@ -131,7 +131,7 @@ namespace DBSettings.Services
             {
                 if (!CheckVersion(_CurrentVersion))
                 {
-                    return BlockData.ParallelOperationType.Operation_Unknown;
+                    return BlockData.ParallelOperationType.None;
                 }
                 return BlockData.GetCurrentOpertion();
             }
@@ -140,7 +140,7 @@ namespace DBSettings.Services
                 AppManager.WriteLog("Error in get blocking info for database!");
                 new UserMsg().Show(MsgError.BaseType.UndefineError, e, true);
             }
-            return BlockData.ParallelOperationType.Operation_Unknown;
+            return BlockData.ParallelOperationType.None;
         }
 
         public static bool SetIsWorkStoppedValue(bool value)
@@ -185,7 +185,7 @@ namespace DBSettings.Services
             }
             catch (Exception e)
             {
-                AppManager.WriteLog("Error in SetIsWorkStoppedValue!");
+                AppManager.WriteLog("Error in IsWorkStopped!");
                 new UserMsg().Show(MsgError.BaseType.NotCritical, e, true);
             }
             return false;

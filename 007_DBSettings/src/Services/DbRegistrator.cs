@@ -2,7 +2,6 @@ using DBSettings.DevelopmentServices;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using Shared.Extensions;
 
 namespace DBSettings.Services
 {

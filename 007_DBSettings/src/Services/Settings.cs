@@ -1,7 +1,5 @@
-using DBSettings.DataBaseParts;
 using DBSettings.Properties;
 using Microsoft.Practices.Prism.ViewModel;
-using Shared.Extensions;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows;
 using BaseLib.Services;

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using UIMessager.Services.UserMsgManager;
+using static UIMessager.Services.UserMsgManager;
 using BaseLib;
 using System.IO;
 using System.Xml.Linq;

@@ -1,6 +1,6 @@
 using System;
 using UIMessager.Services.Message;
-using UIMessager.Services.UserMsgManager;
+using static UIMessager.Services.UserMsgManager;
 using DBServices;
 using BaseLib;
 

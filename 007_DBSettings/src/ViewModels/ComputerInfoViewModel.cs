@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Microsoft.Practices.Prism.ViewModel;
 using System.Net;
-using Shared.Classes;
 
 namespace DBSettings.ViewModels
 {

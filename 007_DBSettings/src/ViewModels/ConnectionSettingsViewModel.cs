@@ -8,11 +8,12 @@ using DBSettings.Models;
 using DBSettings.Services;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.ViewModel;
-using DBSettings.Properties;
 using UIMessager.Forms;
 
 namespace DBSettings.ViewModels
 {
+    using DBSettings.Properties;
+
     
     /// <summary>
     /// View model for the connection settings window. Construction starts enumerating server

@@ -1,13 +1,13 @@
 using DBSettings.Updating.Migration;
 using Microsoft.Practices.Prism.ViewModel;
-using AdminTaskManager.Exceptions;
 using Microsoft.Practices.Prism.Commands;
 using DBSettings.Services;
-using DBSettings.Properties;
-using UIMessager.Services;
+using Message = UIMessager.Services.Message;
 
 namespace DBSettings.ViewModels
 {
+    using DBSettings.Properties;
+
     /// <summary>
     /// Wraps the shared Analyzer.DBUpdaterInfo instance. This is the same object the quick check
     /// window analyses on close, so both see one state.

@@ -4,11 +4,12 @@ using Microsoft.Practices.Prism.Commands;
 using DBSettings.Models;
 using DBSettings.Services;
 using System.Collections.ObjectModel;
-using DBSettings.Properties;
-using UIMessager.Services;
+using Message = UIMessager.Services.Message;
 
 namespace DBSettings.ViewModels
 {
+    using DBSettings.Properties;
+
     /// <summary>
     /// Backs the quick database check. It shows each problem list, runs create or attach in the
     /// background, and closes itself once every database checks out.

@@ -4,11 +4,12 @@ using Microsoft.Practices.Prism.ViewModel;
 using System;
 using System.IO;
 using UIMessager.Forms;
-using UIMessager.Services.UserMsgManager;
-using DBSettings.Properties;
+using static UIMessager.Services.UserMsgManager;
 
 namespace DBSettings.ViewModels.ManageDB
 {
+    using DBSettings.Properties;
+
     /// <summary>
     /// View model for attaching an existing database, with its file store folder when the database
     /// has one.

@@ -1,5 +1,5 @@
 using BaseLib;
-using DBServices.BlockData;
+using static DBServices.BlockData;
 using DBSettings.Services;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.ViewModel;
@@ -85,7 +85,7 @@ namespace DBSettings.ViewModels.ManageDB
                 {
                     case ParallelOperationType.None:
                         break;
-                    case ParallelOperationType.Update:
+                    case ParallelOperationType.Updating:
                         return Resources.txtReasonOfBlocking_Update;
                     case ParallelOperationType.Export:
                         return Resources.txtReasonOfBlocking_Export;

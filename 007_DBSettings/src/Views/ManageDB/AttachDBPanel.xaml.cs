@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using Shared.Classes;
 using UIMessager.Services;
 
 namespace DBSettings.Views.ManageDB
