@@ -3,7 +3,6 @@ using BaseLib;
 using BaseApplicationClasses.ViewModels;
 using BaseLib.Project_features.Lexcises;
 using DBSettings;
-using DBSettings.Enums;
 using DBServices;
 using System;
 using System.Security.Cryptography;

@@ -11,6 +11,7 @@ using BaseLib.Project_features.ProgramUpdates;
 using AdminTaskManager;
 
 using BaseApplicationClasses.Helpers.UpdateProgram;
+using BaseApplicationClasses.Helpers.Lexcises;
 
 namespace BaseApplicationClasses.Helpers
 {
@@ -66,6 +67,10 @@ namespace BaseApplicationClasses.Helpers
                 }
 
                 var proxy = SUS_Proxy.CreateProxy();
+                if (proxy == null)
+                {
+                    return false;
+                }
 
                 var dirPath = AppManager.InitializeInfo.IsDevelopmentMode
                     ? BaseLib.FileDialogManager.ChooseDirectory(null, true, "Выберите папку для установки (только в режиме разработки)")
@@ -240,7 +245,7 @@ namespace BaseApplicationClasses.Helpers
 
                 var proxy = SUS_Proxy.CreateProxy();
 
-                return proxy.Ping();
+                return proxy != null && proxy.Ping();
             }
             catch (Exception e)
             {

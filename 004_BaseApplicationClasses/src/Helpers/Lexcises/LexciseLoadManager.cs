@@ -1,7 +1,6 @@
 using BaseApplicationClasses.ViewModels;
 using BaseLib;
 using BaseLib.Project_features.Lexcises;
-using BaseLib.Project_features.SentInformation;
 using System;
 using System.IO;
 using System.Windows;
@@ -74,6 +73,7 @@ namespace BaseApplicationClasses.Helpers.Lexcises
         public static bool CopyLexcise()
         {
             var pathToNewLicense = PathToLexciseDir.Replace("MARINOS", "Planned Maintenance System");
+            Directory.CreateDirectory(PathToLexciseDir);
 
             return LexciseManager.Copy(pathToNewLicense)
                 && SignatureManager.Copy(pathToNewLicense);

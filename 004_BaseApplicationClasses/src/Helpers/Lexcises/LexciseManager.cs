@@ -1,7 +1,6 @@
 using BaseApplicationClasses.ViewModels;
 using BaseLib;
 using BaseLib.Project_features.Lexcises;
-using BaseLib.Project_features.SentInformation;
 using System;
 using System.IO;
 using System.Xml.Serialization;
@@ -120,7 +119,7 @@ namespace BaseApplicationClasses.Helpers.Lexcises
                 }
 
                 AppManager.WriteLog($"Copy lexcise from '{pathToOldLicense}' to '{LexciseFilePath}'!");
-                File.Copy(pathToOldLicense, LexciseFilePath);
+                File.Copy(pathToOldLicense, LexciseFilePath, true);
                 return true;
             }
             catch (Exception e)

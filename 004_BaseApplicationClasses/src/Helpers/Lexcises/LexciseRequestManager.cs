@@ -5,6 +5,7 @@ using System.Xml.Serialization;
 using BaseApplicationClasses.ViewModels;
 using BaseLib;
 using BaseLib.Project_features.Lexcises;
+using OS = BaseLib.OS;
 
 namespace BaseApplicationClasses.Helpers.Lexcises
 {

@@ -5,7 +5,6 @@ using System.Xml.Serialization;
 using BaseApplicationClasses.ViewModels;
 using BaseLib;
 using BaseLib.Project_features.Lexcises;
-using BaseLib.Project_features.SentInformation;
 
 namespace BaseApplicationClasses.Helpers.Lexcises
 {
@@ -32,7 +31,7 @@ namespace BaseApplicationClasses.Helpers.Lexcises
         /// </summary>
         public static byte[] GetSignatureBytes()
         {
-            return GetSignature().Content;
+            return GetSignature()?.Content;
         }
 
         /// <summary>
@@ -74,7 +73,7 @@ namespace BaseApplicationClasses.Helpers.Lexcises
                 if (!File.Exists(pathToOldSignature))
                     return false;
 
-                File.Copy(pathToOldSignature, SignatureFilePath);
+                File.Copy(pathToOldSignature, SignatureFilePath, true);
                 return true;
             }
             catch (Exception e)

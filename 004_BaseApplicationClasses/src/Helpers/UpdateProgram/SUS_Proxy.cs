@@ -14,7 +14,10 @@ namespace BaseApplicationClasses.Helpers.UpdateProgram
         {
             var settings = SUS_Settings.GetCurrentSettings();
             if (settings == null)
+            {
                 AppManager.WriteLog("Failed get settings for update program service!");
+                return null;
+            }
 
             var ep = new EndpointAddress($"http://localhost:{settings.Port}/SUS/");
             var client = new SolbeniaUpdateServiceClient(GetBinding(), ep);

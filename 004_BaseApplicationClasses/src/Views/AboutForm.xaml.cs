@@ -1,0 +1,12 @@
+using System.Windows;
+
+namespace BaseApplicationClasses.Views
+{
+    public partial class AboutForm : Window
+    {
+        public AboutForm()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,49 @@
+using BaseApplicationClasses;
+using BaseApplicationClasses.Helpers;
+using BaseApplicationClasses.ViewModels;
+using BaseLib;
+using System.Windows;
+
+namespace MainApp
+{
+    /// <summary>
+    /// The main window: opens the licence, update, database and about windows of 004 and 007.
+    /// </summary>
+    public partial class MainWindow : MainWindowBase
+    {
+        public MainWindow()
+        {
+            InitializeComponent();
+        }
+
+        private void License_Click(object sender, RoutedEventArgs e)
+        {
+            ViewCreator.StartView_Show(new StartViewModel(AppMain.CurrentApp.ShowMainWindow, false), true, false);
+        }
+
+        private void UpdateSettings_Click(object sender, RoutedEventArgs e)
+        {
+            ViewCreator.ProgramUpdateSettingsView_Show();
+        }
+
+        private void ConnectionSettings_Click(object sender, RoutedEventArgs e)
+        {
+            DBSettings.ViewCreator.ConnectionSettings_Show();
+        }
+
+        private void ManageDB_Click(object sender, RoutedEventArgs e)
+        {
+            DBSettings.ViewCreator.ManageDBView_Show();
+        }
+
+        private void UserGuide_Click(object sender, RoutedEventArgs e)
+        {
+            UserGuideHelper.OpenUserGuideFile();
+        }
+
+        private void About_Click(object sender, RoutedEventArgs e)
+        {
+            ViewCreator.AboutForm_Show(AppManager.CommonInfo.ProgramName);
+        }
+    }
+}
