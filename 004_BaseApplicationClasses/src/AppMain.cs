@@ -3,7 +3,6 @@ using BaseApplicationClasses.ViewModels;
 using BaseApplicationClasses.ViewModels.ViewModelsFactories;
 using BaseLib;
 using BaseLib.Project_features.Lexcises;
-using DBSettings;
 using DBSettings.Services;
 using DBSettings.Updating.Migration;
 using System.Collections.Generic;
@@ -100,7 +99,7 @@ namespace BaseApplicationClasses
             if (startView != null)
                 startView.Close();
 
-            Module.InitializeReloadMethod(mainWindow.HideContent, mainWindow.ShowContent,
+            DBSettings.Module.InitializeReloadMethod(mainWindow.HideContent, mainWindow.ShowContent,
                 GetProjectMigrations, GetProjectCorrectionMigrations, null);
             Analyzer.AnalyzeAll();
 

@@ -5,6 +5,7 @@ using Microsoft.Practices.Prism.Commands;
 using System;
 using System.Windows;
 using UIMessager.Services;
+using Message = UIMessager.Services.Message;
 using ViewModelBaseSolutions;
 
 namespace BaseApplicationClasses.ViewModels
