@@ -4,7 +4,6 @@ using System.Linq;
 using DBServices.EDM;
 using System.Linq.Expressions;
 using DBServices.EI.Services;
-using DBServices.EI.EIExceptions;
 using DBServices.EI.Import;
 using DBServices.UsualEntity;
 

@@ -31,13 +31,26 @@ namespace DBServices.EI.EntityLoaders
 
             return conditions;
         }
+        /// <summary>
+        /// Company-owned records are never exported to the company.
+        /// </summary>
+        protected override System.Linq.IQueryable<IC_Entity> GetForExportToCompany(EDM.MainContext context)
+        {
+            throw new NotSupportedException();
+        }
+
+        protected override List<System.Linq.Expressions.Expression<Func<IC_Entity, bool>>> GetConditionsForExportToCompany(EIArgs args)
+        {
+            throw new NotSupportedException();
+        }
+
         protected override List<System.Linq.Expressions.Expression<Func<IC_Entity, bool>>> GetConditionsForLoadEntityByIDOuter(int? shipId)
         {
             // Null here rather than an empty list; callers must handle a null condition list.
             return null;
         }
 
-        public override List<UsualEntity.ChangeInfoRecord> CollectChangeInfoOfExportedEntity(ChEntity exportedEntity)
+        public override List<DBServices.UsualEntity.ChangeInfoRecord> CollectChangeInfoOfExportedEntity(ChEntity exportedEntity)
         {
             // No change info is collected for company-owned records, so nothing of theirs is
             // marked as exported.

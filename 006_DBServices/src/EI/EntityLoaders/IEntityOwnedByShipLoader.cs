@@ -48,10 +48,10 @@ namespace DBServices.EI.EntityLoaders
         /// The exported entity's own change info is returned as a single imitated record, so one
         /// ChangeInfoRecord is collected per exported entity.
         /// </summary>
-        public override List<UsualEntity.ChangeInfoRecord> CollectChangeInfoOfExportedEntity(ChEntity exportedEntity)
+        public override List<DBServices.UsualEntity.ChangeInfoRecord> CollectChangeInfoOfExportedEntity(ChEntity exportedEntity)
         {
             var changeInfo = ChangingEntityManager.CreateChangeInfoImitator(exportedEntity);
-            return new List<UsualEntity.ChangeInfoRecord>() { changeInfo };
+            return new List<DBServices.UsualEntity.ChangeInfoRecord>() { changeInfo };
         }
     }
 }

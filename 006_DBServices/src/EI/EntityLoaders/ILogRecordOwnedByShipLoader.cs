@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;
-using Models.ImportPackageModels;
 using DBServices.UsualEntity;
 using DBServices.EDM;
 
@@ -27,6 +26,18 @@ namespace DBServices.EI.EntityLoaders
             {
                 item => item.C_ChangeInfo.ExportDate == null || item.C_ChangeInfo.ExportDate < item.C_ChangeInfo.ModifyDate
             };
+        }
+        /// <summary>
+        /// Log records go from ships to the company only.
+        /// </summary>
+        protected override System.Linq.IQueryable<IC_Entity> GetForExportToShip(MainContext context)
+        {
+            throw new NotSupportedException();
+        }
+
+        protected override List<Expression<Func<IC_Entity, bool>>> GetConditionsForExportToShip(EIArgs args)
+        {
+            throw new NotSupportedException();
         }
         #region Переопределенные component методы базового класса EntityLoader
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using DBServices.UsualEntity;
 using DBServices.EI.Export.Exporters;
 using DBServices.EI.EntityLoaders;
-using DBServices.EI.FileDataServices;
 using DBServices.Services;
 using DBServices.EDM;
 using System.Transactions;

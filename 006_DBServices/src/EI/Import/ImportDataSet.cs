@@ -3,7 +3,6 @@ using DBServices.UsualEntity;
 using DBServices.EDM;
 using DBServices.EI.Services;
 using System.Data.Objects.DataClasses;
-using DBServices.EI.EIExceptions;
 using System.Data.Objects;
 
 namespace DBServices.EI.Import

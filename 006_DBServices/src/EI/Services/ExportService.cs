@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Models.ImportPackageModels;
 using DBServices.EI.Export.Exporters;
 using System.Linq.Expressions;
 using DBServices.EDM;

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data.Objects;
 using System.Linq.Expressions;
-using DBServices.IC;
 using DBServices.EDM;
 
 namespace DBServices.EI.Services

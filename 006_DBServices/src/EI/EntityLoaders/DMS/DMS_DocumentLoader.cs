@@ -21,6 +21,14 @@ namespace DBServices.EI.EntityLoaders.DMS
         }
 
         /// <summary>
+        /// Documents go from ships to the company only.
+        /// </summary>
+        protected override IQueryable<dms_Document> GetForExportToShip(MainContext context)
+        {
+            throw new System.NotSupportedException();
+        }
+
+        /// <summary>
         /// The change info include is added only when references are requested.
         /// </summary>
         protected override IQueryable<dms_Document> GetAllForLoadingByIdOrIDOuter(MainContext context, bool loadWithReferences)

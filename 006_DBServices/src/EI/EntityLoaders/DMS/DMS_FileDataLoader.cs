@@ -20,6 +20,14 @@ namespace DBServices.EI.EntityLoaders.DMS
                           .Include(DBServices.UsualEntity.ChangeInfoRecord.EntityName_FileData);
         }
 
+        /// <summary>
+        /// Document file data goes from ships to the company only.
+        /// </summary>
+        protected override IQueryable<dms_FileInfo> GetForExportToShip(MainContext context)
+        {
+            throw new System.NotSupportedException();
+        }
+
         protected override DMS_FileInfo CreateEntity(dms_FileInfo c_entity)
         {
             return new DBServices.DMS.DMS_FileInfo(c_entity);

@@ -23,6 +23,14 @@ namespace DBServices.EI.EntityLoaders.DMS
             return Context.dms_FileInfos.Include(ChangeInfoRecord.EntityName).Include(ChangeInfoRecord.EntityName_FileData).Include(DBServices.DMS.DMS_Document.EntityName);
         }
 
+        /// <summary>
+        /// Document files go from ships to the company only.
+        /// </summary>
+        protected override IQueryable<DBServices.EDM.dms_FileInfo> GetForExportToShip(DBServices.EDM.MainContext context)
+        {
+            throw new NotSupportedException();
+        }
+
         protected override IQueryable<DBServices.EDM.dms_FileInfo> GetAllForLoadingByIdOrIDOuter(DBServices.EDM.MainContext context, bool loadWithReferences)
         {
             ObjectQuery<DBServices.EDM.dms_FileInfo> Files = context.dms_FileInfos;

@@ -6,7 +6,6 @@ using DBServices.EDM;
 using System.Data.Objects;
 using DBServices.PMS.Job;
 using System.Linq.Expressions;
-using DBServices.EI.Logics.PMS;
 using DBServices.UsualEntity;
 
 namespace DBServices.EI.EntityLoaders.PMS

@@ -18,7 +18,7 @@ namespace DBServices.EI.EntityLoaders.PMS
 
         protected override IQueryable<pms_CounterType> GetAllForLoadingByIdOrIDOuter(MainContext context, bool loadWithReferences)
         {
-            var result = context.pms_CounterTypes;
+            System.Data.Objects.ObjectQuery<pms_CounterType> result = context.pms_CounterTypes;
             if (loadWithReferences)
                 result = result.Include(ChangeInfoRecord.EntityName);
             return result;

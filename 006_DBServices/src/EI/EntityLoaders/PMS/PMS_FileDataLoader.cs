@@ -52,7 +52,7 @@ namespace DBServices.EI.EntityLoaders.PMS
         private ObjectQuery<pms_FileInfo_Ship> getForExportWithCommonReference(MainContext context)
         {
             var query = context.pms_FileInfo_Ships
-                               .Include(UsualEntity.ChangeInfoRecord.EntityName_FileData)
+                               .Include(DBServices.UsualEntity.ChangeInfoRecord.EntityName_FileData)
                                .Include(DBServices.PMS.PMS_FileLibInfo.EntityName);
             return query;
         }

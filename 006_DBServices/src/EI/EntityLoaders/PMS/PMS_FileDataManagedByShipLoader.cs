@@ -19,6 +19,14 @@ namespace DBServices.EI.EntityLoaders.PMS
             return context.pms_FileInfoManagedByShips.Include(ChangeInfoRecord.EntityName_FileData);
         }
 
+        /// <summary>
+        /// Files managed by ships go to the company only.
+        /// </summary>
+        protected override IQueryable<pms_FileInfoManagedByShip> GetForExportToShip(MainContext context)
+        {
+            throw new System.NotSupportedException();
+        }
+
         protected override PMS_FileInfoManagedByShip CreateEntity(pms_FileInfoManagedByShip c_entity)
         {
             return new PMS_FileInfoManagedByShip(c_entity);

@@ -21,6 +21,14 @@ namespace DBServices.EI.EntityLoaders.PMS
             return context.pms_FileInfoManagedByShips.Include(ChangeInfoRecord.EntityName).Include(ChangeInfoRecord.EntityName_FileData);
         }
 
+        /// <summary>
+        /// Files managed by ships go to the company only.
+        /// </summary>
+        protected override IQueryable<pms_FileInfoManagedByShip> GetForExportToShip(MainContext context)
+        {
+            throw new NotSupportedException();
+        }
+
         protected override IQueryable<pms_FileInfoManagedByShip> GetAllForLoadingByIdOrIDOuter(DBServices.EDM.MainContext context, bool loadWithReferences)
         {
             ObjectQuery<pms_FileInfoManagedByShip> list = context.pms_FileInfoManagedByShips;

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using DBServices.EDM;
 using DBServices.PMS;
-using DBServices.TransactionManager;
 using DBServices.UsualEntity;
 
 namespace DBServices.EI.EntityLoaders.PMS

@@ -60,7 +60,7 @@ namespace DBServices.EI.EntityLoaders.PMS
 
         protected override IQueryable<pms_Job> GetAllForLoadingByIdOrIDOuter(MainContext context, bool loadWithReferences)
         {
-            var query = context.pms_Jobs;
+            ObjectQuery<pms_Job> query = context.pms_Jobs;
             if (loadWithReferences)
                 query = query
                     .Include(ChangeInfoRecord.EntityName)

@@ -47,7 +47,7 @@ namespace DBServices.EI.EntityLoaders.PMS
 
         protected override IQueryable<pms_JobOrderItem> GetAllForLoadingByIdOrIDOuter(MainContext context , bool loadWithReferences)
         {
-           var result = context.pms_JobOrderItems;
+           ObjectQuery<pms_JobOrderItem> result = context.pms_JobOrderItems;
            if (loadWithReferences)
                result = result.Include(ChangeInfoRecord.EntityName);
            return result;

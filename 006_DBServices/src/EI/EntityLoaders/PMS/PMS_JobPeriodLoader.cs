@@ -53,7 +53,7 @@ namespace DBServices.EI.EntityLoaders.PMS
         private ObjectQuery<DBServices.EDM.pms_JobPeriod> getForExportWithCommonReference(DBServices.EDM.MainContext context)
         {
             return context.pms_JobPeriods
-                .Include(UsualEntity.ChangeInfoRecord.EntityName)
+                .Include(DBServices.UsualEntity.ChangeInfoRecord.EntityName)
                 .Include(DBServices.PMS.PMS_Job.EntityName)
                 .Include(DBServices.PMS.PMS_Object_Counter.EntityName);
         }
@@ -63,7 +63,7 @@ namespace DBServices.EI.EntityLoaders.PMS
             // The old copy set is included only with references; CreateEntityLoadedByIdOrIDOuter
             // checks IsLoaded, so without it OldCopy stays unset.
             if (loadWithReferences)
-                JobPeriods = JobPeriods.Include(UsualEntity.ChangeInfoRecord.EntityName).Include(PMS_TJobPeriod.EntityName)
+                JobPeriods = JobPeriods.Include(DBServices.UsualEntity.ChangeInfoRecord.EntityName).Include(PMS_TJobPeriod.EntityName)
                                                             .Include(PMS_JobPeriod_OldCopy.EntitySetName);
             return JobPeriods;
         }

@@ -16,7 +16,7 @@ namespace DBServices.EI.EntityLoaders.PMS
         protected override IQueryable<DBServices.EDM.pms_JobStatisticSetting> GetForExportToShip(DBServices.EDM.MainContext context)
         {
             // Change info is included because the export condition reads C_ChangeInfo.ModifyDate.
-            return context.pms_JobStatisticSettings.Include(UsualEntity.ChangeInfoRecord.EntityName);
+            return context.pms_JobStatisticSettings.Include(DBServices.UsualEntity.ChangeInfoRecord.EntityName);
         }
         protected override IQueryable<DBServices.EDM.pms_JobStatisticSetting> GetAllForLoadingByIdOrIDOuter(DBServices.EDM.MainContext context, bool loadWithReferences)
         {
@@ -24,7 +24,7 @@ namespace DBServices.EI.EntityLoaders.PMS
             // Change info is loaded only when references are requested; otherwise only the setting
             // rows are read.
             if (loadWithReferences)
-                jobStatisticSettings = jobStatisticSettings.Include(UsualEntity.ChangeInfoRecord.EntityName);
+                jobStatisticSettings = jobStatisticSettings.Include(DBServices.UsualEntity.ChangeInfoRecord.EntityName);
             return jobStatisticSettings;
         }
 

@@ -45,7 +45,7 @@ namespace DBServices.EI.EntityLoaders.PMS
         private ObjectQuery<pms_Job_File> getForExportWithCommonReference(MainContext context)
         {
             var query = context.pms_Job_Files
-                               .Include(UsualEntity.ChangeInfoRecord.EntityName)
+                               .Include(DBServices.UsualEntity.ChangeInfoRecord.EntityName)
                                .Include(DBServices.PMS.PMS_Job.EntityName)
                                .Include(DBServices.PMS.PMS_FileInfo_Ship.EntityName);
             return query;
@@ -58,7 +58,7 @@ namespace DBServices.EI.EntityLoaders.PMS
         protected override IQueryable<pms_Job_File> GetAllForLoadingByIdOrIDOuter(MainContext context, bool loadWithReferences)
         {
             ObjectQuery<pms_Job_File> query = context.pms_Job_Files;
-            if (loadWithReferences) query = query.Include(UsualEntity.ChangeInfoRecord.EntityName);
+            if (loadWithReferences) query = query.Include(DBServices.UsualEntity.ChangeInfoRecord.EntityName);
             return query;
         }
 

@@ -73,7 +73,7 @@ namespace DBServices.EI.EntityLoaders.PMS
         /// </summary>
         protected override IQueryable<pms_Object_Spare> GetAllForLoadingByIdOrIDOuter(MainContext context, bool loadWithReferences)
         {
-            var query = context.pms_Object_Spares;
+            ObjectQuery<pms_Object_Spare> query = context.pms_Object_Spares;
             if (loadWithReferences)
                 query = query
                     .Include(ChangeInfoRecord.EntityName)

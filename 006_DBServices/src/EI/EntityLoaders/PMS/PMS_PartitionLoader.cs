@@ -1,11 +1,8 @@
 using System.Linq;
 using System.Linq.Expressions;
-using DBServices.EI.ServiceEntities;
-using DBServices.EI.BaseServices;
 using DBServices.EDM;
 using DBServices.UsualEntity;
 using DBServices.PMS;
-using Models.ImportPackageModels;
 
 namespace DBServices.EI.EntityLoaders.PMS
 {

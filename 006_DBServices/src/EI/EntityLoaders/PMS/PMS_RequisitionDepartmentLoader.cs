@@ -29,7 +29,7 @@ namespace DBServices.EI.EntityLoaders.PMS
         /// </summary>
         protected override IQueryable<pms_RequisitionDepartment> GetAllForLoadingByIdOrIDOuter(MainContext context, bool loadWithReferences)
         {
-            var query = context.pms_RequisitionDepartments;
+            ObjectQuery<pms_RequisitionDepartment> query = context.pms_RequisitionDepartments;
             if (loadWithReferences)
                 query = query.Include(ChangeInfoRecord.EntityName);
 

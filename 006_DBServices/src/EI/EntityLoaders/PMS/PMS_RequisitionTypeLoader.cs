@@ -1,6 +1,5 @@
 using System.Linq;
 using DBServices.UsualEntity;
-using DBServices.EI.EntityLoaders.Base;
 using DBServices.EDM;
 using DBServices.PMS.Requisition;
 
@@ -22,7 +21,7 @@ namespace DBServices.EI.EntityLoaders.PMS
         /// </summary>
         protected override IQueryable<pms_RequisitionType> GetAllForLoadingByIdOrIDOuter(MainContext context, bool loadWithReferences)
         {
-            var result = context.pms_RequisitionTypes;
+            System.Data.Objects.ObjectQuery<pms_RequisitionType> result = context.pms_RequisitionTypes;
             if (loadWithReferences)
                 result = result.Include(ChangeInfoRecord.EntityName);
             return result;

@@ -72,7 +72,7 @@ namespace DBServices.EI.EntityLoaders.PMS
         /// </summary>
         protected override IQueryable<pms_SpareOrderItem> GetAllForLoadingByIdOrIDOuter(MainContext context, bool loadWithReferences)
         {
-            var query = context.pms_SpareOrderItems;
+            ObjectQuery<pms_SpareOrderItem> query = context.pms_SpareOrderItems;
             if (loadWithReferences)
                 query = query.Include(ChangeInfoRecord.EntityName);
             return query;

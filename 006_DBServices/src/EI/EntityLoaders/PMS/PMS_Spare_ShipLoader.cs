@@ -46,7 +46,7 @@ namespace DBServices.EI.EntityLoaders.PMS
 
         protected override IQueryable<pms_Spare_Ship> GetAllForLoadingByIdOrIDOuter(MainContext context, bool loadWithReferences)
         {
-            var result = context.pms_Spare_Ships;
+            ObjectQuery<pms_Spare_Ship> result = context.pms_Spare_Ships;
             if (loadWithReferences)
             {
                 result = result.Include(ChangeInfoRecord.EntityName).

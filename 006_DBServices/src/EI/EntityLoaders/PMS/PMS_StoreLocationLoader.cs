@@ -27,7 +27,7 @@ namespace DBServices.EI.EntityLoaders.PMS
 
         protected override IQueryable<pms_StoreLocation> GetAllForLoadingByIdOrIDOuter(MainContext context, bool loadWithReferences)
         {
-            var result = context.pms_StoreLocations;
+            ObjectQuery<pms_StoreLocation> result = context.pms_StoreLocations;
             // Change info is included only when references are requested.
             if (loadWithReferences)
                 result = result.Include(ChangeInfoRecord.EntityName);

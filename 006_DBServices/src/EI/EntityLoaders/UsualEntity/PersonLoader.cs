@@ -18,6 +18,14 @@ namespace DBServices.EI.EntityLoaders.UsualEntity
         }
 
         /// <summary>
+        /// Persons go from ships to the company only.
+        /// </summary>
+        protected override IQueryable<C_Person> GetForExportToShip(MainContext context)
+        {
+            throw new NotSupportedException();
+        }
+
+        /// <summary>
         /// Change info is included only when references are asked for, so plain lookups by id stay
         /// lighter.
         /// </summary>

@@ -3,9 +3,7 @@ using DBServices.EDM;
 using DBServices.UsualEntity;
 using System.Transactions;
 using System.Data.Objects;
-using BaseTypes.BaseLib;
 using DBServices.CrewHours;
-using BaseTypes.UI;
 
 namespace DBServices.EI.Import.Importers
 {

@@ -25,13 +25,13 @@ namespace DBServices.EI.Import.Importers
         internal RemoveCommand GetByIdEntityAndEntityType(int idEntity, EntityTypeVariant typeEntity)
         {
             // The context is passed on to the returned command, so it is not disposed here.
-            C_Context context = C_Context.CreateCurrentContext();
+            C_Context context = C_Entity.CreateCurrentContext();
             IQueryable<C_RemoveCommand> query = context.C_RemoveCommands;
             if (_Args.IdShip.HasValue)
                 query = query.Where(item => item.IdShip == _Args.IdShip.Value);
             C_RemoveCommand removeCommand = query.Where(c => c.IdEntity == idEntity).Where(c => c.EntityType == (int)typeEntity).FirstOrDefault();
             if(removeCommand != null)
-                return new RemoveCommand(removeCommand, context);
+                return new RemoveCommand(removeCommand.Id, context);
             return null;
         }
         #endregion PRIVATE METHODS

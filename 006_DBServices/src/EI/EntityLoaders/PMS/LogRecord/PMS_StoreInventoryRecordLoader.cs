@@ -1,10 +1,7 @@
 using System.Linq;
 using System.Linq.Expressions;
-using DBServices.EI.ServiceEntities;
-using DBServices.EI.BaseServices;
 using DBServices.EDM;
 using DBServices.PMS;
-using Models.ImportPackageModels;
 using DBServices.UsualEntity;
 
 namespace DBServices.EI.EntityLoaders.PMS.LogRecord
