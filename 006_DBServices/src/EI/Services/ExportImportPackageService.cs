@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using BaseLib;
 
 namespace DBServices.EI.Services
@@ -65,6 +66,19 @@ namespace DBServices.EI.Services
         public static bool IsLastImportPackageFullLoaded(int? idShip, out int packageNumber)
         {
             return UsualEntity.ExportImportPackage.IsLastImportPackageFullLoaded(idShip, out packageNumber);
+        }
+
+        /// <summary>
+        /// Recovery fills an empty ship database from one full package, so it is the only import
+        /// package the database holds; true while that package is not loaded to 100 percent.
+        /// </summary>
+        public static bool IsLastImportPackageIsRecoveryAndWasNotFullLoaded()
+        {
+            using (EDM.C_Context context = C_Entity.CreateCurrentContext())
+            {
+                var imports = context.C_ExportImportInfos.Where(item => item.IsExport == false);
+                return imports.Count() == 1 && imports.Any(item => item.ExecutedPercent < 100);
+            }
         }
 
         /// <summary> Получить доступную ЧИСТУЮ ИНФОРМАЦИЮ (без данных) о последнем выгруженном на текущее судно @idShip@ пакете данных с номером @packageNumber@, 

@@ -51,6 +51,34 @@ namespace DBServices.EI.EntityLoaders.DMS
             return conditions;
         }
 
+        /// <summary>
+        /// Id of the document of the given title, or null; the ship filter is the one of the
+        /// lookup by IDOuter.
+        /// </summary>
+        public int? GetDocumentIdByDocumentTitleId(int docTitleId, int? idShip)
+        {
+            return getDocumentId(item => item.IdDocumentTitle == docTitleId, idShip);
+        }
+
+        /// <summary>
+        /// Same lookup keyed by the title's IDOuter.
+        /// </summary>
+        public int? GetDocumentIdByDocumentTitleIDOuter(int docTitleIDOuter, int? idShip)
+        {
+            return getDocumentId(item => item.dms_DocumentTitle.IDOuter == docTitleIDOuter, idShip);
+        }
+
+        private int? getDocumentId(Expression<System.Func<dms_Document, bool>> condition, int? idShip)
+        {
+            using (MainContext context = MainEntity.CreateCurrentContext())
+            {
+                IQueryable<dms_Document> query = context.dms_Documents.Where(condition);
+                foreach (var shipCondition in GetConditionsForLoadEntityByIDOuter(idShip))
+                    query = query.Where(shipCondition);
+                return query.Select(item => (int?)item.Id).FirstOrDefault();
+            }
+        }
+
         protected override DMS_Document CreateEntity(dms_Document c_entity)
         {
             return new DMS_Document(c_entity);

@@ -43,7 +43,7 @@ namespace DBServices.EI.EntityLoaders.PMS
 
             // Deleted counters are still sent to the company if object links remain, so those
             // links can be resolved on the other side.
-            result.Add(item => item.C_ChangeInfo.State != (short)ItemState.Delete || item.pms_Object_Counters.Any());// т.е. если запись помечена как удаленная, то должны быть объекты-внешние ключи, связанные с этой записью
+            result.Add(item => item.C_ChangeInfo.State != (short)DBServices.UsualEntity.EntityState.Deleted || item.pms_Object_Counters.Any());// т.е. если запись помечена как удаленная, то должны быть объекты-внешние ключи, связанные с этой записью
 
             return result;
         }
