@@ -53,7 +53,7 @@ namespace DBServices.EI.EntityLoaders.PMS
         {
             var query = context.pms_FileInfo_Ships
                                .Include(DBServices.UsualEntity.ChangeInfoRecord.EntityName_FileData)
-                               .Include(DBServices.PMS.PMS_FileLibInfo.EntityName);
+                               .Include(DBServices.PMS_FileLibInfo.EntityName);
             return query;
         }
 
