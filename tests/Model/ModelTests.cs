@@ -143,9 +143,11 @@ namespace Tests.Model
                     // the object layer takes the association from the assembly attribute
                     Assert.True(declared.ContainsKey(ns + "." + rel), "no EdmRelationship " + ns + "." + rel);
                     var args = declared[ns + "." + rel];
-                    var ends = new[] { Tuple.Create(args[2].Value, args[4].Value), Tuple.Create(args[5].Value, args[7].Value) };
-                    Assert.Contains(Tuple.Create((object)role, (object)target), ends);
-                    Assert.Contains(Tuple.Create((object)Attr(from, "Role"), (object)t), ends);
+                    var ends = new[] { Tuple.Create(args[2].Value, args[4].Value, args[3].Value), Tuple.Create(args[5].Value, args[7].Value, args[6].Value) };
+                    var toEnd = ends.FirstOrDefault(e => (string)e.Item1 == role && (Type)e.Item2 == target);
+                    Assert.True(toEnd != null, "EdmRelationship " + ns + "." + rel + " lacks role " + role);
+                    Assert.Equal(many, (int)toEnd.Item3 == 2);  // RelationshipMultiplicity.Many
+                    Assert.Contains(ends, e => (string)e.Item1 == Attr(from, "Role") && (Type)e.Item2 == t);
                 }
             }
             Assert.Empty(faults);
