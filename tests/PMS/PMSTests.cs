@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
 using DBServices.PMS;
 using Xunit;
 
@@ -5,18 +8,25 @@ namespace Tests.PMS
 {
     public class PMSTests
     {
-        /// <summary>A date span kept in plain fields, for the rules of IDateSpan.</summary>
-        private class Span : IDateSpan
+        [Fact]
+        public void JobPeriod_CalendarPeriodAndNotificationAreKeptInTheirOwnFields()
         {
-            public override int? Value_inDays { get; set; }
-            public override int? Value_inMonths { get; set; }
-            public override int? Value_inYears { get; set; }
+            var period = new PMS_JobPeriod();
+
+            period.CalendarPeriod.SetDateValues(1, 2, 3);
+            period.CalendarNotification.SetDateValues(null, null, 10);
+
+            Assert.Equal(1, period.CalendarPeriodBySelf.Value_inYears);
+            Assert.Equal(2, period.CalendarPeriodBySelf.Value_inMonths);
+            Assert.Equal(3, period.CalendarPeriodBySelf.Value_inDays);
+            Assert.Null(period.CalendarNotificationBySelf.Value_inYears);
+            Assert.Equal(10, period.CalendarNotificationBySelf.Value_inDays);
         }
 
         [Fact]
         public void DateSpan_NullAndZeroPartsAreTold()
         {
-            var span = new Span();
+            var span = new PMS_JobPeriod().CalendarPeriod;
             Assert.True(span.IsValueNull());
             Assert.True(span.IsValueEmpty());
 
@@ -39,14 +49,37 @@ namespace Tests.PMS
         [Fact]
         public void DateSpan_IsEqualTellsNullFromZero_CopyFromMakesEqual()
         {
-            var first = new Span();
-            var second = new Span();
+            var first = new PMS_JobPeriod().CalendarPeriod;
+            var second = new PMS_JobPeriod().CalendarPeriod;
             first.SetDateValues(0, 1, null);
             second.SetDateValues(null, 1, null);
             Assert.False(IDateSpan.IsEqual(first, second));
 
             second.CopyFrom(first);
             Assert.True(IDateSpan.IsEqual(first, second));
+        }
+
+        [Fact]
+        public void JobSpare_IdSpareOwnerChangeIsNotifiedUnderItsOwnName()
+        {
+            var jobSpare = new PMS_Job_Spare();
+            var names = new List<string>();
+            jobSpare.PropertyChanged += (s, e) => names.Add(e.PropertyName);
+
+            jobSpare.IdSpareOwner = 7;
+
+            Assert.Equal(7, jobSpare.IdSpareOwner);
+            Assert.Contains("IdSpareOwner", names);
+        }
+
+        [Fact]
+        public void StoreItemSorter_MemberPathNamesTheParameter_UnknownPathIsRefused()
+        {
+            var sorter = new PMS_StoreItemSorter("SpareLib.Name", ListSortDirection.Descending);
+            Assert.Equal(PMS_StoreItemSorter.StoreItemSortParameters.SpareLib_Name, sorter.SortParameter);
+
+            Assert.Equal(PMS_StoreItemSorter.StoreItemSortParameters.Note, new PMS_StoreItemSorter("Note", null).SortParameter);
+            Assert.Throws<Exception>(() => new PMS_StoreItemSorter("SpareLib.Unknown", null));
         }
     }
 }
