@@ -20,7 +20,7 @@ namespace DBServices
     /// из образца (entity), которому ChangeInfo должен быть либо создан как с null, либо инициализирован,
     /// в случае Id == 0, конструктором с одним параметром или без параметров.
     /// </summary>
-    public class PMS_FileInfoManagedByShip : PMS_IFileInfo, IChangingEntity<pms_FileInfoManagedByShip>, PMS.PMS_INotRequiredAcceptByCompany, PMS.PMS_IIsOwnedByShip, PMS.PMS_ICanExportToCompany
+    public class PMS_FileInfoManagedByShip : PMS_IFileInfo, IChangingEntity<pms_FileInfoManagedByShip>, IChangingEntityFileInfo<pms_FileInfoManagedByShip>, PMS.PMS_INotRequiredAcceptByCompany, PMS.PMS_IIsOwnedByShip, PMS.PMS_ICanExportToCompany
     {
         private ChangeInfoRecord _ChangeInfo;
         private ChangeInfoRecord _ChangeInfoFileData;
