@@ -1,6 +1,7 @@
 using System;
-using System.Data.EntityClient;
-using System.Data.SqlClient;
+using DBServices.EDM.DYNAMICA;
+using System.Data.Entity;
+using System.Data.Entity.Infrastructure;
 using BaseLib;
 
 namespace DBServices
@@ -22,8 +23,8 @@ namespace DBServices
                 return true;
             try
             {
-                string conString = new EntityConnectionStringBuilder(Module.Settings.GetConnectionEDM(EDMType.DynamicaEDM)).ProviderConnectionString;
-                using (var connection = new SqlConnection(conString))
+                string conString = Module.Settings.GetConnectionEDM(EDMType.DynamicaEDM);
+                using (var context = new DynamicaContext(conString))
                 {
                     // Aggregates every row's checksum of all reference tables into one value
                     // compared with the stored one; any edited row should change it.
@@ -38,12 +39,17 @@ namespace DBServices
                                             FROM [dbo].[Group] UNION ALL SELECT BINARY_CHECKSUM(*) 
                                             FROM [dbo].[ShipScheme] UNION ALL SELECT BINARY_CHECKSUM(*) 
                                             FROM [dbo].[ShipData] ) SELECT CHECKSUM_AGG(Val) FROM EveryRow";
-                    connection.Open();
-                    object result = new SqlCommand(query, connection).ExecuteScalar();
-                    // An empty result counts as mismatch.
-                    if (result == null || result is DBNull)
+                    DbRawSqlQuery<int> result = context.Database.SqlQuery<int>(query);
+                    if (result == null)
                         return false;
-                    return (int)result == AppManager.CommonInfo.HashDB;
+                    // Only the first row is compared; an empty result counts as mismatch.
+                    foreach (int res in result)
+                    {
+                        if (res == AppManager.CommonInfo.HashDB)
+                            return true;
+                        return false;
+                    }
+                    return false;
                 }
             }
             catch (Exception er)
