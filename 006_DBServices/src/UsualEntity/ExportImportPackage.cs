@@ -354,7 +354,7 @@ namespace DBServices.UsualEntity
         internal override void AddInTransact(ref List<UsedContext> listUsedContext)
         {
             C_Context context = CreateCurrentContext();
-            C_ExportImportPackage entityPackage = new C_ExportImportPackage { BaseData = BaseData };
+            C_ExportImportPackage entityPackage = new C_ExportImportPackage { BaseData = BaseData, IdUniq = Guid.NewGuid() };
             context.C_ExportImportPackages.AddObject(entityPackage);
             // Saving here, before the transaction finishes, is what fills entityPackage.Id.
             // Without it, IdPackage would be set from an unsaved Id.
