@@ -54,10 +54,5 @@ namespace BaseLib.Tree
                 return RootNodes.SelectMany(n => new[] { n }.Concat(n.AllSubNodes));
             }
         }
-
-        public IEnumerable<ITreeNode> SelectedNodes
-        {
-            get { return AllNodes.Where(n => n.IsSelected); }
-        }
     }
 }
