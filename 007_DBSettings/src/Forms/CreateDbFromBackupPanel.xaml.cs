@@ -155,12 +155,11 @@ namespace DBSettings.Forms
             ProgressForm wait = new ProgressForm();
             wait.Show();
 
-            if (DBSettings.Updating.CreateDBManager.CreateDB(_db, backupPath, dbPath, canOverride, filefolderPath))
+            if (CreateDB(backupPath, dbPath, canOverride, filefolderPath))
                 AfterCreatingDB();           
-            else
-                UIMessager.Services.Message.MsgError.Show(DBSettings.Properties.Resources.erFailedToCreateDB);
 
-            // Closed on both success and failure; CreateDB catches everything.
+            // Closed on both success and failure; an exception escaping CreateDB would leave it
+            // open, but CreateDB catches everything after its precheck.
             wait.Close();
         }
 
@@ -170,6 +169,36 @@ namespace DBSettings.Forms
                 OnCreatedDBEvent();
         }
         
+        private Boolean CreateDB(String backupFile, String dbFolderPath, Boolean canOverride, String fileStoreFolderPath)
+        {
+            // The precheck failure shows a generic message and returns before the try block, so no
+            // exception details are reported for it.
+            if (!_db.CanCreateDBFromBackup(backupFile, dbFolderPath, canOverride))
+            {
+                UIMessager.Services.Message.MsgError.Show(DBSettings.Properties.Resources.erFailedToCreateDB);
+                return false;
+            }
+
+            try
+            {
+                // HasFileStore chooses which concrete type the cast expects; a mismatch raises
+                // InvalidCastException, caught below as a failed restore.
+                if (_db.HasFileStore)
+                    ((DbWithFiles)_db).RestoreNewDB(backupFile, dbFolderPath, fileStoreFolderPath);
+                else
+                    ((DbWithoutFiles)_db).RestoreNewDB(backupFile, dbFolderPath);
+
+                return true;
+            }
+            catch (Exception exp)
+            {
+                new UserMsg().Show("erFailedToCreateDB",
+                    new Exception(String.Format("Failed to create DB {0}!", _db.Name), exp), true);
+
+                return false;
+            }
+        }
+
         /// <summary>
         /// Defaults are filled on Loaded rather than in the constructor because _db is only set by
         /// Load, which is called after construction.

@@ -4,8 +4,8 @@ using BaseLib;
 namespace DBSettings.Updating
 {
     /// <summary>
-    /// Creates a database from a backup file; used by CreateDBViewModel (on a background worker)
-    /// and by CreateDbFromBackupPanel, which show the failure to the user.
+    /// Creates a database from a backup file; used by CreateDBViewModel (on a background worker),
+    /// which shows the failure to the user.
     /// </summary>
     internal static class CreateDBManager
     {

@@ -42,6 +42,14 @@ namespace UIMessager.Services
 			UserException.Show();
 		}
 
+		public void Show(string msgName, Exception baseExcept = null, bool writeLog = true)
+		{
+			if (ResCurrentModule == null) throw new NotImplementedException($"{nameof(ResCurrentModule)} in class {nameof(UserMsgManager)} not implemented!");
+			// The resource key is given by its name, e.g. "mErLoad".
+			UserException = new UserMsgException(ResCurrentModule, msgName, baseExcept, writeLog);
+			UserException.Show();
+		}
+
 		public void Show(List<Expression<Func<string>>> namePropertyList, List<string> msgSeparatorsList,
 						Exception baseExcept = null, bool writeLog = true)
 		{
