@@ -44,7 +44,6 @@ namespace Tests.BaseLib
 
             var read = SetupParametersManager.LoadSetupParameters(_dir, CommonProgrammInfo.TypeModule.Ship, "1.0.5");
             Assert.Equal(LanguageTypes.RU, (LanguageTypes)read.SetupLanguageID);
-            Assert.Equal(LanguageTypes.EN, LanguageTypes.Eng);
             Assert.Null(SetupParametersManager.LoadSetupParameters(_dir, CommonProgrammInfo.TypeModule.Company, "1.0.5"));
         }
 

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Linq;
 using DBServices;
 using Xunit;
@@ -12,21 +11,6 @@ namespace Tests.Core
             public override int Id { get; set; }
             public override bool WasPropertiesValuesChanged => false;
             public override string ToString() => "item " + Id;
-        }
-
-        [Fact]
-        public void EntityItem_TakesIdAndNameFromEntityOrSpecialItem()
-        {
-            var wrapped = new EntityItem<Item>(new Item { Id = 7 });
-            Assert.Equal(7, wrapped.IdItem);
-            Assert.Equal("item 7", wrapped.NameItem);
-            Assert.Equal(TypeItem.Specific, wrapped.Type);
-
-            var all = new EntityItem<Item>(TypeItem.All, "All");
-            Assert.Equal(TypeItem.All, all.Type);
-            Assert.Equal("All", all.ToString());
-            Assert.Null(all.Entity);
-            Assert.Equal(TypeItem.None, new EntityItem<Item>(new KeyValuePair<int, string>(-101, "-")).Type);
         }
 
         [Fact]

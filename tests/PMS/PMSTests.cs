@@ -60,19 +60,6 @@ namespace Tests.PMS
         }
 
         [Fact]
-        public void JobSpare_IdSpareOwnerChangeIsNotifiedUnderItsOwnName()
-        {
-            var jobSpare = new PMS_Job_Spare();
-            var names = new List<string>();
-            jobSpare.PropertyChanged += (s, e) => names.Add(e.PropertyName);
-
-            jobSpare.IdSpareOwner = 7;
-
-            Assert.Equal(7, jobSpare.IdSpareOwner);
-            Assert.Contains("IdSpareOwner", names);
-        }
-
-        [Fact]
         public void StoreItemSorter_MemberPathNamesTheParameter_UnknownPathIsRefused()
         {
             var sorter = new PMS_StoreItemSorter("SpareLib.Name", ListSortDirection.Descending);

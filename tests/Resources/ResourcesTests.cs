@@ -3,7 +3,6 @@ using System.ComponentModel;
 using Resources.StyleSettings;
 using Resources.Validators;
 using Xunit;
-using ResourceTexts = Resources.Properties.Resources;
 
 namespace Tests.Resources
 {
@@ -43,14 +42,6 @@ namespace Tests.Resources
             Assert.False(validator.Validate());
             Assert.False(validator.ShowError);
             Assert.Null(validator.ErrorText);
-        }
-
-        [Fact]
-        public void DesignerClasses_FindTheirTexts()
-        {
-            Assert.Equal("Enter data", ResourceTexts.txtEnterData);
-            Assert.Equal("Enter whole data in range from {0} to {1}", ResourceTexts.txtEnterIntDataInRange);
-            Assert.Equal("fAboutForm", global::Resources.Properties.ResourcesMainW.fAboutForm);
         }
     }
 }

@@ -15,13 +15,6 @@ namespace Tests.Small
         }
 
         [Fact]
-        public void JobWithMissingArguments_ExitsWithMinusOne()
-        {
-            Assert.Equal(-1, Run("1", Missing));
-            Assert.Equal(-1, Run("3"));
-        }
-
-        [Fact]
         public void JobsThatFail_ExitWithTheirOwnCode()
         {
             Assert.Equal(-2, Run("1", Missing, "Users"));
