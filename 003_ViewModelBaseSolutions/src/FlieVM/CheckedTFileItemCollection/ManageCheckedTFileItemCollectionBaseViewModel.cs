@@ -99,10 +99,11 @@ namespace ViewModelBaseSolutions.FlieVM.CheckedTFileItemCollection
 
         protected override bool AddFileToList(UI_FileItem<TEntity> file)
         {
-            // The index is worked out before the file is added, so each added file gets the next
-            // number. Example: with existing indexes 0, 2 and 5, the new file gets 6.
-            file.AddingIndexNum = (FileCheckedItemCollection.Count() > 0 ? FileCheckedItemCollection.Max(i => i.AddingIndexNum) : 0) + 1;
+            // The file is added before its index is worked out, so the count is at least 1 and Max
+            // includes the new entry's own value. Example: with existing indexes 0, 2 and 5, the
+            // new file gets 6.
             FileCheckedItemCollection.AddChecked(file);
+            file.AddingIndexNum = FileCheckedItemCollection.Count() > 0 ? FileCheckedItemCollection.Max(i => i.AddingIndexNum) : 0;
             return true;
         }
 
