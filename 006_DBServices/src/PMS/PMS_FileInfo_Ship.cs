@@ -357,7 +357,7 @@ namespace DBServices.PMS
                     .Include(PMS_FileLibInfo.EntityName)
                     .Where(item => idList.Contains(item.Id));
                 if (withNotComfirmState)
-                    query = query.Where(item => item.C_ChangeInfo.State == (int)UsualEntity.EntityState.WaitConfirmation || item.C_ChangeInfo.State == (int)UsualEntity.EntityState.NormalOnlyEdit); // "ожидание подтверждени" или "создание изменение удаление"
+                    query = query.Where(item => item.C_ChangeInfo.State == (int)UsualEntity.EntityState.WaitConfirmation || item.C_ChangeInfo.State == (int)UsualEntity.EntityState.CreatingChangingDeleting); // "ожидание подтверждени" или "создание изменение удаление"
                 // Keeps only files with no job, object or spare links; spare-library links are not
                 // checked.
                 if (withOutLinks)
@@ -380,7 +380,7 @@ namespace DBServices.PMS
                     .Include(PMS_FileLibInfo.EntityName)
                     .Where(item => item.Id == id);
                 if (onlyWithNotComfirmState)
-                    query = query.Where(item => item.C_ChangeInfo.State == (int)UsualEntity.EntityState.WaitConfirmation || item.C_ChangeInfo.State == (int)UsualEntity.EntityState.NormalOnlyEdit); // "ожидание подтверждени" или "создание изменение удаление"
+                    query = query.Where(item => item.C_ChangeInfo.State == (int)UsualEntity.EntityState.WaitConfirmation || item.C_ChangeInfo.State == (int)UsualEntity.EntityState.CreatingChangingDeleting); // "ожидание подтверждени" или "создание изменение удаление"
                 if (withOutLinks)
                     query = query.Where(item => !item.pms_Job_Files.Any()
                                              && !item.pms_Object_Files.Any()

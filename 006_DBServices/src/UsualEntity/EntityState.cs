@@ -23,6 +23,10 @@ namespace DBServices.UsualEntity
         /// </summary>
         Draft = 2,
         /// <summary>
+        /// Создание, изменение, удаление (то же, что NormalOnlyEdit)
+        /// </summary>
+        CreatingChangingDeleting = 2,
+        /// <summary>
         /// Нормальная, но может быть только использована
         /// </summary>
         NormalOnlyUse = 3,
