@@ -13,8 +13,8 @@ namespace DBServices.CrewHours
   public class CH_Mode : ChangingEntity<ch_Mode>
   {
       #region Описание сущности
-      internal static string EntitySetName { get { return "ch_Modes"; } }
-      internal static string EntityName { get { return "ch_Mode"; } }
+      internal static string EntitySetName { get { return DBServices.EDM.ch_Mode.EntitySetName; } }
+      internal static string EntityName { get { return DBServices.EDM.ch_Mode.EntityName; } }
 
       #endregion
 

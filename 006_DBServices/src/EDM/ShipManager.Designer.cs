@@ -10,6 +10,14 @@ namespace DBServices.EDM {
     [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="ShipManager", Name="ch_Mode")]
     public partial class ch_Mode : global::System.Data.Objects.DataClasses.EntityObject, IC_EntityWithChangeInfo, IC_LogRecordWithChangeInfo {
         /// <summary>
+        /// Имя набора сущностей в контексте
+        /// </summary>
+        public static string EntitySetName { get { return "ch_Modes"; } }
+        /// <summary>
+        /// Имя сущности (для Include)
+        /// </summary>
+        public static string EntityName { get { return "ch_Mode"; } }
+        /// <summary>
         /// Create a new ch_Mode object.
         /// </summary>
         public static ch_Mode Createch_Mode(int id, int idChangeInfo, int num, string name_en, string name_ru) {
