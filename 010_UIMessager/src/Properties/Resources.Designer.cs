@@ -219,7 +219,7 @@ namespace UIMessager.Properties {
         }
         
         /// <summary>
-        ///   Ищет локализованную строку, похожую на Ошибка сохранения.
+        ///   Ищет локализованную строку, похожую на Ошибка формирования отчета.
         /// </summary>
         public static string mErSave {
             get {
