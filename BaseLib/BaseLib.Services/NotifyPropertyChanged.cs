@@ -41,9 +41,6 @@ namespace BaseLib.Services
 
         private static string GetPropertyName<T>(Expression<Func<T>> property)
         {
-            if (property == null)
-                throw new ArgumentNullException("property");
-
             var body = property.Body;
             if (body is UnaryExpression)
                 body = ((UnaryExpression)body).Operand;

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -25,9 +24,6 @@ namespace BaseLib.Services
 
         public void CopyProperties(T source, T target)
         {
-            if (source == null) throw new ArgumentNullException("source");
-            if (target == null) throw new ArgumentNullException("target");
-
             foreach (var property in _managedProperties)
                 property.SetValue(target, property.GetValue(source, null), null);
         }
