@@ -27,7 +27,7 @@ namespace DBSettings.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("-1")]
         public int CorrectionVersionForWhichNoTryAutoUpdate {
             get {
                 return ((int)(this["CorrectionVersionForWhichNoTryAutoUpdate"]));

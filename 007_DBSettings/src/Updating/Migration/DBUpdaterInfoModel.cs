@@ -130,7 +130,7 @@ namespace DBSettings.Updating.Migration
                 && !AppManager.InitializeInfo.IsDevelopmentMode
                 && !IsBlocked
                 && DBVersionForWhichNoTryAutoUpdate != this.DBUpdatedState.DBVersion
-                && (CorrectionVersionForWhichNoTryAutoUpdate == 0 || CorrectionVersionForWhichNoTryAutoUpdate != this.DBUpdatedState.CorrectionVersion))
+                && !(CorrectionVersionForWhichNoTryAutoUpdate == this.DBUpdatedState.CorrectionVersion))
             {
                 // Passes false so the automatic path shows no confirmation or result message.
                 var updateHasBeenVersion = update(false);
