@@ -185,7 +185,7 @@ namespace DBSettings.Services
             }
             catch (Exception e)
             {
-                AppManager.WriteLog("Error in IsWorkStopped!");
+                AppManager.WriteLog("Error in SetIsWorkStoppedValue!");
                 new UserMsg().Show(MsgError.BaseType.NotCritical, e, true);
             }
             return false;
