@@ -5,7 +5,7 @@ using System.Linq;
 namespace BaseLib
 {
     /// <summary>
-    /// Version of a program: a list of numbers written with dots (e.g. 1.0.5). A value (callers keep ProgramVersion?).
+    /// Version of a program: a list of numbers written with dots (e.g. 1.0.5).
     /// </summary>
     public struct ProgramVersion
     {
