@@ -64,7 +64,14 @@ namespace DBServices.PMS
         #endregion
         #region IIsOwnedByShip
 
-        public int? IdShip { get; set; }
+        /// <summary>
+        /// The readout belongs to the ship of its counter.
+        /// </summary>
+        public int? IdShip
+        {
+            get { return Counter != null ? Counter.IdShip : null; }
+            set { throw new NotSupportedException(); }
+        }
 
         #endregion
         #region Constructors

@@ -70,7 +70,14 @@ namespace DBServices.PMS
 
         #region IIsOwnedByShip
 
-        public int? IdShip { get; set; }
+        /// <summary>
+        /// The file link belongs to the ship of its owner.
+        /// </summary>
+        public int? IdShip
+        {
+            get { return Owner is PMS_IIsOwnedByShip ? ((PMS_IIsOwnedByShip)Owner).IdShip : null; }
+            set { throw new NotSupportedException(); }
+        }
 
         #endregion
 
