@@ -47,6 +47,10 @@ namespace DBServices
 			Export = 2,
 			Import = 3,
 			ExportAndImport = 4,
+			/// <summary>
+			/// Never stored: the lock could not be read.
+			/// </summary>
+			Operation_Unknown = -1,
 		}
 
 		public bool IsWorkStopped

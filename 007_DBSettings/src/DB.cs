@@ -16,7 +16,7 @@ namespace DBSettings
     /// A registered SQL Server database: Name is the resource name, which also names the data and
     /// log files (Name.mdf, Name_log.ldf); LogicName is the database name on the server.
     /// </summary>
-    public class DB
+    public class DB : BaseLib.Services.NotifyPropertyChanged
     {
         /// <summary>
         /// Wait before the second try when a test may come just after an attach or a restore.
@@ -32,7 +32,16 @@ namespace DBSettings
         /// <summary>
         /// Set from the last test of the database list or by a successful attach, restore or detach.
         /// </summary>
-        public bool Attached { get; protected set; }
+        public bool Attached
+        {
+            get { return _Attached; }
+            protected set
+            {
+                _Attached = value;
+                RaisePropertyChanged(() => Attached);
+            }
+        }
+        private bool _Attached;
 
         /// <summary>
         /// Path of the data file of the attached database, as the server reports it.

@@ -102,7 +102,7 @@ namespace Tests.DBSettings
             Assert.True(manager.BlockDatabaseForUpdate());
             Assert.True(manager.UnBlockDatabaseForUpdate());
             Assert.True(manager.UnBlockDatabase());
-            Assert.Equal(DBServices.BlockData.ParallelOperationType.None, manager.GetCurrentOperaion());
+            Assert.Equal(DBServices.BlockData.ParallelOperationType.Operation_Unknown, manager.GetCurrentOperaion());
             Assert.False(DatabaseBlockManager.IsBlockedForUpdate(18));
             Assert.False(DatabaseBlockManager.IsBlockedBySomeOperation(18));
             Assert.False(DatabaseBlockManager.IsWorkStopped(18));

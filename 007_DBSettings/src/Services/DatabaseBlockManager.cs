@@ -131,7 +131,7 @@ namespace DBSettings.Services
             {
                 if (!CheckVersion(_CurrentVersion))
                 {
-                    return BlockData.ParallelOperationType.None;
+                    return BlockData.ParallelOperationType.Operation_Unknown;
                 }
                 return BlockData.GetCurrentOpertion();
             }
@@ -140,7 +140,7 @@ namespace DBSettings.Services
                 AppManager.WriteLog("Error in get blocking info for database!");
                 new UserMsg().Show(MsgError.BaseType.UndefineError, e, true);
             }
-            return BlockData.ParallelOperationType.None;
+            return BlockData.ParallelOperationType.Operation_Unknown;
         }
 
         public static bool SetIsWorkStoppedValue(bool value)
