@@ -29,8 +29,7 @@ namespace BaseLib
         private const string TEMP_DIR_NAME = "MARINER";
 
         /// <summary>
-        /// Writes the data to a file of that name in the temporary folder &lt;subFolder&gt; and returns its path. When a file
-        /// of that name is in use (still open), the name gets a number.
+        /// Writes the data to a file of that name in the temporary folder &lt;subFolder&gt; and returns its path.
         /// </summary>
         public static string CreateTmpFile(string fileName, byte[] data, string subFolder)
         {
@@ -38,20 +37,8 @@ namespace BaseLib
             Directory.CreateDirectory(dir);
 
             var path = Path.Combine(dir, fileName);
-            for (int i = 1; ; i++)
-            {
-                try
-                {
-                    File.WriteAllBytes(path, data ?? new byte[0]);
-                    return path;
-                }
-                catch (IOException)
-                {
-                    if (i >= 100)
-                        throw;
-                    path = Path.Combine(dir, string.Format("{0} ({1}){2}", Path.GetFileNameWithoutExtension(fileName), i, Path.GetExtension(fileName)));
-                }
-            }
+            File.WriteAllBytes(path, data ?? new byte[0]);
+            return path;
         }
     }
 }

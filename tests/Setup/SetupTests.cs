@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -16,6 +17,7 @@ namespace Tests.Setup
         public void ResumeAfterReboot_ArgumentsOfTheAutorunShortcutReadBackToTheSameSession()
         {
             var culture = Thread.CurrentThread.CurrentUICulture;
+            var defaultCulture = CultureInfo.DefaultThreadCurrentUICulture;
             try
             {
                 LanguageHelper.SetLanguage(LanguageTypes.Russian);
@@ -30,6 +32,7 @@ namespace Tests.Setup
             finally
             {
                 Thread.CurrentThread.CurrentUICulture = culture;
+                CultureInfo.DefaultThreadCurrentUICulture = defaultCulture;
             }
         }
 

@@ -143,8 +143,8 @@ namespace ViewModelBaseSolutions.FlieVM
 
         private void OnDelete()
         {
-            // The confirmation comes first. Only Yes goes on.
-            if (Message.MsgConfirm.Show(ConfirmDelFileMsg) != MessageBoxResult.Yes)
+            // The confirmation comes first. Only an explicit No cancels; any other result goes on.
+            if (Message.MsgConfirm.Show(ConfirmDelFileMsg) == MessageBoxResult.No)
                 return;
 
             if (_DeleteFile == null) return;
