@@ -16,6 +16,21 @@ namespace MainApp
             InitializeComponent();
         }
 
+        /// <summary>
+        /// The menu stays; the work area gives its place to the DB state view (update, refresh, continue).
+        /// </summary>
+        public override void HideContent(bool dbIsAttached, bool userCanLogin, bool dBVersionIsActual)
+        {
+            workArea.Visibility = Visibility.Collapsed;
+            dbUpdaterInfo.Visibility = Visibility.Visible;
+        }
+
+        public override void ShowContent()
+        {
+            dbUpdaterInfo.Visibility = Visibility.Collapsed;
+            workArea.Visibility = Visibility.Visible;
+        }
+
         private void License_Click(object sender, RoutedEventArgs e)
         {
             ViewCreator.StartView_Show(new StartViewModel(AppMain.CurrentApp.ShowMainWindow, false), true, false);
@@ -34,6 +49,13 @@ namespace MainApp
         private void ManageDB_Click(object sender, RoutedEventArgs e)
         {
             DBSettings.ViewCreator.ManageDBView_Show();
+        }
+
+        private void UpdateDB_Click(object sender, RoutedEventArgs e)
+        {
+            var form = new DBSettings.Forms.UpdateDBForm();
+            if (form.IsLoad)
+                form.ShowDialog();
         }
 
         private void UserGuide_Click(object sender, RoutedEventArgs e)

@@ -1,4 +1,5 @@
 using System.Windows;
+using ViewModelBaseSolutions;
 
 namespace BaseApplicationClasses.Views
 {
@@ -7,6 +8,17 @@ namespace BaseApplicationClasses.Views
         public ProgramUpdateInfoView()
         {
             InitializeComponent();
+            // Show/ShowDialog set Visibility as a local value, which a style trigger can't change: the view hides
+            // itself when its view model asks (hiding also ends ShowDialog).
+            DataContextChanged += (s, e) =>
+            {
+                if (e.NewValue is WindowViewModel vm)
+                    vm.PropertyChanged += (o, a) =>
+                    {
+                        if (a.PropertyName == nameof(WindowViewModel.IsHiddenWindow) && vm.IsHiddenWindow)
+                            Hide();
+                    };
+            };
         }
     }
 }
