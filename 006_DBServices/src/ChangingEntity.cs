@@ -214,10 +214,18 @@ namespace DBServices
         }
 
         /// <summary>
-        /// Returns a copy attached to a fresh context, so edits do not touch this instance until saved.
+        /// Returns a copy with all simple properties, attached to a fresh context, so edits do not
+        /// touch this instance until saved.
         /// </summary>
-        public virtual IChangingEntityExpansion CreateAndPrepareSelfImitatorForEdit() =>
-            Base_Entity.ChangingEntities.ChangingEntityFactory.CreateImitatorForEdition(this);
+        public virtual IChangingEntityExpansion CreateAndPrepareSelfImitatorForEdit()
+        {
+            ChangingEntity imitator = CreateSelfImitator() as ChangingEntity;
+            // The simple properties are the entity's scalar columns, the key among them.
+            foreach (PropertyInfo property in _entityObj.GetType().GetProperties().Where(p => p.IsDefined(typeof(EdmScalarPropertyAttribute), false)))
+                property.SetValue(imitator._entityObj, property.GetValue(_entityObj, null), null);
+            imitator.AttachEntityToNewContext();
+            return imitator;
+        }
 
         /// <summary>
         /// Load information of change-tracking for entity.

@@ -146,12 +146,12 @@ namespace DBServices
         {
             get
             {
-                // Change info is built lazily from the navigation only while the reference is not
-                // loaded. An id of 0 means there is none, so null is returned.
+                // Change info is built lazily from the navigation when the entity has it (an Id-only
+                // copy has none). An id of 0 means there is none, so null is returned.
                 if (_ChangeInfoFileData == null && IdChangeInfoFileData != 0)
                 {
                     var e = _entity;
-                    if (!e.C_ChangeInfoFileDataReference.IsLoaded)
+                    if (e.C_ChangeInfoFileData != null)
                         _ChangeInfoFileData = new ChangeInfoRecord(e.C_ChangeInfoFileData);
                 }
                 return _ChangeInfoFileData;
@@ -182,6 +182,18 @@ namespace DBServices
         protected ChangingEntityFileInfo(string EntitySetName, IC_FileInfoEntity entity, MainContext context) :
             base(EntitySetName, entity, context) { }
         #endregion
+
+        /// <summary>
+        /// The Id-only copy also points at the same file data and its change info, so a delete
+        /// through it removes them too.
+        /// </summary>
+        internal override Entity<MainContext> CreateSelfImitator()
+        {
+            var imitator = base.CreateSelfImitator() as ChangingEntityFileInfo<IC_FileInfoEntity, IC_FileDataEntity>;
+            imitator.IdFile = IdFile;
+            imitator.IdChangeInfoFileData = IdChangeInfoFileData;
+            return imitator;
+        }
 
         protected internal abstract FileData<IC_FileDataEntity> createFileData(byte[] data);
         protected internal abstract FileData<IC_FileDataEntity> createFileData(int id);
@@ -226,6 +238,8 @@ namespace DBServices
         {
             if(context == null)
                 context = _currentContext;
+            if(context == null)
+                context = MainEntity.CreateCurrentContext();
 
             if(ChangeInfoFileData == null)
                 ChangeInfoFileData = ChangingEntityManager.CreateChangeInfoImitator(IdChangeInfoFileData);

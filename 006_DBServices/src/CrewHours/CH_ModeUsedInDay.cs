@@ -103,7 +103,7 @@ namespace DBServices.CrewHours
             {
                 // The wrapper is built once and cached. The setter replaces only that cached
                 // wrapper and never changes IdMode.
-                if (_Mode == null && IdMode != null && _entity.ch_ModeReference.IsLoaded == false)
+                if (_Mode == null && IdMode != null && _entity.ch_ModeReference.IsLoaded)
                 {
                     _Mode = new CH_Mode(_entity.ch_Mode);
                 }

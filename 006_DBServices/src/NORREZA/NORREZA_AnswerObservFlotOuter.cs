@@ -681,16 +681,13 @@ namespace DBServices.NORREZA
                     .Where(item => item.Observation != null)
                     .Where(item => item.norreza_InspFlotOuter.IdInspector == inspectorId)
                     .OrderBy(item => item.norreza_InspFlotOuter.FactDate).ToList();
-            }
-            foreach (norreza_AnswerFlotOuter item in list)
-            {
-                NORREZA_AnswerObservFlotOuter observ = new NORREZA_AnswerObservFlotOuter(item);
-                // Only the inspection is included in this query, so question, risk and type
-                // wrappers stay null for these observations, and ID, QuestionText, RiskName and
-                // TypeName return null.
-                observ._plannedInsp = new NORREZA_InspectionFlotOuter(item.norreza_InspFlotOuter);
-                (observ._plannedInsp as NORREZA_InspectionFlotOuter).LoadShip();
-                res.Add(observ);
+                foreach (norreza_AnswerFlotOuter item in list)
+                {
+                    NORREZA_AnswerObservFlotOuter observ = new NORREZA_AnswerObservFlotOuter(item);
+                    observ._plannedInsp = new NORREZA_InspectionFlotOuter(item.norreza_InspFlotOuter);
+                    (observ._plannedInsp as NORREZA_InspectionFlotOuter).LoadShip();
+                    res.Add(observ);
+                }
             }
             return res;
         }

@@ -26,7 +26,7 @@ namespace DBServices.UsualEntity
         {
             get
             {
-                return "C_Accesses";
+                return "norreza_Accesses";
             }
         }
         /// <summary>
@@ -36,7 +36,7 @@ namespace DBServices.UsualEntity
         {
             get
             {
-                return "C_Access";
+                return "norreza_Access";
             }
         }
         ///<summary>

@@ -265,9 +265,9 @@ namespace DBServices.UsualEntity
             // References to this ship and its attached files are removed in the same transaction
             // before the ship row itself, so the ship is deleted after everything that points to
             // it.
+            ObservableCollection<IAttachedFile> filesForShip = Ship_File.GetAllForShip(Id);
             UsualEntityManager.DeleteReferenceInTransact(this, ref listUsedContext);
 
-            ObservableCollection<IAttachedFile> filesForShip = Ship_File.GetAllForShip(Id);
             foreach (IAttachedFile item in filesForShip)
                 item.DeleteInTransact(ref listUsedContext);
 

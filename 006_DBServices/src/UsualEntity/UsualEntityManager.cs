@@ -22,7 +22,7 @@ namespace DBServices.UsualEntity
             Entity<TContext> imitator = entity.CreateSelfImitator();
             imitator.AttachEntityToNewContext();
             using (ObjectContext context = imitator._currentContext)
-                return getReferenceEnds(imitator).Any(end => end.CreateSourceQuery().Cast<object>().Any());
+                return getReferenceEnds(imitator._entityObj).Any(end => end.CreateSourceQuery().Cast<object>().Any());
         }
 
         /// <summary>
@@ -34,20 +34,30 @@ namespace DBServices.UsualEntity
             Entity<TContext> imitator = entity.CreateSelfImitator();
             imitator.AttachEntityToNewContext();
             ObjectContext context = imitator._currentContext;
-            foreach (IRelatedEnd end in getReferenceEnds(imitator).ToList())
-                foreach (object item in end.CreateSourceQuery().Cast<object>().ToList())
-                    context.DeleteObject(item);
+            deleteReferences(context, imitator._entityObj);
             context.SaveChanges(SaveOptions.DetectChangesBeforeSave);
             listUsedContext.Add(new UsedContext(context, true));
         }
 
         /// <summary>
+        /// Deletes the rows referencing the record; each row's own referencing rows go before it.
+        /// </summary>
+        private static void deleteReferences(ObjectContext context, object entityObj)
+        {
+            foreach (IRelatedEnd end in getReferenceEnds(entityObj).ToList())
+                foreach (object item in end.CreateSourceQuery().Cast<object>().ToList())
+                {
+                    deleteReferences(context, item);
+                    context.DeleteObject(item);
+                }
+        }
+
+        /// <summary>
         /// Ends on the "many" side: the rows there hold a key pointing to the entity.
         /// </summary>
-        private static IEnumerable<IRelatedEnd> getReferenceEnds<TContext>(Entity<TContext> entity)
-            where TContext : ObjectContext
+        private static IEnumerable<IRelatedEnd> getReferenceEnds(object entityObj)
         {
-            return ((IEntityWithRelationships)entity._entityObj).RelationshipManager.GetAllRelatedEnds()
+            return ((IEntityWithRelationships)entityObj).RelationshipManager.GetAllRelatedEnds()
                 .Where(end => end.GetType().IsGenericType && end.GetType().GetGenericTypeDefinition() == typeof(EntityCollection<>));
         }
     }
