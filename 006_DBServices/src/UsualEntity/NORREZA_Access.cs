@@ -128,9 +128,9 @@ namespace DBServices.UsualEntity
         {
             get
             {
-                // The inspector wrapper is created lazily, only when an inspector id is set and
-                // the reference has not been loaded; once created it is cached in _inspector.
-                if (_inspector == null && _entity.IdInspector != null && _entity.norreza_InspectorReference.IsLoaded == false)
+                // The inspector wrapper is created lazily, when an inspector id is set and the
+                // reference has been loaded (GetForUser includes it); once created it is cached in _inspector.
+                if (_inspector == null && _entity.IdInspector != null && _entity.norreza_InspectorReference.IsLoaded)
                     Inspector = new NORREZA_Inspector(_entity.norreza_Inspector);
                 return _inspector;
             }
