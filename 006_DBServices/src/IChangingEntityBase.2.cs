@@ -1,10 +1,9 @@
 using DBServices.EDM;
-using DBServices.EDM.MainDB;
 using DBServices.UsualEntity;
 
 namespace DBServices
 {
-    public interface IChangingEntityBase : IChangingEntity
+    public partial interface IChangingEntityBase : IChangingEntity
     {
         MainContext CurrentContext { get; }
         /// <summary>

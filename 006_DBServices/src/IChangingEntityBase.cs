@@ -3,7 +3,7 @@ using DBServices.UsualEntity;
 
 namespace DBServices
 {
-    public interface IChangingEntityBase
+    public partial interface IChangingEntityBase
     {
         int IdChangeInfo { get; set; }
         ChangeInfoRecord ChangeInfo { get; set; }

@@ -1,5 +1,6 @@
 using System;
 using System.Data.Objects;
+using System.Data.Entity;
 
 namespace DBServices
 {
@@ -13,6 +14,10 @@ namespace DBServices
         /// </summary>
         public ObjectContext Context;
         /// <summary>
+        /// Контекст EF6 (DbContext), если он передан вместо ObjectContext
+        /// </summary>
+        public DbContext DbContext;
+        /// <summary>
         /// Требуется ли освобождение контекста
         /// </summary>
         public bool IsRequireDispose;
@@ -23,7 +28,17 @@ namespace DBServices
             if (context == null)
                 throw new Exception("Set Null Context!");
             Context = context;
+            DbContext = null;
             IsRequireDispose = isRequireDispose;
+        }
+
+        public UsedContext(DbContext context)
+        {
+            if (context == null)
+                throw new Exception("Set Null Context!");
+            Context = null;
+            DbContext = context;
+            IsRequireDispose = true;
         }
 
         /// <summary>
@@ -34,7 +49,7 @@ namespace DBServices
             // The context is disposed only by the owner that asked for disposal; a shared context
             // stays open.
             if (IsRequireDispose)
-                Context.Dispose();
+                ((IDisposable)Context ?? DbContext).Dispose();
         }
     }
 }

@@ -1,5 +1,3 @@
-using BaseLibrary.Helpers.DependencyInjection;
-using BaseLibrary.Services;
 using System;
 using System.Collections.Generic;
 using System.Data.Entity.Infrastructure;
@@ -376,7 +374,7 @@ namespace DBServices.Dynamica
                     ts.Complete();
 
                     foreach (UsedContext itemUsedContext in listUsedContext)
-                        ((IObjectContextAdapter)itemUsedContext.Context).ObjectContext.AcceptAllChanges();
+                        ((IObjectContextAdapter)itemUsedContext.DbContext).ObjectContext.AcceptAllChanges();
                 }
                 finally
                 {

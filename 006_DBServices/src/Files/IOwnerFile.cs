@@ -1,5 +1,4 @@
 using DBServices.EDM;
-using DBServices.SyncInfo;
 using System;
 using System.Linq.Expressions;
 using BaseLib;

@@ -67,6 +67,7 @@ namespace DBServices.PMS
     /// </summary>
     /// <param name="entity"></param>
     internal PMS_TGroup(DBServices.EDM.pms_TGroup entity) : base(EntitySetName, entity) { }
+    internal PMS_TGroup(DBServices.EDM.pms_TGroup entity, DBServices.EDM.MainContext context) : base(EntitySetName, entity, context, false) { }
     #endregion
 
     #region MainEntity overrides

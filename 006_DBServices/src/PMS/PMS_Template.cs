@@ -89,6 +89,7 @@ namespace DBServices.PMS
         public PMS_Template(): base(EntitySetName) { _entity = new pms_Template(); }
         public PMS_Template(int id) : base(EntitySetName, id) { }
         internal PMS_Template(pms_Template entity) : base(EntitySetName, entity) { }
+        internal PMS_Template(pms_Template entity, MainContext context) : base(EntitySetName, entity, context, false) { }
         public PMS_Template(PMS_Template copyFromObj)
             : this()
         {
