@@ -408,7 +408,7 @@ namespace DBServices
 					scope.Complete();
 
 					foreach (UsedContext usedContext in listUsedContext)
-						((IObjectContextAdapter)usedContext.DbContext).ObjectContext.AcceptAllChanges();
+						((IObjectContextAdapter)usedContext.Context).ObjectContext.AcceptAllChanges();
 				}
 				finally
 				{
@@ -436,7 +436,7 @@ namespace DBServices
 					scope.Complete();
 
 					foreach (UsedContext usedContext in listUsedContext)
-						((IObjectContextAdapter)usedContext.DbContext).ObjectContext.AcceptAllChanges();
+						((IObjectContextAdapter)usedContext.Context).ObjectContext.AcceptAllChanges();
 				}
 				finally
 				{
@@ -468,7 +468,7 @@ namespace DBServices
 					scope.Complete();
 
 					foreach (UsedContext usedContext in listUsedContext)
-						((IObjectContextAdapter)usedContext.DbContext).ObjectContext.AcceptAllChanges();
+						((IObjectContextAdapter)usedContext.Context).ObjectContext.AcceptAllChanges();
 				}
 				finally
 				{

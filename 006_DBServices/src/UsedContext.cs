@@ -12,11 +12,7 @@ namespace DBServices
         /// <summary>
         /// Контекст
         /// </summary>
-        public ObjectContext Context;
-        /// <summary>
-        /// Контекст EF6 (DbContext), если он передан вместо ObjectContext
-        /// </summary>
-        public DbContext DbContext;
+        public dynamic Context;
         /// <summary>
         /// Требуется ли освобождение контекста
         /// </summary>
@@ -28,16 +24,17 @@ namespace DBServices
             if (context == null)
                 throw new Exception("Set Null Context!");
             Context = context;
-            DbContext = null;
             IsRequireDispose = isRequireDispose;
         }
 
+        /// <summary>
+        /// EF6 context (Dynamica): read back through Context as IObjectContextAdapter, disposed after the transaction
+        /// </summary>
         public UsedContext(DbContext context)
         {
             if (context == null)
                 throw new Exception("Set Null Context!");
-            Context = null;
-            DbContext = context;
+            Context = context;
             IsRequireDispose = true;
         }
 
@@ -49,7 +46,7 @@ namespace DBServices
             // The context is disposed only by the owner that asked for disposal; a shared context
             // stays open.
             if (IsRequireDispose)
-                ((IDisposable)Context ?? DbContext).Dispose();
+                Context.Dispose();
         }
     }
 }

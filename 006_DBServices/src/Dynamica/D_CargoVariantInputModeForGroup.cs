@@ -374,7 +374,7 @@ namespace DBServices.Dynamica
                     ts.Complete();
 
                     foreach (UsedContext itemUsedContext in listUsedContext)
-                        ((IObjectContextAdapter)itemUsedContext.DbContext).ObjectContext.AcceptAllChanges();
+                        ((IObjectContextAdapter)itemUsedContext.Context).ObjectContext.AcceptAllChanges();
                 }
                 finally
                 {

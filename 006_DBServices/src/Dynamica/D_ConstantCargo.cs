@@ -181,7 +181,7 @@ namespace DBServices.Dynamica
                     // exception this step is skipped and the contexts keep their pending state
                     // until they are released.
                     foreach (UsedContext ctx in contexts)
-                        ((IObjectContextAdapter)ctx.DbContext).ObjectContext.AcceptAllChanges();
+                        ((IObjectContextAdapter)ctx.Context).ObjectContext.AcceptAllChanges();
                 }
                 finally
                 {

@@ -121,7 +121,7 @@ namespace DBServices.Dynamica
 
                     // Runs only when every delete and add succeeded.
                     foreach (UsedContext ctx in contexts)
-                        ((IObjectContextAdapter)ctx.DbContext).ObjectContext.AcceptAllChanges();
+                        ((IObjectContextAdapter)ctx.Context).ObjectContext.AcceptAllChanges();
                 }
                 finally
                 {

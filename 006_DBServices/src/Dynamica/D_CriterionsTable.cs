@@ -143,7 +143,7 @@ namespace DBServices.Dynamica
                     // Accepted only after all deletes and adds succeeded, so a failure leaves the
                     // tracked changes unaccepted.
                     foreach (UsedContext ctx in contexts)
-                        ((IObjectContextAdapter)ctx.DbContext).ObjectContext.AcceptAllChanges();
+                        ((IObjectContextAdapter)ctx.Context).ObjectContext.AcceptAllChanges();
                 }
                 finally
                 {

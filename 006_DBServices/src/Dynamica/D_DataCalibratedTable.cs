@@ -163,7 +163,7 @@ namespace DBServices.Dynamica
                     // place.
                     scope.Complete();
                     foreach (var contextItem in contexts)
-                        ((IObjectContextAdapter)contextItem.DbContext).ObjectContext.AcceptAllChanges();
+                        ((IObjectContextAdapter)contextItem.Context).ObjectContext.AcceptAllChanges();
                 }
                 finally
                 {

@@ -102,7 +102,7 @@ namespace DBServices.Dynamica
                     // nothing is committed and the tracked changes are not accepted.
                     scope.Complete();
                     foreach (var contextItem in contexts)
-                        ((IObjectContextAdapter)contextItem.DbContext).ObjectContext.AcceptAllChanges();
+                        ((IObjectContextAdapter)contextItem.Context).ObjectContext.AcceptAllChanges();
                 }
                 finally
                 {

@@ -133,7 +133,7 @@ namespace DBServices.Dynamica
                     // Changes are accepted in each context only after Complete, so a failure
                     // earlier leaves tracked state untouched and the scope rolls back.
                     foreach (UsedContext usedContext in imitatorList)
-                        (usedContext.DbContext as IObjectContextAdapter).ObjectContext.AcceptAllChanges();
+                        (usedContext.Context as IObjectContextAdapter).ObjectContext.AcceptAllChanges();
                 }
                 finally //как удаление
                 {

@@ -105,7 +105,7 @@ namespace DBServices.Dynamica
                     // follows so tracked state matches the committed rows.
                     scope.Complete();
                     foreach (var contextItem in contexts)
-                        ((IObjectContextAdapter)contextItem.DbContext).ObjectContext.AcceptAllChanges();
+                        ((IObjectContextAdapter)contextItem.Context).ObjectContext.AcceptAllChanges();
                 }
                 finally
                 {
@@ -156,7 +156,7 @@ namespace DBServices.Dynamica
                     }
                     scope.Complete();
                     foreach (var contextItem in contexts)
-                        ((IObjectContextAdapter)contextItem.DbContext).ObjectContext.AcceptAllChanges();
+                        ((IObjectContextAdapter)contextItem.Context).ObjectContext.AcceptAllChanges();
                 }
                 finally
                 {

@@ -125,7 +125,7 @@ namespace DBServices.Dynamica
                     // Nothing is committed until the scope is disposed after this call.
                     transaction.Complete();
                     foreach (UsedContext usedContext in imitatorList)
-                        (usedContext.DbContext as IObjectContextAdapter).ObjectContext.AcceptAllChanges();
+                        (usedContext.Context as IObjectContextAdapter).ObjectContext.AcceptAllChanges();
                 }
                 finally //как удаление
                 {

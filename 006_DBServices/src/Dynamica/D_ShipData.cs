@@ -75,7 +75,7 @@ namespace DBServices.Dynamica
                     // before this rolls both back.
                     transaction.Complete();
                     foreach (UsedContext usedContext in imitatorList)
-                        (usedContext.DbContext as IObjectContextAdapter).ObjectContext.AcceptAllChanges();
+                        (usedContext.Context as IObjectContextAdapter).ObjectContext.AcceptAllChanges();
                 }
                 finally //как удаление
                 {

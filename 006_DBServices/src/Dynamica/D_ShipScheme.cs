@@ -72,7 +72,7 @@ namespace DBServices.Dynamica
                     // Contexts accept their changes only after the scope is marked complete.
                     transaction.Complete();
                     foreach (UsedContext usedContext in imitatorList)
-                        (usedContext.DbContext as IObjectContextAdapter).ObjectContext.AcceptAllChanges();
+                        (usedContext.Context as IObjectContextAdapter).ObjectContext.AcceptAllChanges();
                 }
                 finally //как удаление
                 {
