@@ -1,5 +1,6 @@
 using System;
 using System.Data.Objects;
+using System.Data.Entity;
 
 namespace DBServices
 {
@@ -11,7 +12,7 @@ namespace DBServices
         /// <summary>
         /// Контекст
         /// </summary>
-        public ObjectContext Context;
+        public dynamic Context;
         /// <summary>
         /// Требуется ли освобождение контекста
         /// </summary>
@@ -24,6 +25,17 @@ namespace DBServices
                 throw new Exception("Set Null Context!");
             Context = context;
             IsRequireDispose = isRequireDispose;
+        }
+
+        /// <summary>
+        /// EF6 context (Dynamica): read back through Context as IObjectContextAdapter, disposed after the transaction
+        /// </summary>
+        public UsedContext(DbContext context)
+        {
+            if (context == null)
+                throw new Exception("Set Null Context!");
+            Context = context;
+            IsRequireDispose = true;
         }
 
         /// <summary>

@@ -1,5 +1,3 @@
-using BaseLibrary.Helpers.DependencyInjection;
-using BaseLibrary.Services;
 using System;
 using System.Collections.Generic;
 using System.Data.Entity.Infrastructure;
