@@ -75,8 +75,9 @@ namespace DBServices.UsualEntity
         internal override void CheckForDelete(C_Context context = null)
         {
             // Without a context given, the attachment and its content are both checked in this
-            // entity's current context.
+            // entity's current context, or in a new one when it has none.
             if (context == null) context = this._currentContext;
+            if (context == null) context = C_Entity.CreateCurrentContext();
             base.CheckForDelete(context);
             var fileContent = this.createAttachedFileContent(IdFile);
             fileContent.CheckForDelete(context);
