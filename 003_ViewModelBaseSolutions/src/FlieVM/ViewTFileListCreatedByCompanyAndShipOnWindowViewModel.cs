@@ -30,7 +30,8 @@ namespace ViewModelBaseSolutions.FlieVM
         {
             // Newest CreateDate first. The default sort is switched off below so it cannot replace
             // this order.
-            fileList = fileList.OrderByDescending(f => f.CreateDate).ToList();
+            if (fileList != null)
+                fileList = fileList.OrderByDescending(f => f.CreateDate).ToList();
             base.Initialize_FileListVM(fileList, false);
         }
         #endregion
