@@ -54,7 +54,7 @@ namespace ViewModelBaseSolutions.Items
             return ItemObject.Equals(t.ItemObject);
         }
 
-        public override int GetHashCode() => base.GetHashCode();
+        public override int GetHashCode() => EqualityComparer<T>.Default.GetHashCode(ItemObject);
     }
 
     /// <summary>
