@@ -72,8 +72,8 @@ namespace DBServices
                 if (ChangeInfo == null)
                     LoadChangeInfo(false, false);
                 // If loading finds no change-tracking record, ChangeInfo is still null here and
-                // this line throws a NullReferenceException.
-                return ChangeInfo.State;
+                // the state is returned as null.
+                return ChangeInfo != null ? (EntityState?)ChangeInfo.State : null;
             }
         }
 
