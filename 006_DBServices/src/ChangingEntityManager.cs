@@ -108,6 +108,9 @@ namespace DBServices
             // поэтому используется имитатор ChangeInfo для имитирования валидации ef
             if(entity.ChangeInfo == null)
                 SetChangeInfoImitatorToEntity(entity);
+            // An entity without a stored change record has nothing to update.
+            if (entity.ChangeInfo == null)
+                return;
             // With updateOnlyIfRequired, the stamp moves only when the entity or its ChangeInfo
             // reports a changed value, so a save with no edits keeps the last editor and date.
             if (updateOnlyIfRequired && !(entity.WasPropertiesValuesChanged || entity.ChangeInfo.WasPropertiesValuesChanged))
@@ -157,9 +160,11 @@ namespace DBServices
         /// <param name="context">будет ли привязна к новому контексту</param>
         internal static void SetChangeInfoImitatorToEntity(ChangingEntity entity, MainContext context = null)
         {
-            // For an entity whose IdChangeInfo is 0 or less, this sets ChangeInfo to null, and the
-            // attach call below then throws.
+            // For an entity whose IdChangeInfo is 0 or less there is no stored record to imitate,
+            // so ChangeInfo stays null and nothing is attached; callers check for null.
             entity.ChangeInfo = CreateChangeInfoImitator(entity);
+            if (entity.ChangeInfo == null)
+                return;
             // приятка могла быть созданна через запись с другим контекстом, чтобы тот не создавался, выполняется метод AttachEntityToNewContext
             if (context != null)
                 entity.ChangeInfo.AttachEntityToNewContext(context);
