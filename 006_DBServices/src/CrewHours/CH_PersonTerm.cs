@@ -177,11 +177,10 @@ namespace DBServices.CrewHours
             using (MainContext context = MainEntity.CreateCurrentContext())
             {
              
-                // A period with no end date (DateTo null) never matches here, because the
-                // comparison with null is false. SingleOrDefault throws if two stored periods
-                // cover the date.
+                // A period with no end date (DateTo null) counts as open-ended. SingleOrDefault
+                // throws if two stored periods cover the date.
                 ch_PersonTerm personTerm = context.ch_PersonTerms.Where(item => item.IdPerson == personId).
-                    Where(item => item.DateFrom <= date).Where(item => item.DateTo >= date).
+                    Where(item => item.DateFrom <= date).Where(item => item.DateTo == null || item.DateTo >= date).
                     SingleOrDefault();
                 if (personTerm!=null)
                     return new CH_PersonTerm(personTerm);
