@@ -64,7 +64,7 @@ namespace DBServices.EI.EntityLoaders.HSEQ
                                                                             .Where(r => r.Key.IdShip == args.IdShip.Value)
                                                                             .Any());
             else
-                conditionList.Add(item => item.hseq_Inspection_Files.FirstOrDefault().hseq_Inspection.State>=1);
+                conditionList.Add(item => item.hseq_Inspection_Files.Any(i => i.hseq_Inspection.State >= 1));
             return conditionList;
         }
 
