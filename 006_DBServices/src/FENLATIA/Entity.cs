@@ -116,6 +116,13 @@ namespace DBServices.FENLATIA
         {
             // The entity's own context wins; the list context is used only when no own context
             // exists.
+            if (_context == null && _listContext == null)
+            {
+                // Attaching makes the entity Unchanged, so it is marked Modified for its values
+                // to be written.
+                AttachEntityToNewContext();
+                _context.ObjectStateManager.ChangeObjectState(_entityObj, System.Data.EntityState.Modified);
+            }
             if (_context == null && _listContext != null)
                 return _listContext.SaveChanges() > 0;
             else
