@@ -167,12 +167,11 @@ namespace DBServices.FENLATIA
                }
            set
                {
-               // Only choice questions store the value; setting null on such a question throws
-               // because value.Value is read. IsObservationEnabled is raised too since it depends
-               // on the choice.
-               if (Question.IsAnswerChoice)
+               // Only choice questions store the value; setting null on such a question clears
+               // the choice. IsObservationEnabled is raised too since it depends on the choice.
+               if ((Question != null) && Question.IsAnswerChoice)
                    {
-                   _entity.AnswerChoice = (int)(value.Value);
+                   _entity.AnswerChoice = value.HasValue ? (int?)(int)(value.Value) : null;
                    }
                OnPropertyChanged(new PropertyChangedEventArgs("AnswerChoice"));
                OnPropertyChanged(new PropertyChangedEventArgs("Answer"));
@@ -609,7 +608,7 @@ namespace DBServices.FENLATIA
        /// <param name="Obj">Запись</param>
        public void AddToAnswerMatrix(IE_AnswerMatrixRecord Obj)
            {
-           if (_answerMatrix == null)
+           if (AnswerMatrix == null)
                {
                _answerMatrix = new ObservableCollection<IE_AnswerMatrixRecord>();
                }
