@@ -394,7 +394,10 @@ namespace DBServices.FENLATIA
         public void LoadResultsWithQuestionnaire()
         {
             Answers = IE_Answer.GetAnswersForInspection(this);
-            // Questionnaire can be null when its reference was not loaded.
+            // Questionnaire is null when its reference was not loaded; it is then read by
+            // IdQuestionnaire.
+            if (Questionnaire == null)
+                _questionnaire = new IE_Questionnaire(IdQuestionnaire);
             Questionnaire.Load(this);
         }
 
