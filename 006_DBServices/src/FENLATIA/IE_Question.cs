@@ -117,6 +117,8 @@ namespace DBServices.FENLATIA
             set
             {
                 _entity.ID = value;
+                _PartitionNum = null;
+                _Number = null;
                 OnPropertyChanged(new PropertyChangedEventArgs("ID"));
             }
         }
@@ -251,6 +253,8 @@ namespace DBServices.FENLATIA
             var result = query.First();
             _entity = result._entity;
             _HasAnswers = result._HasAnswers;
+            _PartitionNum = null;
+            _Number = null;
         }
 
 
