@@ -61,20 +61,20 @@ namespace DBServices.HSEQ
         #endregion //ABSTRACT IMPLEMENTS
 
         /// <summary>
-        /// When useForEdit is true the context is disposed only by the using block, at its end just
-        /// the same.
+        /// When useForEdit is true the context stays open and backs the returned objects; otherwise
+        /// it is disposed before returning.
         /// </summary>
         public static List<HSEQ_InspectionFileInfo> GetFilesForInspection(int idInspection, bool useForEdit)
         {
             List<HSEQ_InspectionFileInfo> retval = new List<HSEQ_InspectionFileInfo>();
-            using (MainContext context = MainContext.CreateCurrentContext())
+            MainContext context = MainContext.CreateCurrentContext();
             {
                 // Projects the link rows to their file info entities for this inspection id.
                 List<pms_FileInfo> entityList = context.hseq_Inspection_Files.Where(f => f.IdInspection == idInspection)
                                                                              .Select(f => f.pms_FileInfo)
                                                                              .ToList();
                 foreach (pms_FileInfo item in entityList)
-                    retval.Add(new HSEQ_InspectionFileInfo(item));
+                    retval.Add(useForEdit ? new HSEQ_InspectionFileInfo(item, context) : new HSEQ_InspectionFileInfo(item));
                 if (!useForEdit)
                     context.Dispose();
             }
