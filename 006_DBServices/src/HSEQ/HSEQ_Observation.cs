@@ -390,7 +390,8 @@ namespace DBServices.HSEQ
         public static List<HSEQ_Observation> GetObservationListForInspectionWithCountFiles(int idInspection, bool useForEdit, bool needLoadChangeInfo)
         {
             List<HSEQ_Observation> resultList = new List<HSEQ_Observation>();
-            using (MainContext context = MainContext.CreateCurrentContext())
+            MainContext context = MainContext.CreateCurrentContext();
+            try
             {
                 // Same query as the in-context variant, but it runs in its own short-lived
                 // context.
@@ -403,11 +404,16 @@ namespace DBServices.HSEQ
                                      item.FilesCount = k.FilesCount;
                                      return item;
                                  });
-                // Materializing inside the using block is required: the Select is lazy, and
+                // Materializing inside the try block is required: the Select is lazy, and
                 // enumerating it after the context is disposed would fail. Objects built with
-                // useForEdit true still hold the disposed context.
+                // useForEdit true keep the context, so it is left open for later saving.
                 foreach (var item in DbQuery) 
                     resultList.Add(item);
+            }
+            finally
+            {
+                if (!useForEdit)
+                    context.Dispose();
             }
             return resultList;
         }
@@ -550,14 +556,14 @@ namespace DBServices.HSEQ
         public virtual bool SaveComplex(List<HSEQ_ObservationFileInfo> filesForAdding, List<HSEQ_ObservationFileInfo> filesForDeleting)
         {
             this.UpdateChangeInfo();
-            if (filesForDeleting != null)
+            if (filesForDeleting != null && FileList != null)
                 FileList = FileList.Where(item => !filesForDeleting.Select(i => i.Id).Contains(item.Id)).ToList();
-            // Runs even when filesForDeleting is null, so FileList must not be null at this point
-            // whatever the arguments are.
-            foreach (var item in FileList)
-            {
-                item.UpdateChangeInfo();
-            }
+            // Runs even when filesForDeleting is null. A null FileList just skips this step.
+            if (FileList != null)
+                foreach (var item in FileList)
+                {
+                    item.UpdateChangeInfo();
+                }
             bool result = false;
             using (TransactionScope transact = dbEntity.CreateTransaction())
             {
