@@ -668,7 +668,7 @@ namespace DBServices.NORREZA
             {
                 // Both ends of the FactDate range are inclusive. Findings come out ordered by
                 // inspection date.
-                var ansLst = context.norreza_AnswerFlotInners.Include(NORREZA_InspectionFlotInner.EntityName).Where(item => item.norreza_InspFlotInner.FactDate >= dateFrom && item.norreza_InspFlotInner.FactDate <= dateTo).Where(item => item.Observation != null).Where(item => item.norreza_InspFlotInner.IdInspector == inspectorId).OrderBy(item => item.norreza_InspFlotInner.FactDate).ToList();
+                var ansLst = context.norreza_AnswerFlotInners.Include(NORREZA_InspectionFlotInner.EntityName).Include(Responsible.EntityName).Where(item => item.norreza_InspFlotInner.FactDate >= dateFrom && item.norreza_InspFlotInner.FactDate <= dateTo).Where(item => item.Observation != null).Where(item => item.norreza_InspFlotInner.IdInspector == inspectorId).OrderBy(item => item.norreza_InspFlotInner.FactDate).ToList();
                 foreach (var answr in ansLst)
                 {
                     var norrezaObserv = new NORREZA_AnswerObservFlotInner(answr);
