@@ -175,12 +175,12 @@ namespace DBServices.NORREZA
             if (_inspectionNames != null)
                 return _inspectionNames.Count;
 
-            // This counts inspections with this IdInsp, not their names, so a saved inspection
-            // returns 1 here.
+            // Otherwise the names of the inspection with this IdInsp are counted in the database.
             using (MainContext context = CreateCurrentContext())
                 return (from item in context.norreza_Inspections
                         where item.IdInsp == Id
-                        select item).Count();
+                        from name in item.norreza_InspectionNames
+                        select name).Count();
         }
 
         public override string ToString()
