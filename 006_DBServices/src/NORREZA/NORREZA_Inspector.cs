@@ -190,9 +190,12 @@ namespace DBServices.NORREZA
         {
             bool hasR = true;
 
-            // .Value throws InvalidOperationException when IsForSHip is null, which is the case
-            // for an All inspector.
-            if (IsForSHip.Value)
+            // An All inspector (IsForSHip is null) is checked against every table.
+            if (IsForSHip == null)
+            {
+                hasR = NORREZA_InspectionFlotInner.InspectorHasInspections(this) || NORREZA_InspectionFlotOuter.InspectorHasInspections(this) || NORREZA_InspectionCompany.InspectorHasInspections(this);
+            }
+            else if (IsForSHip.Value)
             {
                 // A ship inspector counts as having inspections when either the inner or the outer
                 // fleet table has one.
@@ -214,8 +217,13 @@ namespace DBServices.NORREZA
 
         public List<NORREZA_IObservation> GetObservations(DateTime dateFrom, DateTime dateTo)
         {
-            // As in HasInspections, a null IsForSHip throws here.
-            if (IsForSHip.Value)
+            // As in HasInspections, a null IsForSHip covers every category.
+            if (IsForSHip == null)
+            {
+                var all = NORREZA_AnswerObservFlotInner.GetForInspector(Id, dateFrom, dateTo).Concat(NORREZA_AnswerObservFlotOuter.GetForInspector(Id, dateFrom, dateTo)).Concat(NORREZA_AnswerObservCompany.GetForInspector(Id, dateFrom, dateTo));
+                return all.OrderBy(item => item.PlannedInspection.FactDate).ToList();
+            }
+            else if (IsForSHip.Value)
             {
                 // Inner and outer observations are merged and then ordered by the fact date of
                 // their planned inspection; the company branch keeps its source order.
