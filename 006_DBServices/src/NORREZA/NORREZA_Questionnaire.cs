@@ -243,11 +243,11 @@ namespace DBServices.NORREZA
             using (MainContext context = MainEntity.CreateCurrentContext())
             {
                 var query = context.norreza_Questionnaires;
-                int _count = query.Where(item => item.IDQ == this.IDQ).Count();
+                int _count = query.Where(item => item.IDQ == this.IDQ && item.IdQuestionnaire != this.Id).Count();
 
-                // A new record (Id <= 0) must match no stored row; a saved one may match one row,
-                // which is taken to be itself, so two or more matches mean a duplicate code.
-                return ((Id <= 0 && _count == 0) || ((Id > 0 && _count <= 1)));
+                // A new record (Id <= 0) must match no stored row; a saved one must match no row
+                // other than itself, so any match means a duplicate code.
+                return ((Id <= 0 && _count == 0) || ((Id > 0 && _count == 0)));
             }
         }
 
@@ -256,11 +256,11 @@ namespace DBServices.NORREZA
             using (MainContext context = MainEntity.CreateCurrentContext())
             {
                 var query = context.norreza_Questionnaires;
-                int _count = query.Where(item => item.IDQ == this.IDQ && item.Version == this.Version).Count();
+                int _count = query.Where(item => item.IDQ == this.IDQ && item.Version == this.Version && item.IdQuestionnaire != this.Id).Count();
 
                 // Same rule as the code-only check, applied to the code and version pair: a saved
-                // questionnaire passes with one match, a new one only with none.
-                return ((Id <= 0 && _count == 0) || ((Id > 0 && _count <= 1)));
+                // questionnaire passes with no match other than itself, a new one only with none.
+                return ((Id <= 0 && _count == 0) || ((Id > 0 && _count == 0)));
             }
         }
 
