@@ -302,7 +302,7 @@ namespace DBServices.NORREZA
         /// </summary>
         public void AddToQuestionList(NORREZA_Question Obj)
         {
-            _questions.Add(Obj);
+            Questions.Add(Obj);
             var OrederedList = _questions.OrderBy(item => item.ID, new QuestionInPartitionComparer());
             _questions = new ObservableCollection<NORREZA_Question>();
             foreach (var item in OrederedList)
@@ -314,7 +314,7 @@ namespace DBServices.NORREZA
         public void RefreshToQuestionList(NORREZA_Question Obj)
         {
             // Replaces the question with the same Id; First throws if it is not in the list.
-            NORREZA_Question forRemove = _questions.Where(item => item.Id == Obj.Id).First();
+            NORREZA_Question forRemove = Questions.Where(item => item.Id == Obj.Id).First();
             _questions.Remove(forRemove);
             AddToQuestionList(Obj);
         }
