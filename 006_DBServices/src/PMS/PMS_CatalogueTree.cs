@@ -154,7 +154,7 @@ namespace DBServices.PMS
         public override ITreeNode CreateChildNode()
         {
             // A child of the fictitious root gets no parent id and so becomes a top-level section.
-            var NewSec = new PMS_MaterialCatalogueSection() { IdMaterialCatalogue = Section.IdMaterialCatalogue, IdParent = IsFictitiousNode ? null as int? : Section.Id };
+            var NewSec = new PMS_MaterialCatalogueSection() { IdMaterialCatalogue = IsFictitiousNode ? Catalogue.Id : Section.IdMaterialCatalogue, IdParent = IsFictitiousNode ? null as int? : Section.Id };
             var Node = new PMS_CatalogueNode((PMS_CatalogueTree)Tree, NewSec);
             Node.ParentNode = this;
             Node.SetPathByParent();
