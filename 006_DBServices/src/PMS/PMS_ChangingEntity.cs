@@ -43,12 +43,12 @@ namespace DBServices.PMS
         public Nullable<EntityState> State
         {
             // This reads ChangeInfo after LoadChangeInfo, which returns early when IdChangeInfo is
-            // 0. ChangeInfo can then still be null when this line runs.
+            // 0. ChangeInfo can then still be null, and the state is then unknown (null).
             get
             {
                 if (ChangeInfo == null)
                     LoadChangeInfo(); // здесь подгружается значение IDState из датабазы, если исходному значению не присвоить значения из БД
-                return ChangeInfo.State;
+                return ChangeInfo?.State;
             }
         }
         /// <summary>
@@ -234,14 +234,14 @@ namespace DBServices.PMS
         abstract public T SelfConstructor<T>() where T : PMS_ChangingEntity;
 
         /// <summary>
-        /// Returns null, so base.CreateSelfImitator below relies on a subclass override that
-        /// returns a ChangingEntity.
+        /// Builds the empty entity through the subclass's SelfConstructor, so base.CreateSelfImitator
+        /// below gets an instance of the same PMS_ChangingEntity type.
         /// </summary>
-        internal override MainEntity GetNewMainEntityObject() { return null; }
+        internal override MainEntity GetNewMainEntityObject() { return SelfConstructor<PMS_ChangingEntity>(); }
         internal override Entity<MainContext> CreateSelfImitator()
         {
-            // The cast uses 'as', so e is null if the produced imitator is not a ChangingEntity.
-            ChangingEntity e = base.CreateSelfImitator() as ChangingEntity;
+            // The cast uses 'as', so e is null if the produced imitator is not a PMS_ChangingEntity.
+            PMS_ChangingEntity e = base.CreateSelfImitator() as PMS_ChangingEntity;
             e.IdChangeInfo = IdChangeInfo;
             e.IDOuter = IDOuter;
             e.RemoveCommand = RemoveCommand;
