@@ -292,12 +292,12 @@ namespace DBServices.PMS
                     .FirstOrDefault();
                 if (logo != null)
                 {
-                    setting.Logo = new PMS_CompanySettingLogoFileInfo(logo, context);
+                    setting.Logo = readOnly ? new PMS_CompanySettingLogoFileInfo(logo) : new PMS_CompanySettingLogoFileInfo(logo, context);
                 }
 
                 pms_InnerCompanySetting itemInnerSetting = context.pms_InnerCompanySettings.FirstOrDefault();
                 if (itemInnerSetting != null)
-                    setting.InnerCompanySetting = new PMS_InnerCompanySetting(itemInnerSetting, context);
+                    setting.InnerCompanySetting = readOnly ? new PMS_InnerCompanySetting(itemInnerSetting) : new PMS_InnerCompanySetting(itemInnerSetting, context);
                 else
                     setting.InnerCompanySetting = new PMS_InnerCompanySetting();
             }
