@@ -201,10 +201,9 @@ namespace DBServices.PMS
         {
             get
             {
-                // The ship file record is dereferenced before its reference is checked, so a link
-                // loaded without pms_FileInfo_Ship (GetForJob without withFileInfo_Ship, or
-                // GetAllForFile) throws here instead of returning null.
-                if (_File == null && _entity.pms_FileInfo_Ship.pms_FileLibInfoReference.IsLoaded)
+                // A link loaded without pms_FileInfo_Ship (GetForJob without withFileInfo_Ship, or
+                // GetAllForFile) returns null here.
+                if (_File == null && _entity.pms_FileInfo_ShipReference.IsLoaded && _entity.pms_FileInfo_Ship.pms_FileLibInfoReference.IsLoaded)
                     _File = new PMS_FileLibInfo(_entity.pms_FileInfo_Ship.pms_FileLibInfo);
                 return _File;
             }
@@ -250,7 +249,7 @@ namespace DBServices.PMS
             var refs = context.pms_Job_Files
                 .Include(ChangeInfoRecord.EntityName);
             // The ship file record is included only on request. Leave it out and the File getter
-            // must not be used on the results.
+            // returns null on the results.
             if (withFileInfo_Ship)
                 refs = refs.Include(PMS_FileInfo_Ship.EntityName);
             var refsWithDep = refs.Where(item => item.IdJob == job.Id);
