@@ -232,11 +232,10 @@ namespace DBServices.PMS
         }
         internal void ExpandSubTemplNodesRecursivelyDown(Boolean expand)
         {
-            // Nodes are set to the opposite of the flag: passing true collapses them.
-            IsExpanded = !expand;
-            // The cast to PMS_TemplateNode throws InvalidCastException if a child is a
-            // PMS_ObjectNode of another type.
-            foreach (PMS_TemplateNode ObjNode in Nodes)
+            // Nodes are set to the flag: passing true expands them.
+            IsExpanded = expand;
+            // Children are visited as PMS_ObjectNode, the type the tree builds them with.
+            foreach (PMS_ObjectNode ObjNode in Nodes)
             {
                 ObjNode.ExpandSubTemplNodesRecursivelyDown(expand);
             }
