@@ -178,10 +178,10 @@ namespace DBServices.PMS
 		{
 			get
 			{
-				// This reads through pms_FileInfo_Ship without checking whether that reference is
-				// loaded. It therefore depends on the entity having come from a query that
-				// included FileInfo_Ship.
-				if (((_File == null) && _entity.pms_FileInfo_Ship.pms_FileLibInfoReference.IsLoaded))
+				// This reads through pms_FileInfo_Ship only once that reference is loaded, so it
+				// returns null unless the entity came from a query that
+				// included FileInfo_Ship and its FileLibInfo.
+				if (((_File == null) && _entity.pms_FileInfo_ShipReference.IsLoaded && _entity.pms_FileInfo_Ship.pms_FileLibInfoReference.IsLoaded))
 				{
 					_File = new PMS_FileLibInfo(_entity.pms_FileInfo_Ship.pms_FileLibInfo);
 				}
