@@ -269,8 +269,9 @@ namespace DBServices.PMS
         /// <returns></returns>
         public static ObservableCollection<PMS_StoreReserveForJobPlan> GetAllByStoreItemForShip(PMS_StoreItem storeItem, Ship ship)
         {
-            // Returns reserves of one store item, filtered by ship when the ship has an ID. A ship
-            // with a null ID means all ships. Each result shares the passed storeItem and ship
+            // Returns reserves of one store item, filtered by ship when the ship has an ID. A null
+            // ship selects company reserves (IdShip null), as PMS_StoreReserve does; a ship with a
+            // null ID means all ships. Each result shares the passed storeItem and ship
             // instances instead of its own copies.
             ObservableCollection<PMS_StoreReserveForJobPlan> result = new ObservableCollection<PMS_StoreReserveForJobPlan>();
 
@@ -285,7 +286,9 @@ namespace DBServices.PMS
                                  where item.IdStoreItem == storeItem.Id
                                  select item);
 
-                if (ship.ID != null)
+                if (ship == null)
+                    baseDatas = baseDatas.Where(item => item.IdShip == null);
+                else if (ship.ID != null)
                     baseDatas = baseDatas.Where(item => item.IdShip == ship.ID);
 
                 // The query runs here, inside the using block; enumerating it after the context is
