@@ -229,14 +229,14 @@ namespace DBServices.PMS
 
         /// <summary>
         /// Checks whether another link of the same job template uses a library entry with the same
-        /// catalogue number. Note that spare.Id is compared with the link Id, not the library Id.
+        /// catalogue number. Note that spare.Id is compared with the library Id of each link.
         /// </summary>
         public static bool IsAlreadyExistRelationWithSpareSpecificCatalogNum(PMS_TJob tJob, PMS_SpareLib spare)
         {
             using (MainContext context = MainEntity.CreateCurrentContext())
             {
                 return context.pms_TJob_Spares.Where(item => item.IdTJob == tJob.Id)
-                                              .Where(item => item.Id != spare.Id).Any(item => item.pms_SpareLib.CatalogueNumber == spare.CatalogueNumber);
+                                              .Where(item => item.IdSpareLib != spare.Id).Any(item => item.pms_SpareLib.CatalogueNumber == spare.CatalogueNumber);
             }
         }
 
