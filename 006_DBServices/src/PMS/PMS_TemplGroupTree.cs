@@ -180,9 +180,9 @@ namespace DBServices.PMS
         /// <summary> Создать дочерний узел </summary>
         public override ITreeNode CreateChildNode()
         {
-            // This reads Template.IdTGroup, so it only works on a template node; on a group node
-            // Template is null.
-            PMS_Template tmpl = new PMS_Template() { IdTGroup = this.Template.IdTGroup};
+            // On a group node the new template goes into that group (none for the Id 0 group, which
+            // collects templates without a group); on a template node it takes the template's group.
+            PMS_Template tmpl = new PMS_Template() { IdTGroup = IsGroup ? (Group.Id != 0 ? Group.Id : (int?)null) : this.Template.IdTGroup};
             PMS_TemplateGroupNode node = new PMS_TemplateGroupNode((PMS_TemplGroupTree)Tree, tmpl);
             node.ParentNode = this;
             node.SetPathByParent();
@@ -192,13 +192,12 @@ namespace DBServices.PMS
         /// <summary> Развернуть узлы в дереве рекурсивно вниз</summary>
         internal void ExpandSubTemplNodesRecursivelyDown(bool expand)
         {
-            // The flag is inverted, so passing true collapses the node and passing false expands
-            // it.
-            IsExpanded = !expand;
+            // Passing true expands the node and passing false collapses it.
+            IsExpanded = expand;
 
-            // Each child is cast to PMS_TemplateNode, so any child of another type makes the loop
-            // throw.
-            foreach (PMS_TemplateNode node in Nodes)
+            // Each child is cast to PMS_TemplateGroupNode, so any child of another type makes the
+            // loop throw.
+            foreach (PMS_TemplateGroupNode node in Nodes)
                 node.ExpandSubTemplNodesRecursivelyDown(expand);
         }
 
