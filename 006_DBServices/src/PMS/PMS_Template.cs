@@ -124,11 +124,18 @@ namespace DBServices.PMS
             {
                 #region список id текущего шаблона и всех шаблонов, где этот шаблон встречается
 
-                // Excludes every template that already nests this one, plus this template itself.
+                // Excludes every template that already nests this one, directly or through other
+                // templates, plus this template itself.
                 // Offering them for inclusion would create a nesting cycle, e.g. A nests B, then B
                 // nests A.
-                var linksOnCurTmp = _context.pms_TObjects.Where(item => item.IdSubTemplate == Id).Select(item => item.IdTemplate).Distinct().ToList();
-                linksOnCurTmp.Add(Id);
+                var linksOnCurTmp = new List<int> { Id };
+                var toCheck = new List<int> { Id };
+                while (toCheck.Count > 0)
+                {
+                    var parentIds = _context.pms_TObjects.Where(item => item.IdSubTemplate != null && toCheck.Contains((int)item.IdSubTemplate)).Select(item => item.IdTemplate).Distinct().ToList();
+                    toCheck = parentIds.Where(p => !linksOnCurTmp.Contains(p)).ToList();
+                    linksOnCurTmp.AddRange(toCheck);
+                }
 
                 #endregion
 
