@@ -277,7 +277,8 @@ namespace DBServices.PMS.Requisition
             {
                 // The job plan's removal is queued before the item's own, and both happen inside
                 // the same transaction as the rest of the save.
-                item.JobPlan.CheckForDelete_AddRemoveCommand(ref listUsedContext, _context);
+                if (item.JobPlan != null)
+                    item.JobPlan.CheckForDelete_AddRemoveCommand(ref listUsedContext, _context);
                 RemoveCommandManager.AddRemovingCommandIfRequiredInTransact(item, false, IdShip, ref listUsedContext);
                 item.CheckForDelete();
             }
@@ -522,8 +523,8 @@ namespace DBServices.PMS.Requisition
                 IQueryable<pms_Requisition> query = context.pms_Requisitions;
                 if (idShip.HasValue)
                     query = query.Where(item => item.IdShip == idShip);
-                // The kind comparison is made on the database side through a cast on the column.
-                return query.Where(i => (RequisitionKind)i.Kind == requisitionKind && i.Status != (int)RequisitionStatus.ClosedByCompany).Count();
+                // The kind comparison is made on the database side against the numeric kind value.
+                return query.Where(i => i.Kind == (int)requisitionKind && i.Status != (int)RequisitionStatus.ClosedByCompany).Count();
             }
         }
 
@@ -653,7 +654,7 @@ namespace DBServices.PMS.Requisition
                     // itemsForModify must not be null. Each plan gets a fresh change-info imitator
                     // attached to its own context, so only its change info is saved, not the plan
                     // entity.
-                    foreach (PMS_JobOrderItem item in itemsForModify)
+                    foreach (PMS_JobOrderItem item in itemsForModify.Where(i => i.JobPlan != null))
                     {
                         item.JobPlan.ChangeInfo = ChangingEntityManager.CreateChangeInfoImitator(item.JobPlan);
                         item.JobPlan.ChangeInfo.AttachEntityToNewContext();
@@ -742,7 +743,7 @@ namespace DBServices.PMS.Requisition
                         // Rejected job items have their plan marked Deleted and a removal command
                         // queued once. The Result check stops a second save from issuing the
                         // command again.
-                        foreach (PMS_JobOrderItem item in ItemsJob.Where(i => i.JobPlan.Result != JobPlanResult.Deleted && i.Status.HasValue && i.Status.Value == OrderItemStatus.Rejected))
+                        foreach (PMS_JobOrderItem item in ItemsJob.Where(i => i.JobPlan != null && i.JobPlan.Result != JobPlanResult.Deleted && i.Status.HasValue && i.Status.Value == OrderItemStatus.Rejected))
                         {
                             item.JobPlan.Result = JobPlanResult.Deleted;
                             item.JobPlan.CreateRemovingCommand(IdShip, DateTime.Now, true);
