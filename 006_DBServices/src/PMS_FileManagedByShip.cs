@@ -17,7 +17,7 @@ namespace DBServices
 		/// </summary>
 		internal static string EntitySetName { get; } = nameof(pms_FileManagedByShip) + "s";
 
-		internal static string EntityName { get; } = nameof(pms_FileManagedByShip) + "s";
+		internal static string EntityName { get; } = nameof(pms_FileManagedByShip);
 
 		private EDM.pms_FileManagedByShip _entity
 		{
