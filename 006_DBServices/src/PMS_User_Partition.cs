@@ -133,11 +133,13 @@ namespace DBServices
             }
 
             /// <summary>
-            /// This depends on Partition being loaded, and a row read without its section makes it
-            /// throw.
+            /// This shows the section name once Partition is loaded, and falls back to the base text
+            /// for a row read without its section.
             /// </summary>
             public override string ToString()
             {
+                if (Partition == null)
+                    return base.ToString();
                 return Partition.Name.ToString();
             }
         }
