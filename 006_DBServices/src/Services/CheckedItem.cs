@@ -26,7 +26,7 @@ namespace DBServices.Services
         /// <summary>
         /// Статус записи: существует ли она в БД из какой другой записи или общая запись
         /// </summary>
-        public bool IsExist { get { return _entity.Id > 0; } }
+        public bool IsExist { get { return _entity != null && _entity.Id > 0; } }
 
         /// <summary>
         /// Falls back to the stored name only when no entity is wrapped.
@@ -81,8 +81,8 @@ namespace DBServices.Services
         }
 
         /// <summary>
-        /// Use this overload when the entity is null; IsExist reads _entity.Id, so a null entity
-        /// would throw in the base constructor.
+        /// Use this overload when the entity is null; the given name is then shown instead of the
+        /// entity.
         /// </summary>
         public CheckedItem(EntityType entity, string name) : this(entity)
         {
