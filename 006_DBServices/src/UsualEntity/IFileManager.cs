@@ -19,14 +19,14 @@ namespace DBServices.UsualEntity
             // Size is copied from the source as is and is not recalculated from FileData.
             fileResult.FileSize = file.FileSize;
             fileResult.FileExtension = file.FileExtension;
+            // The target keeps the content link of its source through IdFile, taken from the
+            // source IdFile. It is set before FileData, because setting FileData on a record
+            // without content builds that content from IdFile.
+            fileResult.IdFile = file.IdFile;
             // The same byte array reference is assigned, so the source and target share one
             // buffer.
             fileResult.FileData = file.FileData;
             fileResult.Description = file.Description;
-
-            // The target keeps a link to its source through IdFile, taken from the source Id, not
-            // from its IdFile.
-            fileResult.IdFile = file.Id;
         }
         #endregion
     }
