@@ -181,7 +181,7 @@ namespace DBServices.UsualEntity
                 // The collection is created only when C_ShipPropertyValues is loaded, as it is by
                 // the int constructor through createContextAndEntity. If it is not loaded, the
                 // getter returns null unless LoadPropertiesValues was called. AddInTransact and
-                // SaveInTransact both read this property, so it must be non-null before they run.
+                // SaveInTransact treat a null collection as having no values to store.
                 if (_PropertyValues == null && _entity.C_ShipPropertyValues.IsLoaded)
                 {
                     _PropertyValues = new ObservableCollection<ShipPropertyValue>();
@@ -230,7 +230,7 @@ namespace DBServices.UsualEntity
             base.AddInTransact(ref listUsedContext);
 
             // Property values whose Value is null are not stored at all.
-            List<ShipPropertyValue> valuesForSave = PropertyValues.Where(i => i.Value != null).ToList();
+            List<ShipPropertyValue> valuesForSave = PropertyValues == null ? new List<ShipPropertyValue>() : PropertyValues.Where(i => i.Value != null).ToList();
             if (valuesForSave.Count > 0)
             {
                 foreach (var item in valuesForSave)
@@ -244,7 +244,7 @@ namespace DBServices.UsualEntity
             bool result = false;
             // Only values that are not yet in the database (Id == 0) and have a Value are inserted
             // here. Values that already exist are left to the standard save below.
-            List<ShipPropertyValue> valuesForSave = PropertyValues.Where(i => i.Id == 0 && i.Value != null).ToList();
+            List<ShipPropertyValue> valuesForSave = PropertyValues == null ? new List<ShipPropertyValue>() : PropertyValues.Where(i => i.Id == 0 && i.Value != null).ToList();
             if (valuesForSave.Count > 0)
             {
                 foreach (var item in valuesForSave)
@@ -361,7 +361,11 @@ namespace DBServices.UsualEntity
         #endregion
 
         #region реализация INotifyPropertyChanged
-        public override event PropertyChangedEventHandler PropertyChanged;
+        public override event PropertyChangedEventHandler PropertyChanged
+        {
+            add { base.PropertyChanged += value; }
+            remove { base.PropertyChanged -= value; }
+        }
         #endregion
 
         public override string ToString()
@@ -381,7 +385,7 @@ namespace DBServices.UsualEntity
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return ID.GetHashCode();
         }
 
     }
