@@ -75,8 +75,15 @@ namespace DBSettings.Updating
             }
             catch (Exception e)
             {
-                transaction.Rollback();
                 _execErrors.Add(e);
+                try
+                {
+                    transaction.Rollback();
+                }
+                catch (Exception rollbackEx)
+                {
+                    _execErrors.Add(rollbackEx);
+                }
                 return false;
             }
             finally
