@@ -248,9 +248,9 @@ namespace DBSettings.ViewModels.ManageDB
         {
             if(!e.Cancelled)
             {
-                // The unboxing cast throws if DoWork threw, because reading Result then rethrows
+                // Result is read only if DoWork did not throw, because reading it then rethrows
                 // the worker's exception.
-                if ((bool)e.Result == true)
+                if (e.Error == null && (bool)e.Result == true)
                     base.CloseView();
                 else
                     Message.MsgError.Show(Resources.erFailedToCreateDB);
