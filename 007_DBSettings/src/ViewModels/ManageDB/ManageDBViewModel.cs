@@ -79,8 +79,7 @@ namespace DBSettings.ViewModels.ManageDB
         #region Init
 
         /// <summary>
-        /// Both callbacks may be null; every use except the restore completion path checks for null
-        /// first.
+        /// Both callbacks may be null; every use checks for null first.
         /// </summary>
         public ManageDBViewModel(IManageableDB db, Action onDataBaseChanged,
              Func<bool> uploadingOrDownloadingIsRunning, Func<Action, bool> onCheckAsyncADEActions)
@@ -270,13 +269,14 @@ namespace DBSettings.ViewModels.ManageDB
 
         /// <summary>
         /// Invoked with no arguments by the check callback, so its inputs come from
-        /// _PathToRestoryCopyFile and _progressForm. OnDataBaseChanged is called without a null
-        /// check here.
+        /// _PathToRestoryCopyFile and _progressForm. OnDataBaseChanged is called only when it is
+        /// set.
         /// </summary>
         void DoRestoreCopyAndCloseWaitingForm()
         {
             ExecuteRestore(_PathToRestoryCopyFile);
-            OnDataBaseChanged();
+            if (OnDataBaseChanged != null)
+                OnDataBaseChanged();
             _progressForm.Close();
         }
 
