@@ -192,9 +192,10 @@ namespace DBServices.NORREZA.PlannedInspections
                 // is still in the Notification window.
                 if (FactDate == null && PlanDate < DateTime.Now.Date)
                     return InspStatus.Expired;
-                // _countBadObservations is filled only by the GetAllActual* queries. Anywhere else
-                // it stays null, and a null count matches neither this rule nor the next, so a
-                // carried-out inspection loaded another way falls through to None.
+                // _countBadObservations is filled only by the GetAllActual* queries and
+                // GetWithStatusRequiredAttention. Anywhere else it stays null, and a null count matches
+                // neither this rule nor the next, so a carried-out inspection loaded another way falls
+                // through to None.
                 if (FactDate != null && _countBadObservations == 0)
                     return InspStatus.MadeGood;
                 // A bad observation is one with no ClosedDate whose ClosedTillDate is already
@@ -676,8 +677,8 @@ namespace DBServices.NORREZA.PlannedInspections
                 DateTime today = DateTime.Now.Date;
                 // This keeps open inspections carried out within the range that still have at
                 // least one finding overdue and not closed. It orders them by fact date, not plan
-                // date. The list items do not get _countBadObservations, so their own Status falls
-                // through to None.
+                // date. Each item gets its overdue-finding count, so its Status reads
+                // RequiredAttention.
                 List<NORREZA_InspectionFlotInner> inspsTmp = context.norreza_InspFlotInners.Include(NORREZA_InspectionName.EntityName + "." + NORREZA_Inspection.EntityName + "." + NORREZA_InspectionType.EntityName).Include(NORREZA_Inspector.EntityName).Include(NORREZA_Questionnaire.EntityName)
                     .Where(item => item.Closed == false && item.FactDate != null && item.FactDate >= dateFrom && item.FactDate <= dateTo &&
                     context.norreza_AnswerFlotInners.Count(observ => observ.IdInsp == item.IdInsp && observ.ClosedDate == null && observ.ClosedTillDate < today) > 0).
@@ -689,7 +690,8 @@ namespace DBServices.NORREZA.PlannedInspections
                             _eInspName = item.norreza_InspectionName,
                             _eInspector = item.norreza_Inspector,
                             _eQuestionnaire = item.norreza_Questionnaire,
-                           _result = context.norreza_AnswerFlotInners.Count(observ => observ.IdInsp == item.IdInsp && observ.Observation != null)
+                           _result = context.norreza_AnswerFlotInners.Count(observ => observ.IdInsp == item.IdInsp && observ.Observation != null),
+                            _countBadObservations = context.norreza_AnswerFlotInners.Count(observ => observ.IdInsp == item.IdInsp && observ.ClosedDate == null && observ.ClosedTillDate < today)
                         }).ToList();
 
                 foreach (NORREZA_InspectionFlotInner insp in inspsTmp)
