@@ -48,7 +48,7 @@ namespace ViewModelBaseSolutions.UIEntityHelper
             else
                 return false;
         }
-        public override int GetHashCode() => base.GetHashCode();
+        public override int GetHashCode() => Id.GetHashCode();
 
         /// <summary>
         /// Returns stored DB entity
