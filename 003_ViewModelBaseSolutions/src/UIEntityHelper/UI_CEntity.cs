@@ -47,9 +47,8 @@ namespace ViewModelBaseSolutions.UIEntityHelper
                 return false;
         }
         /// <summary>
-        /// The hash comes from the object reference while equality compares ids, so equal wrappers
-        /// can land in different hash buckets.
+        /// The hash comes from Id, as equality does.
         /// </summary>
-        public override int GetHashCode() => base.GetHashCode();
+        public override int GetHashCode() => Id.GetHashCode();
     }
 }
