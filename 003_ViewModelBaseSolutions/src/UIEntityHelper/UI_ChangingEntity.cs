@@ -12,8 +12,7 @@ namespace ViewModelBaseSolutions.UIEntityHelper
         protected UI_ChangingEntity(TEntity entity) : base(entity) { }
         
         /// <summary>
-        /// Equality is by id only, as in the base class; the hash still comes from the object
-        /// reference.
+        /// Equality is by id only, as in the base class, and so is the hash.
         /// </summary>
         public override bool Equals(object obj)
         {
@@ -22,6 +21,6 @@ namespace ViewModelBaseSolutions.UIEntityHelper
             else
                 return false;
         }
-        public override int GetHashCode() => base.GetHashCode();
+        public override int GetHashCode() => Id.GetHashCode();
     }
 }
