@@ -217,6 +217,6 @@ namespace ViewModelBaseSolutions.UIEntityHelper.Files
                 }
             return false;
         }
-        public override int GetHashCode() => base.GetHashCode();
+        public override int GetHashCode() => Id == 0 ? (FileFullName?.GetHashCode() ?? 0) : Id.GetHashCode();
     }
 }
