@@ -294,7 +294,7 @@ namespace DBServices.UsualEntity
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return Id.GetHashCode();
         }
 
         /// <summary>
