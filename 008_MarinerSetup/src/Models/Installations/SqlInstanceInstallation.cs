@@ -158,13 +158,11 @@ namespace MarinerSetup.Models.Installations
         }
 
         /// <summary>
-        /// Equals compares only InstanceName, while the hash comes from the base class. Two objects
-        /// can be equal yet have different hash codes if the base hash is not derived from the
-        /// name.
+        /// Equals compares only InstanceName, and the hash comes from it too.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return InstanceName == null ? 0 : InstanceName.GetHashCode();
         }
 
         public override bool Equals(object obj)
