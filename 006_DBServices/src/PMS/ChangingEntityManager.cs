@@ -113,6 +113,10 @@ namespace DBServices.PMS
         internal static void SetChangeInfoImitatorToEntity(PMS_ChangingEntity entity, MainContext context = null)
         {
             entity.ChangeInfo = CreateChangeInfoImitator(entity);
+            // No stored change record (IdChangeInfo 0 or less): ChangeInfo stays null and nothing
+            // is attached.
+            if (entity.ChangeInfo == null)
+                return;
             if (context != null)
                 entity.ChangeInfo.AttachEntityToNewContext(context);
             else
