@@ -88,11 +88,11 @@ namespace DBServices
         {
             get
             {
-                // Loads the record on demand; if loading still leaves it null the next line
-                // throws, so State assumes every stored entity has a change record.
+                // Loads the record on demand; if loading still leaves it null, the state is
+                // returned as null.
                 if (ChangeInfo == null)
                     LoadChangeInfo(false, false);
-                return ChangeInfo.State;
+                return ChangeInfo != null ? (EntityState?)ChangeInfo.State : null;
             }
         }
         #endregion ChangeInfo
