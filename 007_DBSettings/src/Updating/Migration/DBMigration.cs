@@ -63,7 +63,8 @@ namespace DBSettings.Updating.Migration
             }
             catch (Exception e)
             {
-                transaction.Rollback();
+                // A failed rollback must not hide the error that caused it.
+                try { transaction.Rollback(); } catch { }
                 throw e;
             }
             finally
