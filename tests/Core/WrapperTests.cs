@@ -1,8 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using DBServices.DMS;
 using DBServices.EDM;
+using DBServices.PMS;
+using DBServices.Services;
+using DBServices.UsualEntity;
 using Xunit;
 
 namespace Tests.Core
@@ -51,6 +55,35 @@ namespace Tests.Core
             Assert.Equal(new[] { 3, 5, 7 }, new[] { copy.Id, copy.IdFile, copy.IdChangeInfoFileData });
             // Not loaded with the copy: the delete makes an Id-only copy of it.
             Assert.Null(copy.ChangeInfoFileData);
+        }
+
+        [Fact]
+        public void AttachedFileCopy_KeepsTheContentLinkOfItsSource()
+        {
+            var copy = new AttachedFileInfo { Id = 9, IdFile = 5, FileName = "a" }.CreateCopyFromThis();
+
+            Assert.Equal(5, copy.IdFile);
+        }
+
+        [Fact]
+        public void Ship_ChangedProperty_ReachesItsSubscribers()
+        {
+            var ship = new Ship();
+            var changed = new List<string>();
+            ship.PropertyChanged += (sender, e) => changed.Add(e.PropertyName);
+
+            ship.Name = "Aurora";
+
+            Assert.Contains("Name", changed);
+        }
+
+        [Fact]
+        public void CheckedItem_WithoutEntity_ShowsTheGivenName()
+        {
+            var item = new CheckedItem<PMS_User_Partition>(null, "Deck");
+
+            Assert.False(item.IsExist);
+            Assert.Equal("Deck", item.Name);
         }
     }
 }

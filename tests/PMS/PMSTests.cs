@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.ComponentModel;
+using System.Linq;
+using System.Reflection;
 using DBServices.PMS;
 using Xunit;
 
@@ -67,6 +70,52 @@ namespace Tests.PMS
 
             Assert.Equal(PMS_StoreItemSorter.StoreItemSortParameters.Note, new PMS_StoreItemSorter("Note", null).SortParameter);
             Assert.Throws<Exception>(() => new PMS_StoreItemSorter("SpareLib.Unknown", null));
+        }
+
+        private const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+
+        [Fact]
+        public void CatalogueRoot_NewSectionTakesTheCatalogueAndNoParent()
+        {
+            var tree = new PMS_CatalogueTree(new PMS_MaterialCatalogue { Id = 7 }, new ObservableCollection<PMS_MaterialCatalogueSection>());
+
+            var section = ((PMS_CatalogueNode)tree.RootNodes[0].CreateChildNode()).Section;
+
+            Assert.Equal(7, section.IdMaterialCatalogue);
+            Assert.Null(section.IdParent);
+        }
+
+        [Fact]
+        public void ChangingEntity_WithoutChangeInfo_HasNoState_AndItsDeleteCopyKeepsTheIds()
+        {
+            var link = new PMS_Job_File { IdChangeInfo = 5, IdShipFileInfo = 9 };
+            Assert.Null(new PMS_Job_File().State);
+
+            var createSelfImitator = typeof(PMS_ChangingEntity).GetMethods(All).Single(m => m.Name == "CreateSelfImitator" && !m.IsGenericMethod && m.GetParameters().Length == 0);
+            var copy = (PMS_Job_File)createSelfImitator.Invoke(link, null);
+
+            Assert.Equal(5, copy.IdChangeInfo);
+            // A link read without its ship file has no file.
+            Assert.Null(link.File);
+            Assert.Null(new PMS_Object_File().File);
+        }
+
+        [Fact]
+        public void Trees_ExpandTrue_ExpandsEveryLevel_AndAGroupsNewTemplateTakesTheGroup()
+        {
+            var groups = new PMS_TemplGroupTree(new List<PMS_Template> { new PMS_Template { Name = "t", IdTGroup = 3 } },
+                new List<PMS_TGroup> { new PMS_TGroup { Id = 3, Name = "g" }, new PMS_TGroup { Name = "none" } });
+            Assert.Equal(3, ((PMS_TemplateGroupNode)groups.RootNodes[0].CreateChildNode()).Template.IdTGroup);
+            Assert.Null(((PMS_TemplateGroupNode)groups.RootNodes[1].CreateChildNode()).Template.IdTGroup);
+            typeof(PMS_TemplateGroupNode).GetMethod("ExpandSubTemplNodesRecursivelyDown", All).Invoke(groups.RootNodes[0], new object[] { true });
+            Assert.True(groups.RootNodes[0].IsExpanded && groups.RootNodes[0].Nodes[0].IsExpanded);
+
+            var objects = new PMS_ObjectTree(null, false, false, false, new ObservableCollection<PMS_Object>
+                {
+                    new PMS_Object { Id = 1, Name = "a" }, new PMS_Object { Id = 2, Name = "b", IdParent = 1 }, new PMS_Object { Id = 3, Name = "c", IdParent = 2 }
+                }, new ObservableCollection<PMS_Partition>());
+            objects.ExpandSubTemplNodes(true);
+            Assert.True(objects.RootNodes[0].IsExpanded && objects.RootNodes[0].Nodes[0].IsExpanded && objects.RootNodes[0].Nodes[0].Nodes[0].IsExpanded);
         }
     }
 }
