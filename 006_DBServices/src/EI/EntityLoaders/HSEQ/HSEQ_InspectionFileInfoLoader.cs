@@ -34,7 +34,7 @@ namespace DBServices.EI.EntityLoaders.HSEQ
 
         /// <summary>
         /// The ship is deliberately passed as null, so export to the company checks only the state
-        /// of the first linked inspection.
+        /// of the linked inspections; any one of them with State &gt;= 1 qualifies the file.
         /// </summary>
         protected override List<Expression<Func<pms_FileInfo, bool>>> GetConditionsForExportToCompany(EIArgs args)
         {
@@ -44,14 +44,14 @@ namespace DBServices.EI.EntityLoaders.HSEQ
 
         private static List<Expression<Func<pms_FileInfo, Boolean>>> getConditionsByRequisitionStatusAndShip(int? idShip, List<Expression<Func<pms_FileInfo, Boolean>>> conditionList)
         {
-            // With a ship, any linked inspection may satisfy the condition. Without one, only the
-            // first linked inspection is tested, and a file with no links does not match.
+            // With a ship, any linked inspection may satisfy the condition. Without one, any linked
+            // inspection with State >= 1 qualifies the file; a file with no links does not match.
             if (idShip.HasValue)
                 conditionList.Add(item => item.hseq_Inspection_Files.GroupBy(i => i.hseq_Inspection).Where(r => r.Key.State >= 1)
                                                                             .Where(r => r.Key.IdShip == idShip.Value)
                                                                             .Any());
             else
-                conditionList.Add(item => item.hseq_Inspection_Files.FirstOrDefault().hseq_Inspection.State >= 1);
+                conditionList.Add(item => item.hseq_Inspection_Files.Any(i => i.hseq_Inspection.State >= 1));
             return conditionList;
         }
 
