@@ -67,7 +67,7 @@ namespace DBServices.EI.EntityLoaders.HSEQ
                                                                             .Where(r => r.Key.IdShip == args.IdShip.Value)
                                                                             .Any());
             else
-                conditionList.Add(item => item.hseq_Observation_Files.FirstOrDefault().hseq_Observation.hseq_Inspection.State >= 1);
+                conditionList.Add(item => item.hseq_Observation_Files.Any(i => i.hseq_Observation.hseq_Inspection.State >= 1));
             return conditionList;
         }
 
