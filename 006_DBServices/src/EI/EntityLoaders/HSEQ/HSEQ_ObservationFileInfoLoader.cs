@@ -35,8 +35,8 @@ namespace DBServices.EI.EntityLoaders.HSEQ
             return getForExport(Context);
         }
         /// <summary>
-        /// Company export passes no ship, so only the validated-state rule from the first linked
-        /// observation is added.
+        /// Company export passes no ship, so only the validated-state rule is added; any linked
+        /// observation whose inspection is at least validated qualifies the file.
         /// </summary>
         protected override List<Expression<Func<pms_FileInfo, bool>>> GetConditionsForExportToCompany(EIArgs args)
         {
@@ -47,8 +47,8 @@ namespace DBServices.EI.EntityLoaders.HSEQ
 
         /// <summary>
         /// With a ship id, a file qualifies when any of its observations belongs to an inspection
-        /// of that ship that is at least validated; without one, only the first linked
-        /// observation's inspection is checked.
+        /// of that ship that is at least validated; without one, any linked observation whose
+        /// inspection is at least validated qualifies the file.
         /// </summary>
         private static List<Expression<Func<pms_FileInfo, bool>>> getConditionsByRequisitionStatusAndShip(int? idShip,
             List<Expression<Func<pms_FileInfo, bool>>> conditionList)
@@ -67,9 +67,9 @@ namespace DBServices.EI.EntityLoaders.HSEQ
                 conditionList.Add(
                     item => item
                         .hseq_Observation_Files
-                        .FirstOrDefault()
-                        .hseq_Observation
-                        .hseq_Inspection.State >= hseq_Inspection_State.Validé
+                        .Any(i => i
+                            .hseq_Observation
+                            .hseq_Inspection.State >= hseq_Inspection_State.Validé)
                     );
             return conditionList;
         }
