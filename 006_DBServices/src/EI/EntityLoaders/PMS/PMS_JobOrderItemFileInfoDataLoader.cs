@@ -59,8 +59,8 @@ namespace DBServices.EI.EntityLoaders.PMS
 
         /// <summary>
         /// With a ship id, a file qualifies when any linked job order item's requisition belongs to
-        /// that ship and is at least issued; without one, only the first linked item's requisition
-        /// is checked.
+        /// that ship and is at least issued; without one, any linked item whose requisition is at
+        /// least issued qualifies the file.
         /// </summary>
         private static List<Expression<Func<pms_FileInfo, bool>>> GetConditionsByRequistion(EIArgs args, List<Expression<Func<pms_FileInfo, bool>>> conditionList)
         {
@@ -76,10 +76,10 @@ namespace DBServices.EI.EntityLoaders.PMS
                 conditionList.Add(
                     item => item
                         .pms_JobOrderItem_Files
-                        .FirstOrDefault()
-                        .pms_JobOrderItem
-                        .pms_Requisition
-                        .Status >= pms_Requisition_Status.Emis
+                        .Any(i => i
+                            .pms_JobOrderItem
+                            .pms_Requisition
+                            .Status >= pms_Requisition_Status.Emis)
                     );
             return conditionList;
         }
