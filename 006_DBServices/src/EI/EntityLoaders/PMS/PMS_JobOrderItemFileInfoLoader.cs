@@ -46,7 +46,7 @@ namespace DBServices.EI.EntityLoaders.PMS
         /// <summary>
         /// The requisition is reached through the job order item. With a ship id, any linked item
         /// whose requisition is at least Requested and belongs to that ship qualifies the file.
-        /// Without one, only the first link's requisition status is checked.
+        /// Without one, any linked item whose requisition is at least Requested qualifies the file.
         /// </summary>
         private static List<Expression<Func<pms_FileInfo, bool>>> getConditionsByRequisitionStatusAndShip(int? idShip, List<Expression<Func<pms_FileInfo, bool>>> conditionList)
         {
@@ -56,7 +56,7 @@ namespace DBServices.EI.EntityLoaders.PMS
                     .Where(r => r.Key.Status >= (int)RequisitionStatusType.Requested)
                     .Where(r => r.Key.IdShip == idShip.Value).Any());
             else
-                conditionList.Add(item => item.pms_JobOrderItem_Files.FirstOrDefault().pms_JobOrderItem.pms_Requisition.Status >= (int)RequisitionStatusType.Requested);
+                conditionList.Add(item => item.pms_JobOrderItem_Files.Any(i => i.pms_JobOrderItem.pms_Requisition.Status >= (int)RequisitionStatusType.Requested));
             return conditionList;
         }
         /// <summary>
