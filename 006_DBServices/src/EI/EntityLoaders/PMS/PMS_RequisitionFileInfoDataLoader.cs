@@ -59,7 +59,7 @@ namespace DBServices.EI.EntityLoaders.PMS
 
         /// <summary>
         /// With a ship id, a file qualifies when any linked requisition of that ship is at least
-        /// issued; without one, only the first linked requisition's status is checked.
+        /// issued; without one, any linked requisition that is at least issued qualifies the file.
         /// </summary>
         private static List<Expression<Func<pms_FileInfo, bool>>> GetConditionsByRequistion(EIArgs args, List<Expression<Func<pms_FileInfo, bool>>> conditionList)
         {
@@ -75,9 +75,9 @@ namespace DBServices.EI.EntityLoaders.PMS
                 conditionList.Add(
                     item => item
                         .pms_Requisition_Files
-                        .FirstOrDefault()
-                        .pms_Requisition
-                        .Status >= pms_Requisition_Status.Emis
+                        .Any(i => i
+                            .pms_Requisition
+                            .Status >= pms_Requisition_Status.Emis)
                     );
             return conditionList;
         }
