@@ -45,8 +45,8 @@ namespace DBServices.EI.EntityLoaders.PMS
 
         /// <summary>
         /// With a ship id, a file qualifies when any linked requisition is at least Requested and
-        /// belongs to that ship. Without one, only the first link's requisition status is checked,
-        /// so a file linked to several requisitions is judged by that first link alone.
+        /// belongs to that ship. Without one, any linked requisition that is at least Requested
+        /// qualifies the file, so a file linked to several requisitions is found via any of them.
         /// </summary>
         private static List<Expression<Func<pms_FileInfo, bool>>> getConditionsByRequisitionStatusAndShip(int? idShip, List<Expression<Func<pms_FileInfo, bool>>> conditionList)
         {
@@ -56,7 +56,7 @@ namespace DBServices.EI.EntityLoaders.PMS
                     .Where(r => r.Key.Status >= (int)RequisitionStatusType.Requested)
                     .Where(r => r.Key.IdShip == idShip.Value).Any());
             else
-                conditionList.Add(item => item.pms_Requisition_Files.FirstOrDefault().pms_Requisition.Status >= (int)RequisitionStatusType.Requested);
+                conditionList.Add(item => item.pms_Requisition_Files.Any(i => i.pms_Requisition.Status >= (int)RequisitionStatusType.Requested));
             return conditionList;
         }
         /// <summary>
