@@ -60,8 +60,8 @@ namespace DBServices.EI.EntityLoaders.PMS
 
         /// <summary>
         /// With a ship id, a file qualifies when any linked spare order item's requisition belongs
-        /// to that ship and is at least issued; without one, only the first linked item's
-        /// requisition is checked.
+        /// to that ship and is at least issued; without one, any linked item whose requisition is
+        /// at least issued qualifies the file.
         /// </summary>
         private static List<Expression<Func<pms_FileInfo, bool>>> GetConditionsByRequistion(EIArgs args, List<Expression<Func<pms_FileInfo, bool>>> conditionList)
         {
@@ -77,10 +77,10 @@ namespace DBServices.EI.EntityLoaders.PMS
                 conditionList.Add(
                     item => item
                         .pms_SpareOrderItem_Files
-                        .FirstOrDefault()
-                        .pms_SpareOrderItem
-                        .pms_Requisition
-                        .Status >= pms_Requisition_Status.Emis
+                        .Any(i => i
+                            .pms_SpareOrderItem
+                            .pms_Requisition
+                            .Status >= pms_Requisition_Status.Emis)
                     );
             return conditionList;
         }
