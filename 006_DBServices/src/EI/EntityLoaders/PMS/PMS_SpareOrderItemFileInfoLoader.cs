@@ -58,7 +58,7 @@ namespace DBServices.EI.EntityLoaders.PMS
                                               .Where(r => r.Key.IdShip == idShip.Value)
                                               .Any());
             else
-                conditionList.Add(item => item.pms_SpareOrderItem_Files.FirstOrDefault().pms_SpareOrderItem.pms_Requisition.Status >= (int)RequisitionStatus.ReadyToSend);
+                conditionList.Add(item => item.pms_SpareOrderItem_Files.Any(i => i.pms_SpareOrderItem.pms_Requisition.Status >= (int)RequisitionStatus.ReadyToSend));
 
             return conditionList;
 
