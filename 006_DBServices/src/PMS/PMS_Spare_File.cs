@@ -153,7 +153,7 @@ namespace DBServices.PMS
             {
                 // File is reached through the ship file record, so both must be loaded with the
                 // include path.
-                if (_File == null && _entity.pms_FileInfo_Ship != null && _entity.pms_FileInfo_Ship.pms_FileLibInfoReference.IsLoaded)
+                if (_File == null && _entity.pms_FileInfo_ShipReference.IsLoaded && _entity.pms_FileInfo_Ship.pms_FileLibInfoReference.IsLoaded)
                     _File = new PMS_FileLibInfo(_entity.pms_FileInfo_Ship.pms_FileLibInfo);
                 return _File;
             }
