@@ -177,10 +177,9 @@ namespace DBServices.PMS
         {
             get
             {
-                // Reads pms_Spare_Ship directly, so this getter throws if the spare row itself was
-                // not loaded; the Include chains in this class always pull it together with its
-                // SpareLib.
-                if (_SpareLib == null && _entity.pms_Spare_Ship.pms_SpareLibReference.IsLoaded)
+                // Returns null unless the spare row and its SpareLib were loaded (the Include
+                // chains in this class pull both; GetAllForSpare pulls neither).
+                if (_SpareLib == null && _entity.pms_Spare_ShipReference.IsLoaded && _entity.pms_Spare_Ship.pms_SpareLibReference.IsLoaded)
                     _SpareLib = new PMS_SpareLib(_entity.pms_Spare_Ship.pms_SpareLib);
                 return _SpareLib;
             }
