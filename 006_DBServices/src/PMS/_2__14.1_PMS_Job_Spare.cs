@@ -209,10 +209,10 @@ namespace DBServices.PMS
         {
             get
             {
-                // Reads _entity.pms_Spare_Ship before checking its reference, so this getter only
-                // works when the spare row was loaded along with the link; each Include path here
-                // that names the spare library also brings in the spare row.
-                if (_SpareLib == null && _entity.pms_Spare_Ship.pms_SpareLibReference.IsLoaded)
+                // Returns null unless the spare row and its SpareLib were loaded along with the
+                // link; each Include path here that names the spare library also brings in the
+                // spare row.
+                if (_SpareLib == null && _entity.pms_Spare_ShipReference.IsLoaded && _entity.pms_Spare_Ship.pms_SpareLibReference.IsLoaded)
                     _SpareLib = new PMS_SpareLib(_entity.pms_Spare_Ship.pms_SpareLib);
                 return _SpareLib;
             }
