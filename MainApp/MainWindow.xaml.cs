@@ -7,7 +7,7 @@ using System.Windows;
 namespace MainApp
 {
     /// <summary>
-    /// The main window: opens the licence, update, database and about windows of 004 and 007.
+    /// The main window: opens the licence, update, database and about windows of BaseApplicationClasses and DBSettings.
     /// </summary>
     public partial class MainWindow : MainWindowBase
     {

@@ -1,5 +1,5 @@
 // Stand-in for SQL Server Compact's System.Data.SqlServerCe (not served by any registry here):
-// the connection string builder and the connection that 007's ConnectionManager builds.
+// the connection string builder and the connection that DBSettings' ConnectionManager builds.
 // There is no Compact engine behind it: opening a connection throws NotSupportedException.
 using System.Data;
 using System.Data.Common;

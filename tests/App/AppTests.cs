@@ -15,7 +15,7 @@ using Xunit;
 namespace Tests.App
 {
     /// <summary>
-    /// The start checks of 004 over a temporary application data folder (AppManager is static: one class, run in turn).
+    /// The start checks of BaseApplicationClasses over a temporary application data folder (AppManager is static: one class, run in turn).
     /// </summary>
     public class AppTests : IDisposable
     {
