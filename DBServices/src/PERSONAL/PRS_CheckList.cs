@@ -132,8 +132,7 @@ namespace DBServices.PERSONAL
 
     public override EntityTypeVariant EntityType
     {
-      // Reports the document type variant, not a checklist one.
-      get { return EntityTypeVariant.prs_DocumentType; }
+      get { return EntityTypeVariant.prs_CheckList; }
     }
 
 

@@ -453,10 +453,10 @@ namespace DBServices.PMS
                                              where i.IdObject == obj.IdParent && i.IdCounterType == type.Id
                                              select i.IdCounter).FirstOrDefault();
                     // A zero or null id from the parent link means the parent has no counter of
-                    // this type, so the order stays unchanged. First() throws if the parent's
-                    // counter is not in ret, for example when it is inactive, on another ship or
-                    // in another partition.
-                    if ((idCounterOfParent.HasValue) && (idCounterOfParent.Value > 0))
+                    // this type, so the order stays unchanged; so does a parent's counter that is
+                    // not in ret, for example when it is inactive, on another ship or in another
+                    // partition.
+                    if ((idCounterOfParent.HasValue) && (idCounterOfParent.Value > 0) && ret.Any(i => i.Id == idCounterOfParent))
                     {
                         //Set first counter. He has relation with counter of parent.
                         PMS_Counter item = ret.Where(i => i.Id == idCounterOfParent).First();

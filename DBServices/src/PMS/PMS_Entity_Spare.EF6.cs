@@ -286,6 +286,18 @@ namespace DBServices.PMS
             if (currentContext == null)
                 currentContext = MainContext.CreateCurrentContext();
 
+            // Links that were still only edit-pending or waiting, or had no state, had ship copies
+            // made just for them, so those copies and their catalogue parts go too. Distinct stops
+            // a copy shared by several links from being deleted twice. The states are read before
+            // the delete below, which may change them.
+            List<int> spareIds = refSparesForDeleting
+                .Where(i => !i.State.HasValue
+                    || i.State == UsualEntity.EntityState.NormalOnlyEdit
+                    || i.State == UsualEntity.EntityState.Waiting)
+                .Select(i => i.IdSpare)
+                .Distinct()
+                .ToList();
+
             foreach(var refSpare in refSparesForDeleting)
             { 
                 // Each link is only marked for removal here; the single SaveChanges below sends
@@ -301,16 +313,6 @@ namespace DBServices.PMS
             // The flag passed here makes the context disposed once the outer transaction finishes.
             listUsedContext.Add(new UsedContext(currentContext, true));
 
-            // Links that were still only edit-pending or waiting, or had no state, had ship copies
-            // made just for them, so those copies and their catalogue parts go too. Distinct stops
-            // a copy shared by several links from being deleted twice.
-            List<int> spareIds = refSparesForDeleting
-                .Where(i => !i.State.HasValue
-                    || i.State == UsualEntity.EntityState.NormalOnlyEdit
-                    || i.State == UsualEntity.EntityState.Waiting)
-                .Select(i => i.IdSpare)
-                .Distinct()
-                .ToList();
             if (spareIds.Count > 0)
             { 
                 List<PMS_Spare_Ship> spares = PMS_Spare_Ship.LoadById(spareIds, true, true);

@@ -202,6 +202,13 @@ namespace DBServices.PMS
             if (currentContext == null)
                 currentContext = MainEntity.CreateCurrentContext();
 
+            // Only links in these states take their ship copy with them; Distinct keeps a ship
+            // copy shared by several links from being deleted twice. The states are read before
+            // the delete below, which may change them.
+            List<int> idSpareList = refSparesForDeleting
+                                .Where(i => i.State == null || i.State == EntityState.NormalOnlyEdit || i.State == EntityState.Waiting)
+                                .Select(i => i.IdSpare).Distinct().ToList();
+
             foreach (var refSpare in refSparesForDeleting)
             {
                 refSpare.CheckForDelete_AddRemoveCommand(ref listUsedContext, currentContext);
@@ -211,12 +218,6 @@ namespace DBServices.PMS
             // is deleted.
             currentContext.SaveChanges(SaveOptions.DetectChangesBeforeSave);
             listUsedContext.Add(new UsedContext(currentContext, true));
-
-            // Only links in these states take their ship copy with them; Distinct keeps a ship
-            // copy shared by several links from being deleted twice.
-            List<int> idSpareList = refSparesForDeleting
-                                .Where(i => i.State == null || i.State == EntityState.NormalOnlyEdit || i.State == EntityState.Waiting)
-                                .Select(i => i.IdSpare).Distinct().ToList();
 
             if (idSpareList.Count > 0)
             {

@@ -12,8 +12,8 @@ namespace DBSettings.Services
     public static class RecoverManager
     {
         /// <summary>
-        /// Returns true for any state other than MigrationWasNotDone after logging it, and also
-        /// when the migration itself fails; false only if preconditions fail.
+        /// Returns true for any state other than MigrationWasNotDone after logging it; otherwise
+        /// the result of the migration. False if preconditions fail.
         /// </summary>
         public static bool UpdateDB()
         {
@@ -45,7 +45,7 @@ namespace DBSettings.Services
             DBUpdater dbUpdater = new DBUpdater(dbState);
             // No messages, no progress form and no backup during recovery.
             var result = dbUpdater.Update(false, false, false);
-            return true;
+            return result;
         }
         public static bool CreateDB()
         {

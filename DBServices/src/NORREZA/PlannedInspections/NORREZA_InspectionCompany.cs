@@ -187,8 +187,8 @@ namespace DBServices.NORREZA.PlannedInspections
                 if (FactDate == null && PlanDate < DateTime.Now.Date)
                     return InspStatus.Expired;
 
-                // _countBadObservations is filled only by GetAllActual, GetAllActualForInspector and
-                // GetWithStatusRequiredAttention. On objects loaded any other way it stays null, and a
+                // _countBadObservations is filled only by GetAllActual, GetAllActualForInspector,
+                // GetWithStatusRequiredAttention and GetClosed. On objects loaded any other way it stays null, and a
                 // null count fails both the == 0 and the > 0 test, so a done inspection then falls
                 // through to None.
                 if (FactDate != null && _countBadObservations == 0)
@@ -685,6 +685,7 @@ namespace DBServices.NORREZA.PlannedInspections
 
             using (var Context = MainEntity.CreateCurrentContext())
             {
+                var today = DateTime.Now.Date;
                 IQueryable<NORREZA_InspectionCompany> inspCompanies =
                     Context.norreza_InspCompanies.Include(NORREZA_InspectionName.EntityName + '.' + NORREZA_Inspection.EntityName + '.'
                                                     + NORREZA_InspectionType.EntityName)
@@ -699,7 +700,9 @@ namespace DBServices.NORREZA.PlannedInspections
                                     _eInspName = item.norreza_InspectionName,
                                     _eInspector = item.norreza_Inspector,
                                     _eQuestionnaire = item.norreza_Questionnaire,
-                                    _result = Context.norreza_AnswerCompanies.Where(observ => observ.IdInsp == item.IdInsp && observ.Observation != null).Count()
+                                    _result = Context.norreza_AnswerCompanies.Where(observ => observ.IdInsp == item.IdInsp && observ.Observation != null).Count(),
+                                    _countBadObservations = Context.norreza_AnswerCompanies.Where(observ => observ.IdInsp == item.IdInsp && observ.Observation != null
+                                                                && observ.ClosedDate == null && observ.ClosedTillDate < today).Count()
                                 });
 
                 foreach (NORREZA_InspectionCompany inspComp in inspCompanies)

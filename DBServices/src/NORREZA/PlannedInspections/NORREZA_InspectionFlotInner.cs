@@ -192,8 +192,8 @@ namespace DBServices.NORREZA.PlannedInspections
                 // is still in the Notification window.
                 if (FactDate == null && PlanDate < DateTime.Now.Date)
                     return InspStatus.Expired;
-                // _countBadObservations is filled only by the GetAllActual* queries and
-                // GetWithStatusRequiredAttention. Anywhere else it stays null, and a null count matches
+                // _countBadObservations is filled only by the GetAllActual* queries,
+                // GetWithStatusRequiredAttention and GetClosed. Anywhere else it stays null, and a null count matches
                 // neither this rule nor the next, so a carried-out inspection loaded another way falls
                 // through to None.
                 if (FactDate != null && _countBadObservations == 0)
@@ -741,6 +741,7 @@ namespace DBServices.NORREZA.PlannedInspections
             ObservableCollection<NORREZA_IPlannedInspection> inspsObserv = new ObservableCollection<NORREZA_IPlannedInspection>();
             using (MainContext context = MainEntity.CreateCurrentContext())
             {
+                DateTime today = DateTime.Now.Date;
                 // Rows with no FactDate fail the range comparison, so a closed inspection without
                 // a fact date is never listed.
                 IEnumerable<NORREZA_InspectionFlotInner> inspsTmp = context.norreza_InspFlotInners.Include(NORREZA_InspectionName.EntityName + "." + NORREZA_Inspection.EntityName + "." + NORREZA_InspectionType.EntityName).Include(NORREZA_Inspector.EntityName).Include(NORREZA_Questionnaire.EntityName)
@@ -752,7 +753,8 @@ namespace DBServices.NORREZA.PlannedInspections
                             _eInspName = item.norreza_InspectionName,
                             _eInspector = item.norreza_Inspector,
                             _eQuestionnaire = item.norreza_Questionnaire,
-                           _result = context.norreza_AnswerFlotInners.Count(observ => observ.IdInsp == item.IdInsp && observ.Observation != null)
+                           _result = context.norreza_AnswerFlotInners.Count(observ => observ.IdInsp == item.IdInsp && observ.Observation != null),
+                            _countBadObservations = context.norreza_AnswerFlotInners.Count(observ => observ.IdInsp == item.IdInsp && observ.ClosedDate == null && observ.ClosedTillDate < today)
                         });
                 foreach (NORREZA_InspectionFlotInner insp in inspsTmp)
                 {

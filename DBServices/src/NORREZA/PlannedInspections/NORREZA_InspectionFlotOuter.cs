@@ -205,8 +205,8 @@ namespace DBServices.NORREZA.PlannedInspections
                 // as a notification.
                 if (FactDate == null && PlanDate < DateTime.Now.Date) return InspStatus.Expired;
                 // _countBadObservations is filled only by GetAllActual, GetAllActualForShip,
-                // GetAllActualForInspector, GetAllActualForShipAndInspector and
-                // GetWithStatusRequiredAttention. In every other case it stays null, and both null
+                // GetAllActualForInspector, GetAllActualForShipAndInspector,
+                // GetWithStatusRequiredAttention and GetClosed. In every other case it stays null, and both null
                 // comparisons are false, so an inspection that has been carried out falls through to None.
                 if (FactDate != null && _countBadObservations == 0) return InspStatus.MadeGood;
                 // A bad observation is an answer with no ClosedDate whose ClosedTillDate is before
@@ -811,6 +811,7 @@ namespace DBServices.NORREZA.PlannedInspections
         {
             ObservableCollection<NORREZA_IPlannedInspection> schedule = new ObservableCollection<NORREZA_IPlannedInspection>();
             IQueryable<NORREZA_InspectionFlotOuter> planInspLF;
+            DateTime today = DateTime.Now.Date;
             using (MainContext context = MainEntity.CreateCurrentContext())
             {
                 planInspLF =
@@ -822,7 +823,9 @@ namespace DBServices.NORREZA.PlannedInspections
                         _eInspType = item.norreza_InspectionType,
                         _norreza_Inspector = item.norreza_Inspector,
                         _norreza_Questionnaire = item.norreza_Questionnaire,
-                        _result = item.norreza_AnswerFlotOuters.Where(observ => observ.Observation != null).Count()
+                        _result = item.norreza_AnswerFlotOuters.Where(observ => observ.Observation != null).Count(),
+                        _countBadObservations =
+                            item.norreza_AnswerFlotOuters.Where(observ => observ.ClosedDate == null && observ.ClosedTillDate < today).Count()
                     });
                 foreach (NORREZA_InspectionFlotOuter planInsp in planInspLF) { planInsp.LoadShip(); schedule.Add(planInsp); }
             }

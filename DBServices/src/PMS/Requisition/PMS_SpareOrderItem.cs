@@ -290,7 +290,7 @@ namespace DBServices.PMS.Requisition
                 List<UsedContext> usedContexts = new List<UsedContext>();
                 try
                 {
-                    if(registerReceptionInStore)
+                    if(registerReceptionInStore && item.InventoryRecord != null)
                     {
                         if(item.InventoryRecord != null)
                         {
